@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class DestroyedEffect : MonoBehaviour
+{
+    public ParticleSystem tintEmitter;
+    public ParticleSystem.MainModule emitMain;
+    public ParticleSystem[] emitters;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        emitMain = tintEmitter.main;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void Activate(Color c, Vector3 spot)
+    {
+        transform.position = spot;
+        foreach(ParticleSystem p in emitters)
+        {
+            // Only tintEmitter gets the colour; the loop sets the same value each pass.
+            emitMain.startColor = c;
+        }
+
+        foreach(ParticleSystem p in emitters)
+        {
+            p.Play();
+        }
+    }
+}

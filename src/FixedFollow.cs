@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class FixedFollow : MonoBehaviour
+{
+	public GameObject targ;
+
+	private void FixedUpdate()
+	{
+		// Copied in FixedUpdate to stay in step with a physics-driven target.
+		base.transform.position = targ.transform.position;
+		base.transform.rotation = targ.transform.rotation;
+	}
+}

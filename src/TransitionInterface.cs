@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TransitionInterface : MonoBehaviour {
+
+    void Start()
+    {
+        // Keeps the transition object through scene loads.
+        DontDestroyOnLoad(transform.gameObject);
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class firePoop : MonoBehaviour
+{
+	public Animator anim;
+
+	private void Start()
+	{
+	}
+
+	private void OnEnable()
+	{
+		anim.Play("Go");
+	}
+
+	private void OnDisable()
+	{
+		// Disabling returns the object to the pool, so Remove recycles it rather than destroying
+		// it.
+		Basic_OBJ_Pool.Instance.returnObject(PoolObjectTypes.FirePoop, base.gameObject);
+	}
+
+	private void Danger()
+	{
+	}
+
+	private void OnDestroy()
+	{
+	}
+
+	public void Impacted()
+	{
+	}
+
+	public void Remove()
+	{
+		base.gameObject.SetActive(value: false);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves this object under the Hero so it moves with the hero.
+/// </summary>
+public class starMount : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		GameObject hero = GameObject.Find("Hero");
+		this.gameObject.transform.parent = hero.transform;
+
+	}
+}
