@@ -1,5 +1,4 @@
 using System;
-using pumpkin;
 using MoreMountains.NiceVibrations;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -606,7 +605,7 @@ public class Hero : MonoBehaviour
 	void FlashCheck()
 	{
 		
-		if (Core.Instance.CurrentGameState == GameState.Normal) {
+		if (Core.Instance.CurrentGameState == GameState.NormalMode) {
 			MonsterCheck ();
 			if (goButtonFlash != null) {
 				goButtonFlash.SetActive (true);
@@ -1445,7 +1444,7 @@ public class Hero : MonoBehaviour
 						col.gameObject.SetActive(false);
 					}
 					if (col.gameObject.tag == "mountain") {
-						if (Core.Instance.CurrentGameState != GameState.Normal) {
+						if (Core.Instance.CurrentGameState != GameState.NormalMode) {
 							haptics.TriggerMediumImpact();
 							col.gameObject.GetComponent<Asteroid>().Destroyed();
 						} else {
@@ -1494,7 +1493,7 @@ public class Hero : MonoBehaviour
 							}
 						} else if (col.gameObject.tag == "mountain") {
 							
-							if (Core.Instance.CurrentGameState != GameState.Normal) {
+							if (Core.Instance.CurrentGameState != GameState.NormalMode) {
 								PersistProg.SmashCount++;
 								haptics.TriggerMediumImpact();
 								
@@ -1612,7 +1611,7 @@ public class Hero : MonoBehaviour
 	/// is above zero.
 	/// </summary>
 	public void BombHit() {
-		if (Core.Instance.CurrentGameState == GameState.Normal) {
+		if (Core.Instance.CurrentGameState == GameState.NormalMode) {
 			
 			haptics.TriggerWarning();
 			if (health > 0) {
@@ -1662,7 +1661,7 @@ public class Hero : MonoBehaviour
 	
 	
 	public void Laser () {
-		if (Core.Instance.CurrentGameState == GameState.Normal) {
+		if (Core.Instance.CurrentGameState == GameState.NormalMode) {
 			haptics.TriggerLightImpact();
 			if (shieldActive) {
 				shieldVisual.Play("Pop");

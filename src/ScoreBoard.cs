@@ -113,7 +113,7 @@ public class ScoreBoard : MonoBehaviour
 		//Crave Parsing
         if (craveActive == false &&
             craveInt >= ScoreToStartCrave &&
-            Core.Instance.CurrentGameState == GameState.Regular && !Core.Instance.free)
+            Core.Instance.CurrentGameState == GameState.NormalMode && !Core.Instance.free)
         {
             if(BralarelSaveLoad.LoadBool("CraveTutorial"))
             {

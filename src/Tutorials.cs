@@ -1,0 +1,7 @@
+/// <summary>
+/// The tutorials; the value indexes TutorialHandler.TutorialEntries.
+/// </summary>
+public enum Tutorials
+{
+    Init_One
+}

@@ -1,0 +1,250 @@
+// Stand-in for what Unity draws, plays and animates: renderers, materials, sprites, the camera,
+// the Animator, AudioSource and ParticleSystem. They keep what the code sets so a run can read it
+// back; nothing is drawn or heard. Renderer.isVisible answers whether the renderer lies inside the
+// main camera's view.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Texture : Object { }
+    public class Texture2D : Texture { }
+    public class Sprite : Object { public Texture2D texture; }
+    public class Mesh : Object { }
+    public class Font : Object { }
+    public class AudioClip : Object { public float length; }
+    public class RuntimeAnimatorController : Object { }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Material : Object
+    {
+        public Shader shader;
+        public Texture mainTexture;
+        public Vector2 mainTextureOffset;
+        readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source)
+        {
+            name = source.name;
+            shader = source.shader;
+            mainTexture = source.mainTexture;
+            mainTextureOffset = source.mainTextureOffset;
+            properties = new Dictionary<string, object>(source.properties);
+        }
+
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public void SetColor(string property, Color value) { properties[property] = value; }
+        public Color GetColor(string property) { object v; return properties.TryGetValue(property, out v) ? (Color)v : Color.white; }
+        public void SetFloat(string property, float value) { properties[property] = value; }
+        public float GetFloat(string property) { object v; return properties.TryGetValue(property, out v) ? (float)v : 0f; }
+        public void SetInt(string property, int value) { properties[property] = (float)value; }
+        public int renderQueue;
+        public void SetTextureScale(string property, Vector2 scale) { properties[property + "_Scale"] = scale; }
+        public void SetTextureOffset(string property, Vector2 offset)
+        {
+            if (property == "_MainTex") mainTextureOffset = offset;
+            properties[property + "_ST"] = offset;
+        }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material sharedMaterial;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        Material instance;
+
+        public Material material
+        {
+            get
+            {
+                if (instance == null) instance = sharedMaterial == null ? new Material((Shader)null) : new Material(sharedMaterial);
+                return instance;
+            }
+            set { instance = value; sharedMaterial = value; }
+        }
+        public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+
+        public bool isVisible
+        {
+            get { return enabled && gameObject.activeInHierarchy && Camera.InView(transform.position, transform.lossyScale); }
+        }
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX, flipY;
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class LineRenderer : Renderer
+    {
+        public float widthMultiplier = 1f, startWidth, endWidth;
+        public Color startColor, endColor;
+        public int positionCount = 2;
+        readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
+        public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+        public Vector3 GetPosition(int index) { Vector3 p; return positions.TryGetValue(index, out p) ? p : Vector3.zero; }
+    }
+    public class TrailRenderer : Renderer
+    {
+        public float time = 1f, widthMultiplier = 1f, startWidth, endWidth;
+        public Color startColor, endColor;
+        public bool emitting = true;
+        public int clears;
+        public void Clear() { clears++; }
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60f, orthographicSize = 5f;
+        public bool orthographic;
+        public Color backgroundColor;
+
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
+                {
+                    Camera c = go.GetComponent<Camera>();
+                    if (c != null && c.enabled) return c;
+                }
+                return null;
+            }
+        }
+
+        internal static bool InView(Vector3 p, Vector3 scale)
+        {
+            Camera cam = main;
+            if (cam == null) return false;
+            Vector3 c = cam.transform.position;
+            float halfH = cam.orthographic ? cam.orthographicSize
+                : Mathf.Max(1f, Mathf.Abs(p.z - c.z)) * (float)Math.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2f);
+            float halfW = halfH * cam.aspect;
+            float ext = Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y)) / 2f;
+            return Mathf.Abs(p.x - c.x) <= halfW + ext && Mathf.Abs(p.y - c.y) <= halfH + ext;
+        }
+    }
+
+    /// <summary>Keeps the states played and the parameters set; animation events are called by
+    /// AddEvent's timers when their state is played.</summary>
+    public class Animator : Behaviour
+    {
+        public float speed = 1f;
+        public RuntimeAnimatorController runtimeAnimatorController;
+        public readonly List<string> played = new List<string>();
+        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
+
+        /// <summary>Stand-in only: when state is played, method is sent to this object after seconds.</summary>
+        public void AddEvent(string state, float seconds, string method)
+        {
+            events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(state, new KeyValuePair<float, string>(seconds, method)));
+        }
+
+        public string current { get { return played.Count == 0 ? null : played[played.Count - 1]; } }
+
+        public void Play(string state, int layer = -1, float normalizedTime = 0f)
+        {
+            played.Add(state);
+            foreach (var e in events)
+                if (e.Key == state)
+                {
+                    string method = e.Value.Value;
+                    Loop.After(e.Value.Key, () => { if (this != null) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); });
+                }
+        }
+        public void CrossFade(string state, float duration, int layer = -1) { Play(state, layer); }
+        public void SetTrigger(string name) { parameters[name] = true; played.Add("trigger:" + name); }
+        public void ResetTrigger(string name) { parameters.Remove(name); }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool b && b; }
+        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f, pitch = 1f;
+        public bool loop, mute, playOnAwake = true;
+        public bool isPlaying { get; private set; }
+        public readonly List<AudioClip> oneShots = new List<AudioClip>();
+
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void PlayOneShot(AudioClip c, float volumeScale = 1f) { oneShots.Add(c); }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public int emitted;
+        internal MinMaxGradient startColor = new MinMaxGradient(Color.white);
+        internal MinMaxCurve startSize = 1f, startLifetime = 1f, startSpeed = 1f, rateOverTime = 10f;
+        internal float simulationSpeed = 1f, radius = 1f;
+        internal bool loop = true, emissionEnabled = true;
+        internal Mesh mesh;
+
+        public void Play(bool withChildren = true) { isPlaying = true; }
+        public void Stop(bool withChildren = true) { isPlaying = false; }
+        public void Pause(bool withChildren = true) { isPlaying = false; }
+        public void Clear(bool withChildren = true) { emitted = 0; }
+        public void Emit(int count) { emitted += count; }
+
+        public MainModule main { get { return new MainModule(this); } }
+        public EmissionModule emission { get { return new EmissionModule(this); } }
+        public ShapeModule shape { get { return new ShapeModule(this); } }
+
+        public struct MainModule
+        {
+            readonly ParticleSystem s;
+            internal MainModule(ParticleSystem s) { this.s = s; }
+            public MinMaxGradient startColor { get { return s.startColor; } set { s.startColor = value; } }
+            public MinMaxCurve startSize { get { return s.startSize; } set { s.startSize = value; } }
+            public MinMaxCurve startLifetime { get { return s.startLifetime; } set { s.startLifetime = value; } }
+            public MinMaxCurve startSpeed { get { return s.startSpeed; } set { s.startSpeed = value; } }
+            public float simulationSpeed { get { return s.simulationSpeed; } set { s.simulationSpeed = value; } }
+            public bool loop { get { return s.loop; } set { s.loop = value; } }
+        }
+        public struct EmissionModule
+        {
+            readonly ParticleSystem s;
+            internal EmissionModule(ParticleSystem s) { this.s = s; }
+            public bool enabled { get { return s.emissionEnabled; } set { s.emissionEnabled = value; } }
+            public MinMaxCurve rateOverTime { get { return s.rateOverTime; } set { s.rateOverTime = value; } }
+        }
+        public struct ShapeModule
+        {
+            readonly ParticleSystem s;
+            internal ShapeModule(ParticleSystem s) { this.s = s; }
+            public float radius { get { return s.radius; } set { s.radius = value; } }
+            public Mesh mesh { get { return s.mesh; } set { s.mesh = value; } }
+        }
+        public struct MinMaxCurve
+        {
+            public float constant;
+            public MinMaxCurve(float constant) { this.constant = constant; }
+            public static implicit operator MinMaxCurve(float v) { return new MinMaxCurve(v); }
+        }
+        public struct MinMaxGradient
+        {
+            public Color color;
+            public MinMaxGradient(Color color) { this.color = color; }
+            public static implicit operator MinMaxGradient(Color c) { return new MinMaxGradient(c); }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>Gives each test a new engine state and its own folder for saved progress.</summary>
+public static class Scenes
+{
+    public static string Fresh()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+        PlayerPrefs.Reload();
+        Loop.Reset();
+        SceneManager.Reset();
+        SerializeSaveLoad.Instance = null;
+        return dir;
+    }
+}
