@@ -46,6 +46,7 @@ public class FrontLogoLoad : MonoBehaviour
 
     public void Skip()
     {
+        Load();
     }
 
     public void Load()

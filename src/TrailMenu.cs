@@ -61,6 +61,7 @@ public class TrailMenu : MonoBehaviour {
         for (int i = 0; i < TrailEntries.Length; i++)
 		{
             trails[i] = Instantiate(TrailPrefab).GetComponent<TrailItem>();
+            trails[i].InitMe(LockIcon, SelectionIcon, TrailEntries[i].Icon, this, i, TrailEntries[i].UnlockedAtStart);
             trails[i].gameObject.transform.SetParent(trailHolder.transform);
         }
 

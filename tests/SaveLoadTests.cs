@@ -9,7 +9,7 @@ public class SaveLoadTests
     [Fact]
     public void SaveDataWritesTheFileAndLoadDataReadsItBack()
     {
-        Scenes.Fresh();
+        Engine.Fresh();
         SerializeSaveLoad saver = new GameObject("Persist").AddComponent<SerializeSaveLoad>();
         PersistProg.CoinCount = 42;
         PersistProg.TopScore = 900;

@@ -126,7 +126,7 @@ namespace UnityEngine
             catch (TargetInvocationException ex)
             {
                 Debug.LogException(ex.InnerException);
-                if (ThrowExceptions) throw ex.InnerException;
+                if (ThrowExceptions) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
             }
             return true;
         }

@@ -38,11 +38,17 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
+            T[] all = FindObjectsOfType<T>();
+            return all.Length > 0 ? all[0] : null;
+        }
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            List<T> list = new List<T>();
             foreach (GameObject go in Loop.Objects())
                 if (go.activeInHierarchy)
                     foreach (Component c in go.components)
-                        if (c is T t && (!(c is Behaviour b) || b.enabled)) return t;
-            return null;
+                        if (c is T t && (!(c is Behaviour b) || b.enabled)) list.Add(t);
+            return list.ToArray();
         }
 
         public static T Instantiate<T>(T original) where T : Object { return Loop.Clone(original, null, null, null); }

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>Gives each test a new engine state and its own folder for saved progress.</summary>
-public static class Scenes
+public static class Engine
 {
     public static string Fresh()
     {

@@ -1,0 +1,283 @@
+using System.Collections.Generic;
+using MoreMountains.NiceVibrations;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using System.Linq;
+using static Build;
+
+/// <summary>
+/// The engine's part of the game's two scenes: each builder creates the objects the scripts find
+/// by name or tag or are wired to, fills their inspector fields and wires the buttons. The order
+/// in which components are added stands for the project's script execution order.
+/// </summary>
+public static class Scenes
+{
+    public const string Logo = "FrontLogo";
+    public const string Drift = "Drift";
+
+    /// <summary>Seconds the logo animatic plays before its last frame's event calls Animatic.Done.</summary>
+    public const float AnimaticLength = 2f;
+
+    /// <summary>The GO button's pointer-down, as the scene's event trigger called it.</summary>
+    public static System.Action GoDown;
+
+    public static void Register()
+    {
+        SceneManager.Register(Logo, BuildLogo);
+        SceneManager.Register(Drift, BuildDrift);
+    }
+
+    static GameObject Camera(GameObject parent)
+    {
+        GameObject cam = Obj("Main Camera", parent, typeof(Camera));
+        cam.tag = "MainCamera";
+        cam.transform.localPosition = new Vector3(0f, 0f, -60f);
+        cam.GetComponent<Camera>().fieldOfView = 48f;
+        return cam;
+    }
+
+    static void BuildLogo()
+    {
+        Camera(null);
+        GameObject front = Obj("FrontLogo", null, typeof(Animator), typeof(FrontLogoLoad));
+        FrontLogoLoad load = front.GetComponent<FrontLogoLoad>();
+        GameObject animatic = Obj("Animatic", null, typeof(Animator), typeof(Animatic));
+        animatic.GetComponent<Animatic>().final = true;
+        animatic.GetComponent<Animatic>().control = front;
+        load.animatic = animatic;
+        load.TransitionUI = Thing("TransitionUI");
+        load.TransitionUI.SetActive(false);
+        Fill(front);
+        Fill(animatic);
+        // The animatic clip's last frame called Animatic.Done; the builder's timer stands for it.
+        Click(Thing("PlayButton"), () => { load.PlayVideo(); Loop.After(AnimaticLength, () => animatic.SendMessage("Done")); });
+        Click(Thing("SkipButton"), load.Skip);
+    }
+
+    static void BuildDrift()
+    {
+        List<GameObject> roots = new List<GameObject>();
+        // The project's physics settings: the game floats in space.
+        Physics2D.gravity = Vector2.zero;
+        // Script execution order: the singletons that others read in Awake and Start come first.
+        GameObject loc = Obj("LocalizationManager", null, typeof(LocalizationManager));
+        GameObject audio = Obj("AudioManager", null, typeof(Bralarel_AudioManager));
+        Bralarel_AudioManager sound = audio.GetComponent<Bralarel_AudioManager>();
+        sound.SoundFilesToAdd = Clips("BombBlast", "Bounce", "BubbleOn", "BubblePop", "Button", "Cash", "Chomp3", "Crack", "Crash",
+            "CravingStart", "Fuse", "Gliss", "Growl", "Hurt", "IceHit", "Laser", "Launch1", "LongFart", "MeteorBounce", "SadLose",
+            "SlowDown", "SmallWin", "Spicy", "StuckVox", "SugarStart", "Transition", "TransitionOut", "Triple", "Whoosh", "WormBounce", "Zap");
+        sound.MusicFilesToAdd = Clips("MainTrack", "MainTrackAlt", "IntroTrack", "FireTrack", "UnicornTrack");
+        roots.Add(loc);
+        roots.Add(audio);
+
+        GameObject rig = Obj("GameRig");
+        roots.Add(rig);
+        // newCam moves its own object; the shake moves the child camera inside it.
+        GameObject camRig = Camera(rig);
+        newCam cam = camRig.AddComponent<newCam>();
+        cam.cam = camRig.GetComponent<Camera>();
+        cam.shaker = Obj("ShakeCamera", camRig, typeof(Camera), typeof(camShake)).GetComponent<camShake>();
+        cam.followSpeed = cam.followSpeedTight = 8f;
+        cam.followSpeedLoose = 4f;
+
+        GameObject ui = Obj("Canvas", null, typeof(Canvas));
+        roots.Add(ui);
+        GameObject score = Obj("ScoreBoard", ui, typeof(Animator), typeof(ScoreBoard), typeof(RoundStats), typeof(CraveTracker));
+        ScoreBoard board = score.GetComponent<ScoreBoard>();
+        board.ScoreText = Thing("ScoreText", score).GetComponent<Text>();
+        board.CoinText = Thing("CoinText", score).GetComponent<Text>();
+        board.pointsToAddText = Thing("PointsToAdd", Thing("PointsHolder", score)).GetComponent<Text>();
+        board.warpAmounts = new[] { 100, 250, 500, 1000, 2000, 4000 };
+
+        GameObject timer = Obj("SpecialModeTimer", ui, typeof(Animator), typeof(SpecialModeTimer));
+        GameObject end = Obj("EndGameCounter", ui, typeof(Animator), typeof(ProgressTracker));
+        GameObject settings = Obj("SettingsMenu", ui, typeof(Animator), typeof(SettingsMenu));
+        foreach (string n in new[] { "LockButton", "BuyPanel",
+            "HintText", "InputDetection_MenuMode", "LogoShine", "speechMount", "EggMount" })
+            Thing(n, ui);
+        SettingsMenu menu = settings.GetComponent<SettingsMenu>();
+        menu.PauseButton = Btn("PauseButton", ui, menu.MenuOn);
+        Btn("MenuCloseButton", settings, menu.MenuOff);
+        Btn("SettingsButton", settings, menu.SwitchToSettings);
+        Btn("BackButton", settings, menu.SwitchToMenu);
+        menu.SoundButton = Btn("SoundButton", settings, menu.ToggleSound);
+        menu.MusicButton = Btn("MusicButton", settings, menu.ToggleMusic);
+        menu.VeganButton = Btn("VeganButton", settings, menu.ToggleVegan);
+        menu.OneTouchButton = Btn("OneTouchButton", settings, menu.ToggleOneTouch);
+        menu.HapticButton = Btn("HapticButton", settings, menu.ToggleHaptic);
+        Btn("ResetStatsButton", settings, menu.ResetStats);
+        Btn("CreditsButton", settings, menu.CreditsOn);
+        menu.creditWindow = Obj("Credits", ui, typeof(CreditsWindow));
+        Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
+        Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click);
+        ProgressTracker tracker = end.GetComponent<ProgressTracker>();
+        Btn("ResetButton", end, tracker.ResetPushed);
+        Btn("LeaderboardButton", end, tracker.Leaderboard);
+        GameObject bubble = Obj("StartBubble", ui, typeof(Animator), typeof(NewIntroBubbles));
+        GameObject tutorial = Obj("TutorialHandler", ui, typeof(Animator), typeof(TutorialHandler));
+        Btn("TutorialNextButton", tutorial, tutorial.GetComponent<TutorialHandler>().ButtonClicked);
+        PopupText[] popups = new PopupText[4];
+        for (int i = 0; i < popups.Length; i++)
+            popups[i] = Obj("Popup" + i, ui, typeof(Animator), typeof(Text), typeof(PopupText)).GetComponent<PopupText>();
+
+        GameObject env = Obj("Enviroment", null, typeof(GalaxyChooser));
+        roots.Add(env);
+        GameObject galaxy = Obj("Galaxy", env, typeof(SkySet));
+        galaxy.GetComponent<SkySet>().foodRange = Enumerable.Range(0, (int)FoodTypes.Junk).ToArray();
+        galaxy.GetComponent<SkySet>().nameInt = 1;
+        env.GetComponent<GalaxyChooser>().galaxies = new[] { galaxy };
+        GameObject bg = Obj("BGchanger", env, typeof(BGChanger));
+        Obj("PlanetFlat", env, typeof(MeshRenderer));
+        Obj("Accent1", env, typeof(MeshRenderer));
+        Obj("Accent2", env, typeof(MeshRenderer));
+        Obj("CratePreviewSprite", env, typeof(SpriteRenderer));
+        Obj("PreviewAsteroid", env, typeof(SpriteRenderer));
+        for (int i = 0; i < 6; i++)
+        {
+            GameObject s = Obj("Spawn" + i, env);
+            s.tag = "spawn";
+            s.transform.position = new Vector3(Mathf.Cos(i) * 40f, 30f + i * 12f, 0f);
+        }
+        GameObject safe = Obj("safe", env);
+        safe.tag = "BonusSpawn";
+        safe.transform.position = new Vector3(0f, 25f, 0f);
+
+        GameObject hero = Obj("Hero", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Hero));
+        roots.Add(hero);
+        hero.tag = "rocket";
+        hero.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        hero.GetComponent<Rigidbody2D>().isKinematic = true;
+        hero.GetComponent<CircleCollider2D>().radius = 2f;
+        Hero h = hero.GetComponent<Hero>();
+        h.LaunchForce = 12f;
+        h.scanlayers = -1;
+        h.wormRange = new[] { 500, 1500, 3000 };
+        h.goButton = Thing("GoButton", ui);
+        GoDown = () => { if (h != null && h.goButton.activeInHierarchy) h.InputCheckDown(); };
+        h.Effects = System.Array.ConvertAll(new[] { "EatEffect", "EatLoop", "FireEars1", "FireEars2", "FireOn1", "FireOn2", "GoldEat",
+            "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetSparkle", "UnStuck", "Zapped" },
+            n => new HeroEffect { Name = n, ParticleSys = Obj(n, hero, typeof(ParticleSystem)).GetComponent<ParticleSystem>() });
+        h.CharRig = Obj("CharRig", hero, typeof(Animator)).GetComponent<Animator>();
+        GameObject skins = Obj("SkinChanger", hero, typeof(SkinChanger));
+        SkinChanger changer = skins.GetComponent<SkinChanger>();
+        changer.skinEntries = new Skin[4];
+        for (int i = 0; i < changer.skinEntries.Length; i++)
+            changer.skinEntries[i] = new Skin { skinName = "Yum" + i, mat = new Material((Shader)null), exempts = new SkinnedMeshRenderer[0], trail = Prefab("Trail" + i, typeof(TrailRenderer), typeof(TrailControl)) };
+        changer.skinEntries[1].coinCost = 50;
+        changer.skinEntries[2].statUnlock = true;
+        changer.skinEntries[2].statType = StatTypes.crave;
+        changer.skinEntries[2].statGoal = 3;
+        changer.skinEntries[3].dollarCost = 0.99f;
+        Btn("RightSkinButton", ui, changer.ButtonRight);
+        Btn("LeftSkinButton", ui, changer.ButtonLeft);
+        changer.coinButton = Btn("CoinButton", ui, changer.CoinButton).gameObject;
+        changer.dollarButton = Btn("DollarButton", ui, changer.DollarButton).gameObject;
+        changer.altDollarButton = Btn("AltDollarButton", ui, changer.DollarButton).gameObject;
+        Btn("BuyWindowClose", ui, changer.WindowCloseButton);
+        changer.introWorm = new[] { Obj("IntroWorm", env, typeof(IntroWorm)) };
+        RoundStats stats = score.GetComponent<RoundStats>();
+        stats.initCounts = new int[stats.foods.Length];
+        stats.counts = new int[stats.foods.Length];
+        stats.stats = new int[10];
+        Obj("Destroyed", env, typeof(DestroyedEffect));
+
+        GameObject crate = Obj("IntroCrate", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate));
+        roots.Add(crate);
+        crate.tag = "crate";
+        crate.transform.position = new Vector3(0f, 14f, 0f);
+        crate.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        crate.GetComponent<BoxCollider2D>().size = new Vector2(4f, 4f);
+        crate.GetComponent<Crate>().IntroCrate = true;
+        crate.GetComponent<Crate>().boxPoints = Enumerable.Range(0, 6).Select(i => Obj("BoxPoint" + i, null)).ToArray();
+        for (int i = 0; i < 6; i++) crate.GetComponent<Crate>().boxPoints[i].transform.position = new Vector3((i - 2.5f) * 12f, 40f, 0f);
+
+        GameObject monster = Obj("Monster", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Monster));
+        roots.Add(monster);
+        monster.tag = "sleepmonster";
+        monster.transform.position = new Vector3(0f, -200f, 0f);
+        monster.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        monster.GetComponent<Rigidbody2D>().isKinematic = true;
+
+        GameObject misc = Obj("Misc");
+        roots.Add(misc);
+        Obj("Haptics", misc, typeof(HapticsControl));
+        Obj("WhooshMaker", misc, typeof(CircleCollider2D), typeof(WhooshMaker)).GetComponent<Collider2D>().isTrigger = true;
+        Obj("EasterEgg", misc, typeof(EasterEgg));
+        Obj("Leaderboards", misc, typeof(NewLBs));
+        IAPManager store = Obj("IAP", misc, typeof(IAPManager)).GetComponent<IAPManager>();
+        AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
+        ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
+        Btn("AyceCloseButton", ui, ayce.CloseButton);
+        // The pack is bought through the store, never by calling PackBought directly.
+        Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
+        GameObject trailMenu = Obj("TrailMenu", misc, typeof(Animator), typeof(TrailMenu));
+        Obj("TrailHolder", trailMenu, typeof(ContentSizeFitter));
+        TrailMenu trails = trailMenu.GetComponent<TrailMenu>();
+        trails.TrailPrefab = Prefab("TrailItem", typeof(TrailItem));
+        trails.ParentAfterStart = ui;
+        trails.TrailEntries = new[]
+        {
+            new TrailObject { NameOfTrail = "Ribbon", UnlockedAtStart = true, TrailPrefabToSpawn = changer.skinEntries[0].trail },
+            new TrailObject { NameOfTrail = "Sparkle", TrailPrefabToSpawn = changer.skinEntries[1].trail }
+        };
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject corner = Obj("Corner" + i, misc, typeof(BoxCollider2D));
+            corner.tag = "bounce";
+        }
+
+        GameObject pool = Obj("Pool", null, typeof(Basic_OBJ_Pool));
+        roots.Add(pool);
+        pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool = new[]
+        {
+            Pooled(PoolObjectTypes.Food, 20, "Food", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(PlanetGenerator)),
+            Pooled(PoolObjectTypes.Asteroids, 6, "Asteroid", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Asteroid)),
+            Pooled(PoolObjectTypes.Crates, 3, "Crate", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate)),
+            Pooled(PoolObjectTypes.Ice, 3, "Ice", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(IceControl)),
+            Pooled(PoolObjectTypes.PoopDrift, 3, "DriftPoop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(driftPoop)),
+            Pooled(PoolObjectTypes.FirePoop, 3, "FirePoop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(firePoop)),
+            Pooled(PoolObjectTypes.Bomb, 2, "Bomb", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Bomb)),
+            Pooled(PoolObjectTypes.Shield, 2, "Shield", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(ShieldObject)),
+        };
+        Obj("Spawner", pool, typeof(SpawnControl));
+
+        GameObject coreObj = Obj("GameRules", null, typeof(Core));
+        Click(Thing("FakeStartButton", ui), () => coreObj.GetComponent<Core>().InitialLaunchStart());
+        Btn("RestartButton", end, () => coreObj.GetComponent<Core>().Restart());
+        roots.Insert(2, coreObj);
+        Core core = coreObj.GetComponent<Core>();
+        core.Player = hero;
+        core.popupText = popups[0];
+        core.instructText = popups[1];
+        core.hintText = popups[2];
+        core.cravingText = popups[3];
+        core.PersistPrefab = Prefab("Persist", typeof(SerializeSaveLoad), typeof(PersistProg));
+        core.welcomeToSpawn = Prefab("WelcomeObject", typeof(WelcomeObject));
+        GameObject transition = Obj("TransitionUI", null, typeof(Canvas), typeof(TransitionInterface));
+        Obj("TransitionScreen", transition, typeof(Animator));
+        Obj("IconHolder", transition, typeof(Animator), typeof(Bobbing));
+        Fill(transition);
+        core.TransitionPrefab = Loop.Asset(transition);
+        core.popUpUI = Thing("PopUp", ui);
+        core.popUpUI.SetActive(false);
+
+        foreach (GameObject r in roots) Fill(r);
+        Fill(ui);
+        Wire(roots);
+        Wire(new[] { ui });
+    }
+
+    static Bralarel_AudioFile[] Clips(params string[] names)
+    {
+        return System.Array.ConvertAll(names, n => new Bralarel_AudioFile { ClipName = n, AudioFile = new AudioClip { name = n } });
+    }
+
+    static PooledObject Pooled(PoolObjectTypes type, int count, string name, params System.Type[] types)
+    {
+        GameObject prefab = Prefab(name, types);
+        CircleCollider2D round = prefab.GetComponent<CircleCollider2D>();
+        if (round != null) round.radius = 4f;
+        return new PooledObject { ObjectType = type, NumberToSpawn = count, PrefabToSpawn = prefab };
+    }
+}

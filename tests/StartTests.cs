@@ -1,0 +1,47 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests
+{
+    /// <summary>Loads the logo scene through the start's builders and plays into Drift's title.</summary>
+    public static Hero StartGame()
+    {
+        Engine.Fresh();
+        Scenes.Register();
+        SceneManager.LoadScene(Scenes.Logo);
+        Loop.Run(0.2f);
+        Program.Run("click", "PlayButton");
+        Loop.Run(Scenes.AnimaticLength + 0.5f);
+        return GameObject.Find("Hero").GetComponent<Hero>();
+    }
+
+    /// <summary>The player's aim: stops the spin and turns the hero to face the nearest food.</summary>
+    public static void AimAtFood(Hero hero)
+    {
+        Vector3 p = hero.transform.position;
+        PlanetGenerator food = Object.FindObjectsOfType<PlanetGenerator>().OrderBy(f => Vector3.Distance(f.transform.position, p)).First();
+        hero.GetComponent<Rigidbody2D>().angularVelocity = 0f;
+        hero.transform.up = food.transform.position - p;
+    }
+
+    [Fact]
+    public void TheStartGoesFromTheLogoToDriftAndALaunchedHeroEatsFood()
+    {
+        Hero hero = StartGame();
+        Assert.Equal(Scenes.Drift, SceneManager.GetActiveScene().name);
+
+        Program.Run("click", "FakeStartButton");
+        Loop.Run(3f);
+        for (int tries = 0; tries < 5 && ScoreBoard.Instance.Score == 0; tries++)
+        {
+            AimAtFood(hero);
+            Program.Run("hold", "0.05");
+            Loop.Run(2f);
+        }
+
+        Assert.True(ScoreBoard.Instance.Score > 0);
+        Assert.Equal(ScoreBoard.Instance.Score.ToString(), ScoreBoard.Instance.ScoreText.text);
+    }
+}
