@@ -107,6 +107,8 @@ public static class Scenes
         menu.OneTouchButton = Btn("OneTouchButton", settings, menu.ToggleOneTouch);
         menu.HapticButton = Btn("HapticButton", settings, menu.ToggleHaptic);
         Btn("ResetStatsButton", settings, menu.ResetStats);
+        GameObject swap = Obj("OneTouchSwap", settings, typeof(Image), typeof(OneTouchSwap));
+        Click(swap, swap.GetComponent<OneTouchSwap>().Clicked);
         Btn("CreditsButton", settings, menu.CreditsOn);
         menu.creditWindow = Obj("Credits", ui, typeof(CreditsWindow));
         Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
@@ -117,6 +119,8 @@ public static class Scenes
         GameObject bubble = Obj("StartBubble", ui, typeof(Animator), typeof(NewIntroBubbles));
         GameObject tutorial = Obj("TutorialHandler", ui, typeof(Animator), typeof(TutorialHandler));
         Btn("TutorialNextButton", tutorial, tutorial.GetComponent<TutorialHandler>().ButtonClicked);
+        // The "Exit_Tutorial" clip's last frame called readyToDelete; the Animator stand-in sends it.
+        tutorial.GetComponent<Animator>().AddEvent("Exit_Tutorial", 0.5f, "readyToDelete");
         PopupText[] popups = new PopupText[4];
         for (int i = 0; i < popups.Length; i++)
             popups[i] = Obj("Popup" + i, ui, typeof(Animator), typeof(Text), typeof(PopupText)).GetComponent<PopupText>();
@@ -154,6 +158,7 @@ public static class Scenes
         h.scanlayers = -1;
         h.wormRange = new[] { 500, 1500, 3000 };
         h.goButton = Thing("GoButton", ui);
+        h.goButton.AddComponent<Button>();
         GoDown = () => { if (h != null && h.goButton.activeInHierarchy) h.InputCheckDown(); };
         h.Effects = System.Array.ConvertAll(new[] { "EatEffect", "EatLoop", "FireEars1", "FireEars2", "FireOn1", "FireOn2", "GoldEat",
             "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetSparkle", "UnStuck", "Zapped" },
