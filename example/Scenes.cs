@@ -268,9 +268,7 @@ public static class Scenes
         core.popUpUI.SetActive(false);
 
         foreach (GameObject r in roots) Fill(r);
-        Fill(ui);
         Wire(roots);
-        Wire(new[] { ui });
     }
 
     static Bralarel_AudioFile[] Clips(params string[] names)

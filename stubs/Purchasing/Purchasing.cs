@@ -61,7 +61,7 @@ namespace UnityEngine.Purchasing
 
     public class IDs : Dictionary<string, string>
     {
-        public new void Add(string id, params string[] stores) { foreach (string s in stores) this[s] = id; }
+        public void Add(string id, params string[] stores) { foreach (string s in stores) this[s] = id; }
     }
 
     public class StandardPurchasingModule : IPurchasingModule
