@@ -80,6 +80,7 @@ public static class Scenes
         cam.shaker = Obj("ShakeCamera", camRig, typeof(Camera), typeof(camShake)).GetComponent<camShake>();
         cam.followSpeed = cam.followSpeedTight = 8f;
         cam.followSpeedLoose = 4f;
+        camRig.AddComponent<LightingTemperatureControl>();
 
         GameObject ui = Obj("Canvas", null, typeof(Canvas));
         roots.Add(ui);
@@ -113,6 +114,10 @@ public static class Scenes
         menu.creditWindow = Obj("Credits", ui, typeof(CreditsWindow));
         Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
         Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click);
+        Camera lit = camRig.GetComponent<Camera>();
+        Lighting("Brightness", ui, lit, 2f, t => t.SetBrightness());
+        Lighting("Temperature", ui, lit, LightingTemperatureControl.maxTemperature, t => t.SetTemperature());
+        Lighting("Saturation", ui, lit, 1f, t => t.SetSaturation());
         ProgressTracker tracker = end.GetComponent<ProgressTracker>();
         Btn("ResetButton", end, tracker.ResetPushed);
         Btn("LeaderboardButton", end, tracker.Leaderboard);
@@ -269,6 +274,17 @@ public static class Scenes
 
         foreach (GameObject r in roots) Fill(r);
         Wire(roots);
+    }
+
+    /// <summary>A lighting tool slider: the child slider's changes go to the handler the scene used.</summary>
+    static void Lighting(string name, GameObject parent, Camera cam, float max, System.Action<slidertemp> set)
+    {
+        slidertemp tool = Obj(name + "Tool", parent, typeof(slidertemp)).GetComponent<slidertemp>();
+        tool.cam = cam;
+        Thing(name + "Value", tool.gameObject);
+        Slider slider = Obj(name + "Slider", tool.gameObject, typeof(Slider)).GetComponent<Slider>();
+        slider.maxValue = max;
+        slider.onValueChanged.AddListener(v => set(tool));
     }
 
     static Bralarel_AudioFile[] Clips(params string[] names)
