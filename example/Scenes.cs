@@ -64,8 +64,8 @@ public static class Scenes
         GameObject loc = Obj("LocalizationManager", null, typeof(LocalizationManager));
         GameObject audio = Obj("AudioManager", null, typeof(Bralarel_AudioManager));
         Bralarel_AudioManager sound = audio.GetComponent<Bralarel_AudioManager>();
-        sound.SoundFilesToAdd = Clips("BombBlast", "Bounce", "BubbleOn", "BubblePop", "Button", "Cash", "Chomp3", "Crack", "Crash",
-            "CravingStart", "Fuse", "Gliss", "Growl", "Hurt", "IceHit", "Laser", "Launch1", "LongFart", "MeteorBounce", "SadLose",
+        sound.SoundFilesToAdd = Clips("BombBlast", "Bounce", "BubbleOn", "BubblePop", "Button", "Cash", "Chomp1", "Chomp2", "Chomp3", "Crack", "Crash",
+            "CravingStart", "Fuse", "Gliss", "Growl", "Hurt", "IceHit", "Laser", "Launch1", "Launch2", "Launch3", "LongFart", "MeteorBounce", "pooStuck1", "pooStuck2", "pooStuck3", "SadLose",
             "SlowDown", "SmallWin", "Spicy", "StuckVox", "SugarStart", "Transition", "TransitionOut", "Triple", "Whoosh", "WormBounce", "Zap");
         sound.MusicFilesToAdd = Clips("MainTrack", "MainTrackAlt", "IntroTrack", "FireTrack", "UnicornTrack");
         roots.Add(loc);
@@ -191,6 +191,7 @@ public static class Scenes
         stats.counts = new int[stats.foods.Length];
         stats.stats = new int[10];
         Obj("Destroyed", env, typeof(DestroyedEffect));
+        Obj("BonesDestroyed", env, typeof(DestroyedEffect));
 
         GameObject crate = Obj("IntroCrate", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate));
         roots.Add(crate);
@@ -208,6 +209,15 @@ public static class Scenes
         monster.transform.position = new Vector3(0f, -200f, 0f);
         monster.GetComponent<Rigidbody2D>().gravityScale = 0f;
         monster.GetComponent<Rigidbody2D>().isKinematic = true;
+        monster.GetComponent<Collider2D>().isTrigger = true;
+        Monster beast = monster.GetComponent<Monster>();
+        beast.wakeUpAmt = 45;
+        beast.minSpeed = 12f;
+        beast.maxSpeed = 16f;
+        beast.speeds = new[] { 10f, 12f, 14f, 16f };
+        // The chase starts from points around the view, off screen, that move with the camera.
+        beast.points = Enumerable.Range(0, 4).Select(i => Obj("MonsterPoint" + i, camRig)).ToArray();
+        for (int i = 0; i < 4; i++) beast.points[i].transform.localPosition = new Vector3(i % 2 == 0 ? -70f : 70f, i < 2 ? -50f : 50f, 60f);
 
         GameObject misc = Obj("Misc");
         roots.Add(misc);
@@ -251,6 +261,10 @@ public static class Scenes
             Pooled(PoolObjectTypes.Shield, 2, "Shield", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(ShieldObject)),
         };
         Obj("Spawner", pool, typeof(SpawnControl));
+        // A special's model name is the tag the food takes: 0 spicy, 1 sweet, 2 HealthUp, 3 Coin.
+        GameObject food = pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[0].PrefabToSpawn;
+        food.GetComponent<PlanetGenerator>().SpecialModels = new[] { "spicy", "sweet", "HealthUp", "Coin" }.Select(n => Obj(n, food)).ToArray();
+        Loop.Asset(food);
 
         GameObject coreObj = Obj("GameRules", null, typeof(Core));
         Click(Thing("FakeStartButton", ui), () => coreObj.GetComponent<Core>().InitialLaunchStart());

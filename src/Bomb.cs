@@ -53,7 +53,7 @@ public class Bomb : MonoBehaviour
 
         foreach(RaycastHit2D h in hits)
         {
-            if(h.collider.tag == "coffee" || h.collider.tag == "coin" || h.collider.tag == "inertGas" || h.collider.tag == "poop" || h.collider.tag == "1second" || h.collider.tag == "spoiled" || h.collider.tag == "sweet" || h.collider.tag == "spicy")
+            if(h.collider.tag == "coffee" || h.collider.tag == "Coin" || h.collider.tag == "inertGas" || h.collider.tag == "poop" || h.collider.tag == "1second" || h.collider.tag == "spoiled" || h.collider.tag == "sweet" || h.collider.tag == "spicy")
             {
                 Vector2 force = transform.position - h.collider.gameObject.transform.position; 
                 Debug.Log("HIT");           

@@ -290,7 +290,7 @@ public class Hero : MonoBehaviour
 			RaycastHit2D[] hitAll = (Physics2D.CircleCastAll(transform.position, 70F, new Vector3(0, 0, 0)));
 			for (int i = 0; i < hitAll.Length; i++) {
 
-				if (hitAll [i].collider.tag == "coffee" || hitAll [i].collider.tag == "coin" || hitAll [i].collider.tag == "inertGas" || hitAll [i].collider.tag == "poop" || hitAll [i].collider.tag == "1second" || hitAll [i].collider.tag == "spoiled" || hitAll [i].collider.tag == "sweet" || hitAll [i].collider.tag == "spicy") {
+				if (hitAll [i].collider.tag == "coffee" || hitAll [i].collider.tag == "Coin" || hitAll [i].collider.tag == "inertGas" || hitAll [i].collider.tag == "poop" || hitAll [i].collider.tag == "1second" || hitAll [i].collider.tag == "spoiled" || hitAll [i].collider.tag == "sweet" || hitAll [i].collider.tag == "spicy") {
 					// Moves each pickup a fraction of the remaining gap each frame (0.75 ×
 					// deltaTime, about 1.25% per frame at 60 fps), so pull slows as the item
 					// nears.
@@ -338,7 +338,7 @@ public class Hero : MonoBehaviour
 				RaycastHit2D[] hitAll = (Physics2D.CircleCastAll(transform.position, 28F, new Vector3(0, 0, 0), 28F, scanlayers));
 				for (int i = 0; i < hitAll.Length; i++) {
 					
-					if (hitAll [i].collider.tag == "1second" || hitAll[i].collider.tag == "star" || hitAll[i].collider.tag == "spicy") {
+					if (hitAll [i].collider.tag == "1second" || hitAll[i].collider.tag == "star" || hitAll[i].collider.tag == "spicy" || hitAll[i].collider.tag == "spoiled") {
 						
 						float dist = Vector2.Distance (transform.position, hitAll [i].collider.transform.position);
 						
@@ -403,7 +403,7 @@ public class Hero : MonoBehaviour
 		{
 			PoopTimerText.text = 0.ToString("F0");
 			rb.angularVelocity = 0f;
-			Bralarel_AudioManager.StopLoopSoundClip(chargeLoop); //goes with charging long push down
+			Bralarel_AudioManager.StopLoopSoundClip(slowLoop); //goes with charging long push down
 			fingerDown = false;
 
 			Launch();
@@ -1035,7 +1035,7 @@ public class Hero : MonoBehaviour
 		isAlive = false;
 
 		poopStuckObject.SetActive(false);
-		Bralarel_AudioManager.StopLoopSoundClip(chargeLoop);
+		Bralarel_AudioManager.StopLoopSoundClip(slowLoop);
 		rStats.EndGameStats();
 		if (goButton != null) {
 			Destroy (goButton);
@@ -1313,8 +1313,8 @@ public class Hero : MonoBehaviour
 				main.startColor =new Color (yumColor / 255f, 1f, 1f);
 				ps.Play ();
 			}
+			yCount++;
 		}
-		yCount++;
 		string[] vox = {"Chomp1", "Chomp2", "Chomp3" };
 		Bralarel_AudioManager.PlayVoxClip(vox[UnityEngine.Random.Range(0,vox.Length)]);
 		CancelInvoke ("PitchReset");
@@ -1695,7 +1695,7 @@ public class Hero : MonoBehaviour
 		arrowAnim.SetInteger("ArrowState", 0);
 		inLaunchState = false;
 		haptics.TriggerMediumImpact();
-		Bralarel_AudioManager.StopLoopSoundClip(chargeLoop);
+		Bralarel_AudioManager.StopLoopSoundClip(slowLoop);
 		stunned = true;
 		rb.sharedMaterial = BouncyMaterials[1];
 		Core.Instance.Stun( stunDur);
@@ -1885,7 +1885,7 @@ public class Hero : MonoBehaviour
 			cam.ZoomInEgg();
 			RaycastHit2D[] hiseggAll = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
 			for (int i = 0; i < hiseggAll.Length; i++) {
-				if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "coin" || hiseggAll [i].collider.tag == "inertGas" ||  hiseggAll[i].collider.tag == "mountain" ||hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
+				if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "Coin" || hiseggAll [i].collider.tag == "inertGas" ||  hiseggAll[i].collider.tag == "mountain" ||hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
 					hiseggAll [i].collider.gameObject.SetActive (false);
 				}
 			}
@@ -1903,7 +1903,7 @@ public class Hero : MonoBehaviour
 		TurnOffEffect ("Speed");
 		RaycastHit2D[] hiseggAll = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
 		for (int i = 0; i < hiseggAll.Length; i++) {
-			if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "coin" || hiseggAll [i].collider.tag == "inertGas" || hiseggAll [i].collider.tag == "mountain" || hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
+			if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "Coin" || hiseggAll [i].collider.tag == "inertGas" || hiseggAll [i].collider.tag == "mountain" || hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
 				hiseggAll [i].collider.gameObject.SetActive (false);
 			}
 		}

@@ -13,10 +13,8 @@ public class IceControl : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		// Local position is compared with the hero's world position, so this matches only when the
-		// parent sits at the origin; past 250 units the group disables itself and returns to the
-		// pool.
-		if(Vector2.Distance(this.transform.localPosition, hero.transform.position) > 250)
+		// Past 250 units from the hero the group disables itself and returns to the pool.
+		if(Vector2.Distance(this.transform.position, hero.transform.position) > 250)
 		{
 			this.gameObject.SetActive(false);
 		}

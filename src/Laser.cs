@@ -52,7 +52,7 @@ public class Laser : MonoBehaviour
 			col.gameObject.tag == "spoiled" ||
 			col.gameObject.tag == "poop" ||
 			col.gameObject.tag == "spicy" ||
-			col.gameObject.tag == "coin" ||
+			col.gameObject.tag == "Coin" ||
 			col.gameObject.tag == "goldpoop" ||
 			col.gameObject.tag == "emeraldpoop" ||
 			col.gameObject.tag == "silverpoop" ||

@@ -367,6 +367,7 @@ public class PlanetGenerator : MonoBehaviour
 
             // Spoiled items keep their tag; every other item drops back to plain food.
             gameObject.tag = "1second";
+            foodSprite.enabled = true;
 
         }
 

@@ -245,7 +245,7 @@ public class SpawnControl : MonoBehaviour
 
     while (foodSpawning)
     {
-      var thisSpawn = spawns[Random.Range(0, spawns.Length - 1)];
+      var thisSpawn = spawns[Random.Range(0, spawns.Length)];
 
       // Spawning waits while the hero is eating, launching or the game is paused, but SpicyMode
       // skips the wait.
@@ -284,20 +284,18 @@ public class SpawnControl : MonoBehaviour
 
   public void ClearAll()
   {
-    StopCoroutine(SpawnOverTime());
+    StopAllCoroutines();
 
     CancelInvoke("SpawnAsteroid");
 
-    List<GameObject> choosenList = Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Asteroids);
+    List<GameObject> choosenList = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Asteroids));
 
-    // Disabling objects while walking the live list only works if they do not return to the pool
-    // from OnDisable.
     foreach (GameObject obj in choosenList)
     {
       obj.SetActive(false);
     }
 
-    List<GameObject> choosenList2 = Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Crates);
+    List<GameObject> choosenList2 = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Crates));
 
     foreach (GameObject obj in choosenList2)
     {

@@ -69,7 +69,7 @@ public class Worm : MonoBehaviour
     {
 
         // Triples speed when more than 200 units from the hero, so a far-off worm catches up.
-        if (Vector2.Distance(this.transform.localPosition, hero.transform.position) > 200f)
+        if (Vector2.Distance(this.transform.position, hero.transform.position) > 200f)
         {
             moveSpeed = setMoveSpeed * 3f;
 
@@ -92,7 +92,7 @@ public class Worm : MonoBehaviour
             // several passes.
             this.transform.rotation = Quaternion.Lerp(this.transform.rotation, targetR, Time.deltaTime * 1.25f); // turn gradually.
 
-            if (Vector3.Distance(this.transform.localPosition, target.transform.position) <= 1f) //if arrived, assign new target
+            if (Vector3.Distance(this.transform.position, target.transform.position) <= 1f) //if arrived, assign new target
             {
                 NewTarget();
 
@@ -108,7 +108,7 @@ public class Worm : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D col)
     {
-        if (col.gameObject.tag == "1second" || col.gameObject.tag == "star" || col.gameObject.tag == "spoiled" || col.gameObject.tag == "poop" || col.gameObject.tag == "spicy" || col.gameObject.tag == "sweet" || col.gameObject.tag == "coin")
+        if (col.gameObject.tag == "1second" || col.gameObject.tag == "star" || col.gameObject.tag == "spoiled" || col.gameObject.tag == "poop" || col.gameObject.tag == "spicy" || col.gameObject.tag == "sweet" || col.gameObject.tag == "Coin")
         {
             eatEffect.gameObject.transform.position = col.gameObject.transform.position;
             eatEffect.Play();
