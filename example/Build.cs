@@ -54,6 +54,12 @@ public static class Build
         return o;
     }
 
+    /// <summary>Sets a serialized field, private ones too, as the inspector does.</summary>
+    public static void Set(Component c, string field, object value)
+    {
+        c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(c, value);
+    }
+
     static bool Serialized(FieldInfo f)
     {
         return !f.IsStatic && !f.IsInitOnly && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null)
@@ -91,6 +97,8 @@ public static class Build
             return a;
         }
         if (type.IsValueType) return Activator.CreateInstance(type);
+        // A component field of the object's own kind points at the object's own component.
+        if (typeof(Component).IsAssignableFrom(type) && owner.GetComponent(type) != null) return owner.GetComponent(type);
         if (!Engine(type) || type.IsAbstract || type.IsInterface) return null;
         if (typeof(Transform) == type) return Thing(name, owner).transform;
         if (typeof(Component).IsAssignableFrom(type))

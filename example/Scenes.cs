@@ -19,6 +19,12 @@ public static class Scenes
     /// <summary>Seconds the logo animatic plays before its last frame's event calls Animatic.Done.</summary>
     public const float AnimaticLength = 2f;
 
+    /// <summary>How far the camera stands back from the play plane.</summary>
+    const float CameraDistance = 150f;
+
+    /// <summary>The scene's free-edition switch (Core.free); off, the full game.</summary>
+    public static bool Free;
+
     /// <summary>The GO button's pointer-down, as the scene's event trigger called it.</summary>
     public static System.Action GoDown;
 
@@ -32,7 +38,7 @@ public static class Scenes
     {
         GameObject cam = Obj("Main Camera", parent, typeof(Camera));
         cam.tag = "MainCamera";
-        cam.transform.localPosition = new Vector3(0f, 0f, -60f);
+        cam.transform.localPosition = new Vector3(0f, 0f, -CameraDistance);
         cam.GetComponent<Camera>().fieldOfView = 48f;
         return cam;
     }
@@ -80,6 +86,8 @@ public static class Scenes
         cam.shaker = Obj("ShakeCamera", camRig, typeof(Camera), typeof(camShake)).GetComponent<camShake>();
         cam.followSpeed = cam.followSpeedTight = 8f;
         cam.followSpeedLoose = 4f;
+        cam.heroZoomIn = 30f;
+        cam.heroZoomOut = 45f;
         camRig.AddComponent<LightingTemperatureControl>();
 
         GameObject ui = Obj("Canvas", null, typeof(Canvas));
@@ -137,6 +145,7 @@ public static class Scenes
         galaxy.GetComponent<SkySet>().nameInt = 1;
         env.GetComponent<GalaxyChooser>().galaxies = new[] { galaxy };
         GameObject bg = Obj("BGchanger", env, typeof(BGChanger));
+        bg.GetComponent<BGChanger>().meshes = Enumerable.Range(0, 6).Select(i => Obj("Background" + i, bg, typeof(MeshRenderer), typeof(BGSlider)).GetComponent<MeshRenderer>()).ToArray();
         Obj("PlanetFlat", env, typeof(MeshRenderer));
         Obj("Accent1", env, typeof(MeshRenderer));
         Obj("Accent2", env, typeof(MeshRenderer));
@@ -165,7 +174,7 @@ public static class Scenes
         h.goButton = Thing("GoButton", ui);
         h.goButton.AddComponent<Button>();
         GoDown = () => { if (h != null && h.goButton.activeInHierarchy) h.InputCheckDown(); };
-        h.Effects = System.Array.ConvertAll(new[] { "EatEffect", "EatLoop", "FireEars1", "FireEars2", "FireOn1", "FireOn2", "GoldEat",
+        h.Effects = System.Array.ConvertAll(new[] { "BonusBlast", "BonusStars", "CravingGot", "EatEffect", "EatLoop", "FireEars1", "FireEars2", "FireOn1", "FireOn2", "GoldEat",
             "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetSparkle", "UnStuck", "Zapped" },
             n => new HeroEffect { Name = n, ParticleSys = Obj(n, hero, typeof(ParticleSystem)).GetComponent<ParticleSystem>() });
         h.CharRig = Obj("CharRig", hero, typeof(Animator)).GetComponent<Animator>();
@@ -217,14 +226,14 @@ public static class Scenes
         beast.speeds = new[] { 10f, 12f, 14f, 16f };
         // The chase starts from points around the view, off screen, that move with the camera.
         beast.points = Enumerable.Range(0, 4).Select(i => Obj("MonsterPoint" + i, camRig)).ToArray();
-        for (int i = 0; i < 4; i++) beast.points[i].transform.localPosition = new Vector3(i % 2 == 0 ? -70f : 70f, i < 2 ? -50f : 50f, 60f);
+        for (int i = 0; i < 4; i++) beast.points[i].transform.localPosition = new Vector3(i % 2 == 0 ? -70f : 70f, i < 2 ? -50f : 50f, CameraDistance);
 
         GameObject misc = Obj("Misc");
         roots.Add(misc);
         Obj("Haptics", misc, typeof(HapticsControl));
         Obj("WhooshMaker", misc, typeof(CircleCollider2D), typeof(WhooshMaker)).GetComponent<Collider2D>().isTrigger = true;
         Obj("EasterEgg", misc, typeof(EasterEgg));
-        Obj("Leaderboards", misc, typeof(NewLBs));
+        Set(Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>(), "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
         IAPManager store = Obj("IAP", misc, typeof(IAPManager)).GetComponent<IAPManager>();
         AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
         ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
@@ -251,20 +260,22 @@ public static class Scenes
         roots.Add(pool);
         pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool = new[]
         {
-            Pooled(PoolObjectTypes.Food, 20, "Food", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(PlanetGenerator)),
-            Pooled(PoolObjectTypes.Asteroids, 6, "Asteroid", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Asteroid)),
-            Pooled(PoolObjectTypes.Crates, 3, "Crate", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate)),
-            Pooled(PoolObjectTypes.Ice, 3, "Ice", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(IceControl)),
-            Pooled(PoolObjectTypes.PoopDrift, 3, "DriftPoop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(driftPoop)),
-            Pooled(PoolObjectTypes.FirePoop, 3, "FirePoop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(firePoop)),
-            Pooled(PoolObjectTypes.Bomb, 2, "Bomb", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Bomb)),
-            Pooled(PoolObjectTypes.Shield, 2, "Shield", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(ShieldObject)),
+            Pooled(PoolObjectTypes.Food, 20, "Food", "1second", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(PlanetGenerator)),
+            Pooled(PoolObjectTypes.Asteroids, 6, "Asteroid", "mountain", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Asteroid)),
+            Pooled(PoolObjectTypes.Crates, 3, "Crate", "crate", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate)),
+            Pooled(PoolObjectTypes.Ice, 3, "Ice", "ice", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(IceControl)),
+            Pooled(PoolObjectTypes.PoopDrift, 3, "DriftPoop", "inertGas", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(driftPoop)),
+            Pooled(PoolObjectTypes.FirePoop, 3, "FirePoop", "poop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(firePoop)),
+            Pooled(PoolObjectTypes.Bomb, 2, "Bomb", "Untagged", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Bomb)),
+            Pooled(PoolObjectTypes.Shield, 2, "Shield", "bubble", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(ShieldObject)),
         };
         Obj("Spawner", pool, typeof(SpawnControl));
         // A special's model name is the tag the food takes: 0 spicy, 1 sweet, 2 HealthUp, 3 Coin.
         GameObject food = pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[0].PrefabToSpawn;
         food.GetComponent<PlanetGenerator>().SpecialModels = new[] { "spicy", "sweet", "HealthUp", "Coin" }.Select(n => Obj(n, food)).ToArray();
         Loop.Asset(food);
+        // The bubble is collected through the hero's trigger message.
+        pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[7].PrefabToSpawn.GetComponent<Collider2D>().isTrigger = true;
 
         GameObject coreObj = Obj("GameRules", null, typeof(Core));
         Click(Thing("FakeStartButton", ui), () => coreObj.GetComponent<Core>().InitialLaunchStart());
@@ -272,6 +283,7 @@ public static class Scenes
         roots.Insert(2, coreObj);
         Core core = coreObj.GetComponent<Core>();
         core.Player = hero;
+        core.free = Free;
         core.popupText = popups[0];
         core.instructText = popups[1];
         core.hintText = popups[2];
@@ -306,11 +318,12 @@ public static class Scenes
         return System.Array.ConvertAll(names, n => new Bralarel_AudioFile { ClipName = n, AudioFile = new AudioClip { name = n } });
     }
 
-    static PooledObject Pooled(PoolObjectTypes type, int count, string name, params System.Type[] types)
+    static PooledObject Pooled(PoolObjectTypes type, int count, string name, string tag, params System.Type[] types)
     {
         GameObject prefab = Prefab(name, types);
         CircleCollider2D round = prefab.GetComponent<CircleCollider2D>();
         if (round != null) round.radius = 4f;
+        prefab.tag = tag;
         return new PooledObject { ObjectType = type, NumberToSpawn = count, PrefabToSpawn = prefab };
     }
 }

@@ -23,8 +23,8 @@ public class DestroyedEffect : MonoBehaviour
         transform.position = spot;
         foreach(ParticleSystem p in emitters)
         {
-            // Only tintEmitter gets the colour; the loop sets the same value each pass.
-            emitMain.startColor = c;
+            ParticleSystem.MainModule main = p.main;
+            main.startColor = c;
         }
 
         foreach(ParticleSystem p in emitters)

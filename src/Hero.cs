@@ -169,14 +169,15 @@ public class Hero : MonoBehaviour
 	void Start()
 	{
 		// In the free build the hero has no spare health, so the first zap or bomb is fatal. The
-		// middle heart is moved into slot 0 because damage code indexes hearts[health], and with
-		// health 0 that must reach a live heart.
+		// middle heart also stands in slots 0 and 2 because damage code indexes hearts[health], and
+		// the shine and death code reach all three, so each slot must hold a live heart.
 		if (Core.Instance.free == true) {
 			// Free version. No health
 			health = 0;
 			Destroy (hearts [0].gameObject);
 			hearts [0] = hearts [1];
 			Destroy (hearts [2].gameObject);
+			hearts [2] = hearts [1];
 		}
 		
 		haptics = GameObject.Find("Haptics").GetComponent<HapticsControl>();
@@ -1106,7 +1107,7 @@ public class Hero : MonoBehaviour
 			CharRig.gameObject.SetActive(false);
 			monster.ForgetIt();
 			haptics.TriggerFailure();
-			Core.Instance.popupText.SetTextAndPlay(LocalizationManager.Instance.keys[22], "spicy");
+			Core.Instance.popupText.SetTextAndPlay(LocalizationManager.Instance.keys[22], "fire");
 			PlayerPrefs.SetInt ("MonsterMeteor",PlayerPrefs.GetInt("MonsterMeteor",0)+1);
 			hearts[0].gameObject.SetActive(false);
 			hearts[1].gameObject.SetActive(false);

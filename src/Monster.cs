@@ -104,7 +104,7 @@ public class Monster : MonoBehaviour
 			}
 			else
 			{
-				moveSpeed = speeds[difficulty];
+				moveSpeed = speed == 0 ? 0f : speeds[difficulty];
 				// Volume falls 0.008 per unit of distance: 50 units away gives 0.6, and 125 or
 				// more gives 0 or below.
 				chompingSFX.volume = ((1f - ((0.008f) * dist))) * volMod;

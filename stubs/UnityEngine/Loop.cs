@@ -176,8 +176,8 @@ namespace UnityEngine
                 if (c.awoken && c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy) Call(c, "OnDisable");
                 if (c.awoken) Call(c, "OnDestroy");
                 Forget(c);
-                c.destroyed = true;
                 c.gameObject.components.Remove(c);
+                c.destroyed = true;
             }
             else obj.destroyed = true;
         }

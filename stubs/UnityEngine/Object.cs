@@ -178,10 +178,21 @@ namespace UnityEngine
         }
     }
 
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
+
     public class Component : Object
     {
         internal bool awoken, started;
-        public GameObject gameObject { get; internal set; }
+        GameObject owner;
+        /// <summary>As in Unity, a destroyed component can no longer reach its object.</summary>
+        public GameObject gameObject
+        {
+            get { if (destroyed) throw new MissingReferenceException("The " + GetType().Name + " has been destroyed but is still used."); return owner; }
+            internal set { owner = value; }
+        }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }

@@ -1,0 +1,147 @@
+using UnityEngine;
+using Xunit;
+
+public class HazardTests
+{
+    static Hero StartRound(bool free = false)
+    {
+        Scenes.Free = free;
+        Hero hero = StartTests.StartGame();
+        Scenes.Free = false;
+        Program.Run("click", "FakeStartButton");
+        Loop.Run(3f);
+        return hero;
+    }
+
+    /// <summary>Puts a pooled object, tagged as given, on the hero for a few frames.</summary>
+    static GameObject Touch(Hero hero, PoolObjectTypes type, string tag)
+    {
+        return Touch(hero, Basic_OBJ_Pool.Instance.getObject(type), tag);
+    }
+
+    static GameObject Touch(Hero hero, GameObject thing, string tag)
+    {
+        thing.tag = tag;
+        thing.transform.position = hero.transform.position;
+        Loop.Run(0.1f);
+        return thing;
+    }
+
+    static bool Ended() { return GameObject.Find("EndGameCounter").GetComponent<Animator>().played.Contains("PopUp"); }
+
+    [Fact]
+    public void SpoiledFoodCostsAHeartAndTheLastHitEndsTheRound()
+    {
+        Hero hero = StartRound();
+        for (int hit = 0; hit < 2; hit++)
+        {
+            Touch(hero, PoolObjectTypes.Food, "spoiled").SetActive(false);
+            Loop.Run(3f);
+            Assert.True(hero.isAlive);
+        }
+        Assert.True(Core.Instance.Hurt);
+
+        Touch(hero, PoolObjectTypes.Food, "spoiled");
+        Loop.Run(3f);
+
+        Assert.False(hero.isAlive);
+        Assert.True(Ended());
+    }
+
+    [Fact]
+    public void AShieldBubbleAbsorbsTheNextHit()
+    {
+        Hero hero = StartRound();
+        Touch(hero, PoolObjectTypes.Shield, "bubble");
+        Assert.True(hero.shieldActive);
+
+        Touch(hero, PoolObjectTypes.Food, "spoiled");
+
+        Assert.False(hero.shieldActive);
+        Assert.False(Core.Instance.Hurt);
+    }
+
+    /// <summary>Launches the hero and puts food with this special model (0 spicy, 1 sweet) in its way.</summary>
+    static void EatSpecial(Hero hero, int special)
+    {
+        Program.Run("hold", "0.05");
+        PlanetGenerator food = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Food).GetComponent<PlanetGenerator>();
+        food.SpecialModels[special].SetActive(true);
+        Touch(hero, food.gameObject, food.SpecialModels[special].name);
+    }
+
+    static Monster ChasingMonster()
+    {
+        Monster monster = Object.FindObjectOfType<Monster>();
+        monster.woken = true;
+        while (!monster.chasing) monster.Chase();
+        return monster;
+    }
+
+    [Fact]
+    public void SpicyFoodStartsSpicyModeAndTheTimerEndsIt()
+    {
+        Hero hero = StartRound();
+        EatSpecial(hero, 0);
+        Assert.Equal(GameState.SpicyMode, Core.Instance.CurrentGameState);
+
+        Loop.Run(Core.Instance.FireDuration + 1f);
+
+        Assert.Equal(GameState.NormalMode, Core.Instance.CurrentGameState);
+    }
+
+    [Fact]
+    public void TheMonsterStopsWhileBurntInSpicyMode()
+    {
+        Hero hero = StartRound();
+        EatSpecial(hero, 0);
+        Monster monster = ChasingMonster();
+        monster.transform.position = hero.transform.position;
+        Loop.Run(0.5f);
+        Vector3 burnt = monster.transform.position;
+
+        Loop.Run(1f);
+
+        Assert.Equal(0f, monster.moveSpeed);
+        Assert.Equal(burnt, monster.transform.position);
+    }
+
+    [Fact]
+    public void ACompletedCravingRaisesCraveCount()
+    {
+        StartRound();
+        int before = PersistProg.CraveCount;
+        GameObject.Find("Enviroment").GetComponent<GalaxyChooser>().foods = new[] { (int)FoodTypes.Apple };
+        ScoreBoard.Instance.ScoreToStartCrave = 1;
+
+        for (int bite = 0; bite < 12; bite++)
+            ScoreBoard.Instance.AddPointsToScore(1, FoodTypes.Apple);
+
+        Assert.Equal(before + 1, PersistProg.CraveCount);
+    }
+
+    [Fact]
+    public void TheEasterEggMonologueEndsTheRoundByImpact()
+    {
+        Hero hero = StartRound();
+        ScoreBoard.Instance.AddPointsToScore(1);
+        Program.Run("hold", "61");
+        Loop.Run(800f, 0.5f);
+
+        Assert.False(hero.isAlive);
+        Assert.Contains("Death_Impact", hero.CharRig.played);
+        Assert.True(Ended());
+    }
+
+    [Fact]
+    public void AFreeRoundEndsWhenTheMonsterEatsTheHero()
+    {
+        Hero hero = StartRound(free: true);
+        Monster monster = ChasingMonster();
+        monster.transform.position = hero.transform.position;
+        Loop.Run(2f);
+
+        Assert.False(hero.isAlive);
+        Assert.True(Ended());
+    }
+}
