@@ -72,16 +72,25 @@ public static class Build
     public static void Fill(GameObject root)
     {
         foreach (Component c in root.GetComponentsInChildren<Component>(true).ToList())
-        {
-            if (!(c is MonoBehaviour) || Engine(c.GetType())) continue;
-            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (Serialized(f) && f.GetValue(c) == null)
-                    {
-                        object v = Make(f.FieldType, f.Name, c.gameObject);
-                        if (v != null) f.SetValue(c, v);
-                    }
-        }
+            if (c is MonoBehaviour && !Engine(c.GetType())) FillFields(c, c.gameObject);
+    }
+
+    /// <summary>Fills one component's fields, and those of the game's own plain entries it lists.</summary>
+    static void FillFields(object o, GameObject owner)
+    {
+        for (Type t = o.GetType(); t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!Serialized(f)) continue;
+                if (f.GetValue(o) == null)
+                {
+                    object v = Make(f.FieldType, f.Name, owner);
+                    if (v != null) f.SetValue(o, v);
+                }
+                Type e = f.FieldType.GetElementType();
+                if (f.GetValue(o) is Array a && e.IsClass && e != typeof(string) && !Engine(e) && !typeof(Component).IsAssignableFrom(e))
+                    foreach (object entry in a) if (entry != null) FillFields(entry, owner);
+            }
     }
 
     static object Make(Type type, string name, GameObject owner)

@@ -151,15 +151,25 @@ public static class Scenes
         Obj("Accent2", env, typeof(MeshRenderer));
         Obj("CratePreviewSprite", env, typeof(SpriteRenderer));
         Obj("PreviewAsteroid", env, typeof(SpriteRenderer));
+        // The spawn points ride with the camera around the edge of the view, so food keeps coming
+        // wherever the hero flies.
         for (int i = 0; i < 6; i++)
         {
-            GameObject s = Obj("Spawn" + i, env);
+            GameObject s = Obj("Spawn" + i, camRig);
             s.tag = "spawn";
-            s.transform.position = new Vector3(Mathf.Cos(i) * 40f, 30f + i * 12f, 0f);
+            s.transform.localPosition = new Vector3(Mathf.Cos(i * Mathf.PI / 3f) * 30f, Mathf.Sin(i * Mathf.PI / 3f) * 40f, CameraDistance);
         }
-        GameObject safe = Obj("safe", env);
+        // Kill triggers ride with the camera well outside the view and put away what falls behind.
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject kill = Obj("KillTrigger" + i, camRig, typeof(BoxCollider2D), typeof(Kill_Trigger));
+            kill.GetComponent<Collider2D>().isTrigger = true;
+            kill.GetComponent<BoxCollider2D>().size = i < 2 ? new Vector2(40f, 600f) : new Vector2(600f, 40f);
+            kill.transform.localPosition = new Vector3(i == 0 ? -250f : i == 1 ? 250f : 0f, i == 2 ? -250f : i == 3 ? 250f : 0f, CameraDistance);
+        }
+        GameObject safe = Obj("safe", camRig);
         safe.tag = "BonusSpawn";
-        safe.transform.position = new Vector3(0f, 25f, 0f);
+        safe.transform.localPosition = new Vector3(0f, 25f, CameraDistance);
 
         GameObject hero = Obj("Hero", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Hero));
         roots.Add(hero);
@@ -175,9 +185,30 @@ public static class Scenes
         h.goButton.AddComponent<Button>();
         GoDown = () => { if (h != null && h.goButton.activeInHierarchy) h.InputCheckDown(); };
         h.Effects = System.Array.ConvertAll(new[] { "BonusBlast", "BonusStars", "CravingGot", "EatEffect", "EatLoop", "FireEars1", "FireEars2", "FireOn1", "FireOn2", "GoldEat",
-            "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetSparkle", "UnStuck", "Zapped" },
+            "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetBlast", "SweetSparkle", "UnStuck", "Zapped" },
             n => new HeroEffect { Name = n, ParticleSys = Obj(n, hero, typeof(ParticleSystem)).GetComponent<ParticleSystem>() });
         h.CharRig = Obj("CharRig", hero, typeof(Animator)).GetComponent<Animator>();
+        // Three worm tiers, each a holder with a head and a body trailing it; the first is the active worm.
+        h.worms = new GameObject[3];
+        for (int w = 0; w < h.worms.Length; w++)
+        {
+            GameObject holder = h.worms[w] = Obj("Wormholder" + w, null, typeof(Wormholder));
+            roots.Add(holder);
+            GameObject head = Obj("Worm", holder, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Animator), typeof(Worm));
+            head.GetComponent<Rigidbody2D>().isKinematic = true;
+            head.GetComponent<Worm>().setMoveSpeed = 10f;
+            GameObject[] body = Enumerable.Range(1, 2).Select(i => Obj("WormBody" + i, holder, typeof(CircleCollider2D), typeof(Animator), typeof(WormBody))).ToArray();
+            for (int i = 0; i < body.Length; i++)
+            {
+                WormBody part = body[i].GetComponent<WormBody>();
+                part.leader = i == 0 ? head : body[i - 1];
+                part.spriteID = i + 1;
+                part.flanks = new[] { i + 1 < body.Length ? body[i + 1] : null, part.leader };
+            }
+            head.GetComponent<Worm>().flanks = new[] { body[0] };
+            holder.GetComponent<Wormholder>().nodes = body.Prepend(head).ToArray();
+        }
+        h.activeWorm = h.worms[0].transform.GetChild(0).gameObject;
         GameObject skins = Obj("SkinChanger", hero, typeof(SkinChanger));
         SkinChanger changer = skins.GetComponent<SkinChanger>();
         changer.skinEntries = new Skin[4];
@@ -205,12 +236,12 @@ public static class Scenes
         GameObject crate = Obj("IntroCrate", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate));
         roots.Add(crate);
         crate.tag = "crate";
-        crate.transform.position = new Vector3(0f, 14f, 0f);
+        crate.transform.position = new Vector3(0f, 150f, 0f);
         crate.GetComponent<Rigidbody2D>().gravityScale = 0f;
         crate.GetComponent<BoxCollider2D>().size = new Vector2(4f, 4f);
         crate.GetComponent<Crate>().IntroCrate = true;
         crate.GetComponent<Crate>().boxPoints = Enumerable.Range(0, 6).Select(i => Obj("BoxPoint" + i, null)).ToArray();
-        for (int i = 0; i < 6; i++) crate.GetComponent<Crate>().boxPoints[i].transform.position = new Vector3((i - 2.5f) * 12f, 40f, 0f);
+        for (int i = 0; i < 6; i++) crate.GetComponent<Crate>().boxPoints[i].transform.position = new Vector3((i - 2.5f) * 12f, 175f, 0f);
 
         GameObject monster = Obj("Monster", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Monster));
         roots.Add(monster);
@@ -252,8 +283,9 @@ public static class Scenes
         };
         for (int i = 0; i < 4; i++)
         {
-            GameObject corner = Obj("Corner" + i, misc, typeof(BoxCollider2D));
+            GameObject corner = Obj("Corner" + i, camRig, typeof(BoxCollider2D));
             corner.tag = "bounce";
+            corner.transform.localPosition = new Vector3(i % 2 == 0 ? -100f : 100f, i < 2 ? -100f : 100f, CameraDistance);
         }
 
         GameObject pool = Obj("Pool", null, typeof(Basic_OBJ_Pool));

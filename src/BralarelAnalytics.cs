@@ -108,8 +108,8 @@ public class BralarelAnalytics : MonoBehaviour
 public class BralarelAnalyticTracker : MonoBehaviour
 {
 	/// <summary>
-	/// Static state is shared by all instances; Start resets time and tracking but not the spicy
-	/// and sweet counts.
+	/// Static state is shared by all instances; Start resets time, tracking and the spicy and sweet
+	/// counts.
 	/// </summary>
 	private static bool tracking = false;
 	private static float timeDuration = 0;
@@ -135,6 +135,8 @@ public class BralarelAnalyticTracker : MonoBehaviour
 	void Start () {
 		timeDuration = 0;
 		tracking = false;
+		SpicyCount = 0;
+		SweetCount = 0;
 	}
 	
 	// Update is called once per frame
@@ -173,6 +175,7 @@ public class BralarelAnalyticTracker : MonoBehaviour
 
 		if(numberOfRuns == 1)
 		{
+			average = roundTime;
 			PlayerPrefs.SetInt(averageRunKey, (int)roundTime);
 		}
 		else
@@ -209,10 +212,10 @@ public class BralarelAnalyticTracker : MonoBehaviour
 		int gameOverObs = PersistProg.TopScore; 
 		int deathByMonster = PlayerPrefs.GetInt("monster", 0);
 		int deathByBattery = PlayerPrefs.GetInt("battery", 0);
-		int deathByMonsterMeteor = PlayerPrefs.GetInt("monsterMeteor", 0);
+		int deathByMonsterMeteor = PlayerPrefs.GetInt("MonsterMeteor", 0);
         int silverPoopCount= PlayerPrefs.GetInt("SilverPoop");
-        int goldenPoopCount = PlayerPrefs.GetInt("goldenPoop");
-        int emeraldPoopCount = PlayerPrefs.GetInt("emeraldPoop");
+        int goldenPoopCount = PlayerPrefs.GetInt("GoldPoop");
+        int emeraldPoopCount = PlayerPrefs.GetInt("EmeraldPoop");
 
 		BralarelAnalytics.AllTimeAnalytices(numberOfRuns, average, longest, shortest, deathByMonster, deathByBattery, deathByMonsterMeteor, goldenPoopCount, silverPoopCount, emeraldPoopCount
 			);

@@ -31,7 +31,7 @@ public class BralarelSaveLoad {
         SaveBool("SpicyTutorial", true);
         SaveBool("CraveTutorial", true);
         SaveInt("topScore", 0);
-        SaveInt("totalRoundsPlayer", 0);
+        SaveInt("totalRoundsPlayed", 0);
         SaveInt("averageRunTime", 0);
         SaveInt("longestRun", 0);
         SaveInt("shortestRun", 99999);

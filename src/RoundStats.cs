@@ -117,16 +117,11 @@ public class RoundStats : MonoBehaviour {
     {
         // Integer Random.Range excludes the upper bound, so this picks index 0 to 3.
         int st = Random.Range(0, 4);
+        // No gain for this stat: the next stat of the group that rose is shown instead, or the drawn
+        // one when none rose.
+        for (int i = 0; i < 4 && statsEnd[st] - stats[st] <= 0; i++) st = (st + 1) % 4;
         int amt = statsEnd[st] - stats[st];
-        // No gain for this stat: draw again on a later frame until a positive gain is found.
-        if (amt <= 0)
-        {
-            Invoke("SecondStat", 0);
-        }
-        else
-        {
-            stat2title.text = statNames[st] + ": <color=#ffed35ff>" + amt.ToString("F0") + "</color>";
-        }
+        stat2title.text = statNames[st] + ": <color=#ffed35ff>" + amt.ToString("F0") + "</color>";
 
     }
 
@@ -134,15 +129,9 @@ public class RoundStats : MonoBehaviour {
     {
         // Picks from index 4 to the last stat.
         int st = Random.Range(4, stats.Length);
+        for (int i = 4; i < stats.Length && statsEnd[st] - stats[st] <= 0; i++) st = 4 + (st - 3) % (stats.Length - 4);
         int amt = statsEnd[st] - stats[st];
-        if (amt <= 0)
-        {
-            Invoke("ThirdStat", 0);
-        }
-        else
-        {
-            stat3title.text = statNames[st] + ": <color=#ffed35ff>" + amt.ToString("F0") + "</color>";
-        }
+        stat3title.text = statNames[st] + ": <color=#ffed35ff>" + amt.ToString("F0") + "</color>";
     }
 
     public void EndGameStats()

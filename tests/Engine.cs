@@ -11,10 +11,17 @@ public static class Engine
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+        Relaunch();
+        return dir;
+    }
+
+    /// <summary>A new engine state over the same saved progress, as when the game is opened again.</summary>
+    public static void Relaunch()
+    {
         PlayerPrefs.Reload();
+        UnityEngine.Random.InitState(7);
         Loop.Reset();
         SceneManager.Reset();
         SerializeSaveLoad.Instance = null;
-        return dir;
     }
 }

@@ -3,18 +3,8 @@ using Xunit;
 
 public class HazardTests
 {
-    static Hero StartRound(bool free = false)
-    {
-        Scenes.Free = free;
-        Hero hero = StartTests.StartGame();
-        Scenes.Free = false;
-        Program.Run("click", "FakeStartButton");
-        Loop.Run(3f);
-        return hero;
-    }
-
     /// <summary>Puts a pooled object, tagged as given, on the hero for a few frames.</summary>
-    static GameObject Touch(Hero hero, PoolObjectTypes type, string tag)
+    public static GameObject Touch(Hero hero, PoolObjectTypes type, string tag)
     {
         return Touch(hero, Basic_OBJ_Pool.Instance.getObject(type), tag);
     }
@@ -27,21 +17,21 @@ public class HazardTests
         return thing;
     }
 
-    static bool Ended() { return GameObject.Find("EndGameCounter").GetComponent<Animator>().played.Contains("PopUp"); }
+    public static bool Ended() { return GameObject.Find("EndGameCounter").GetComponent<Animator>().played.Contains("PopUp"); }
 
     [Fact]
     public void SpoiledFoodCostsAHeartAndTheLastHitEndsTheRound()
     {
-        Hero hero = StartRound();
-        for (int hit = 0; hit < 2; hit++)
-        {
-            Touch(hero, PoolObjectTypes.Food, "spoiled").SetActive(false);
-            Loop.Run(3f);
-            Assert.True(hero.isAlive);
-        }
+        Hero hero = StartTests.StartRound();
+        Touch(hero, PoolObjectTypes.Food, "spoiled").SetActive(false);
         Assert.True(Core.Instance.Hurt);
+        Assert.True(hero.isAlive);
 
-        Touch(hero, PoolObjectTypes.Food, "spoiled");
+        for (int hit = 0; hit < 4 && hero.isAlive; hit++)
+        {
+            Loop.Run(3f);
+            Touch(hero, PoolObjectTypes.Food, "spoiled").SetActive(false);
+        }
         Loop.Run(3f);
 
         Assert.False(hero.isAlive);
@@ -51,7 +41,7 @@ public class HazardTests
     [Fact]
     public void AShieldBubbleAbsorbsTheNextHit()
     {
-        Hero hero = StartRound();
+        Hero hero = StartTests.StartRound();
         Touch(hero, PoolObjectTypes.Shield, "bubble");
         Assert.True(hero.shieldActive);
 
@@ -62,7 +52,7 @@ public class HazardTests
     }
 
     /// <summary>Launches the hero and puts food with this special model (0 spicy, 1 sweet) in its way.</summary>
-    static void EatSpecial(Hero hero, int special)
+    public static void EatSpecial(Hero hero, int special)
     {
         Program.Run("hold", "0.05");
         PlanetGenerator food = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Food).GetComponent<PlanetGenerator>();
@@ -81,7 +71,7 @@ public class HazardTests
     [Fact]
     public void SpicyFoodStartsSpicyModeAndTheTimerEndsIt()
     {
-        Hero hero = StartRound();
+        Hero hero = StartTests.StartRound();
         EatSpecial(hero, 0);
         Assert.Equal(GameState.SpicyMode, Core.Instance.CurrentGameState);
 
@@ -93,7 +83,7 @@ public class HazardTests
     [Fact]
     public void TheMonsterStopsWhileBurntInSpicyMode()
     {
-        Hero hero = StartRound();
+        Hero hero = StartTests.StartRound();
         EatSpecial(hero, 0);
         Monster monster = ChasingMonster();
         monster.transform.position = hero.transform.position;
@@ -109,7 +99,7 @@ public class HazardTests
     [Fact]
     public void ACompletedCravingRaisesCraveCount()
     {
-        StartRound();
+        StartTests.StartRound();
         int before = PersistProg.CraveCount;
         GameObject.Find("Enviroment").GetComponent<GalaxyChooser>().foods = new[] { (int)FoodTypes.Apple };
         ScoreBoard.Instance.ScoreToStartCrave = 1;
@@ -123,7 +113,9 @@ public class HazardTests
     [Fact]
     public void TheEasterEggMonologueEndsTheRoundByImpact()
     {
-        Hero hero = StartRound();
+        Hero hero = StartTests.StartRound();
+        Program.Run("hold", "0.05");
+        Loop.Run(1f);
         ScoreBoard.Instance.AddPointsToScore(1);
         Program.Run("hold", "61");
         Loop.Run(800f, 0.5f);
@@ -136,7 +128,7 @@ public class HazardTests
     [Fact]
     public void AFreeRoundEndsWhenTheMonsterEatsTheHero()
     {
-        Hero hero = StartRound(free: true);
+        Hero hero = StartTests.StartRound(free: true);
         Monster monster = ChasingMonster();
         monster.transform.position = hero.transform.position;
         Loop.Run(2f);

@@ -1,37 +1,36 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class RoundTests
 {
-    static Hero StartRound()
-    {
-        Hero hero = StartTests.StartGame();
-        Program.Run("click", "FakeStartButton");
-        Loop.Run(3f);
-        return hero;
-    }
-
     [Fact]
-    public void TheSpawnLoopFillsEverySpawnPoint()
+    public void TheSpawnLoopUsesEverySpawnPoint()
     {
-        StartRound();
+        Hero hero = StartTests.StartRound();
         GameObject[] spawns = GameObject.FindGameObjectsWithTag("spawn");
-        bool[] filled = new bool[spawns.Length];
-        for (int t = 0; t < 20; t++)
+        bool[] used = new bool[spawns.Length];
+        List<GameObject> before = new List<GameObject>();
+        for (int frame = 0; frame < 1800; frame++)
         {
-            Loop.Run(1f);
-            for (int i = 0; i < spawns.Length; i++)
-                filled[i] |= Object.FindObjectsOfType<PlanetGenerator>().Any(f => Vector2.Distance(f.transform.position, spawns[i].transform.position) < 1f);
+            // Spawning waits while the hero sits on food, so the player keeps it flying.
+            if (hero.Eating) Program.Run("hold", "0.05");
+            Loop.Step(1f / 60f);
+            List<GameObject> now = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Food));
+            foreach (GameObject food in now.Except(before))
+                for (int i = 0; i < spawns.Length; i++)
+                    used[i] |= Vector2.Distance(food.transform.position, spawns[i].transform.position) < 0.1f;
+            before = now;
         }
 
-        Assert.All(filled, Assert.True);
+        Assert.All(used, Assert.True);
     }
 
     [Fact]
     public void ClearAllDisablesEveryActiveAsteroidAndCrate()
     {
-        StartRound();
+        StartTests.StartRound();
         for (int i = 0; i < 3; i++)
         {
             Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Asteroids).transform.position = new Vector3(i * 30f, 300f, 0f);
@@ -47,7 +46,7 @@ public class RoundTests
     [Fact]
     public void TheMagnetPullsCoinFood()
     {
-        Hero hero = StartRound();
+        Hero hero = StartTests.StartRound();
         PlanetGenerator coin = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Food).GetComponent<PlanetGenerator>();
         coin.tag = "Coin";
         coin.transform.position = hero.transform.position + new Vector3(50f, 0f, 0f);

@@ -6,15 +6,27 @@ using Xunit;
 public class StartTests
 {
     /// <summary>Loads the logo scene through the start's builders and plays into Drift's title.</summary>
-    public static Hero StartGame()
+    public static Hero StartGame(bool fresh = true)
     {
-        Engine.Fresh();
+        if (fresh) Engine.Fresh();
+        else Engine.Relaunch();
         Scenes.Register();
         SceneManager.LoadScene(Scenes.Logo);
         Loop.Run(0.2f);
         Program.Run("click", "PlayButton");
         Loop.Run(Scenes.AnimaticLength + 0.5f);
         return GameObject.Find("Hero").GetComponent<Hero>();
+    }
+
+    /// <summary>Starts the game and presses the start button; the first launch is under way.</summary>
+    public static Hero StartRound(bool free = false)
+    {
+        Scenes.Free = free;
+        Hero hero = StartGame();
+        Scenes.Free = false;
+        Program.Run("click", "FakeStartButton");
+        Loop.Run(5f);
+        return hero;
     }
 
     /// <summary>The player's aim: stops the spin and turns the hero to face the nearest food.</summary>
@@ -29,11 +41,9 @@ public class StartTests
     [Fact]
     public void TheStartGoesFromTheLogoToDriftAndALaunchedHeroEatsFood()
     {
-        Hero hero = StartGame();
+        Hero hero = StartRound();
         Assert.Equal(Scenes.Drift, SceneManager.GetActiveScene().name);
 
-        Program.Run("click", "FakeStartButton");
-        Loop.Run(3f);
         for (int tries = 0; tries < 5 && ScoreBoard.Instance.Score == 0; tries++)
         {
             AimAtFood(hero);

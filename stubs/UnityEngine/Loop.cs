@@ -412,6 +412,8 @@ namespace UnityEngine
         /// <summary>Forgets every object, timer and coroutine and resets time (for a new start).</summary>
         public static void Reset()
         {
+            // What the last run made is gone, so the game's static instances read as null.
+            foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             objects.Clear(); timers.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear();
             Time.time = Time.unscaledTime = 0f; Time.timeScale = 1f; fixedTime = 0f; Loading = false;
             Input.EndFrame();
