@@ -211,6 +211,7 @@ public static class Scenes
         h.activeWorm = h.worms[0].transform.GetChild(0).gameObject;
         GameObject skins = Obj("SkinChanger", hero, typeof(SkinChanger));
         SkinChanger changer = skins.GetComponent<SkinChanger>();
+        changer.skinOrder = new[] { 0, 1, 2, 3 };
         changer.skinEntries = new Skin[4];
         for (int i = 0; i < changer.skinEntries.Length; i++)
             changer.skinEntries[i] = new Skin { skinName = "Yum" + i, mat = new Material((Shader)null), exempts = new SkinnedMeshRenderer[0], trail = Prefab("Trail" + i, typeof(TrailRenderer), typeof(TrailControl)) };
@@ -219,6 +220,7 @@ public static class Scenes
         changer.skinEntries[2].statType = StatTypes.crave;
         changer.skinEntries[2].statGoal = 3;
         changer.skinEntries[3].dollarCost = 0.99f;
+        changer.skinEntries[3].exclusive = true;
         Btn("RightSkinButton", ui, changer.ButtonRight);
         Btn("LeftSkinButton", ui, changer.ButtonLeft);
         changer.coinButton = Btn("CoinButton", ui, changer.CoinButton).gameObject;
@@ -266,11 +268,6 @@ public static class Scenes
         Obj("EasterEgg", misc, typeof(EasterEgg));
         Set(Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>(), "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
         IAPManager store = Obj("IAP", misc, typeof(IAPManager)).GetComponent<IAPManager>();
-        AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
-        ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
-        Btn("AyceCloseButton", ui, ayce.CloseButton);
-        // The pack is bought through the store, never by calling PackBought directly.
-        Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
         GameObject trailMenu = Obj("TrailMenu", misc, typeof(Animator), typeof(TrailMenu));
         Obj("TrailHolder", trailMenu, typeof(ContentSizeFitter));
         TrailMenu trails = trailMenu.GetComponent<TrailMenu>();
@@ -279,7 +276,8 @@ public static class Scenes
         trails.TrailEntries = new[]
         {
             new TrailObject { NameOfTrail = "Ribbon", UnlockedAtStart = true, TrailPrefabToSpawn = changer.skinEntries[0].trail },
-            new TrailObject { NameOfTrail = "Sparkle", TrailPrefabToSpawn = changer.skinEntries[1].trail }
+            new TrailObject { NameOfTrail = "Sparkle", UnlockedAtStart = true, TrailPrefabToSpawn = changer.skinEntries[1].trail },
+            new TrailObject { NameOfTrail = "Glow", TrailPrefabToSpawn = changer.skinEntries[2].trail }
         };
         for (int i = 0; i < 4; i++)
         {
@@ -329,6 +327,12 @@ public static class Scenes
         core.TransitionPrefab = Loop.Asset(transition);
         core.popUpUI = Thing("PopUp", ui);
         core.popUpUI.SetActive(false);
+        // After the Core, which brings the saved progress that the AYCE bar reads at Start.
+        AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
+        ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
+        Btn("AyceCloseButton", ui, ayce.CloseButton);
+        // The pack is bought through the store, never by calling PackBought directly.
+        Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
 
         foreach (GameObject r in roots) Fill(r);
         Wire(roots);

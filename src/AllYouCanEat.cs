@@ -9,9 +9,9 @@ public class AllYouCanEat : MonoBehaviour
 
     private void Start()
     {
-        int ayceBought = PlayerPrefs.GetInt("ayceBought", 0);
-        if(ayceBought == 1)
+        if(PersistProg.AYCE_Unlocked)
         {
+            ayceBar.SetActive(false);
         }
 
     }

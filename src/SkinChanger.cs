@@ -419,7 +419,7 @@ public class SkinChanger : MonoBehaviour
             // skins show neither; other exclusives show only the alternate money button.
             if (!skinEntries[skinID].exclusive)
             {
-                dollarButton.GetComponentInChildren<Text>().text = priceText;
+                dollarButton.GetComponentInChildren<Text>(true).text = priceText;
                 statUnlockText.gameObject.SetActive(true);
                 orText.SetActive(true);
                 altOrText.SetActive(false);
@@ -440,7 +440,7 @@ public class SkinChanger : MonoBehaviour
             }
             else
             {
-                altDollarButton.GetComponentInChildren<Text>().text = priceText;
+                altDollarButton.GetComponentInChildren<Text>(true).text = priceText;
                 exclusiveText.SetActive(false);
                 orText.SetActive(false);
                 altOrText.SetActive(true);

@@ -58,10 +58,13 @@ namespace UnityEngine
             else Wake(c);
         }
 
+        static int awakened;
+
         static void Wake(Component c)
         {
             if (c.destroyed || c.awoken || c.gameObject.asset || !c.gameObject.activeInHierarchy) return;
             c.awoken = true;
+            c.awakeOrder = ++awakened;
             Call(c, "Awake");
             if (!c.destroyed && c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy) Call(c, "OnEnable");
         }
@@ -296,7 +299,8 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.frameCount++;
 
-            foreach (Behaviour b in Live())
+            // Start follows the order of Awake, which the builders' order of creation sets.
+            foreach (Behaviour b in Live().Where(b => !b.started).OrderBy(b => b.awakeOrder).ToList())
                 if (!b.started && !b.destroyed && b.enabled) { b.started = true; Call(b, "Start"); }
 
             fixedTime += Time.deltaTime;

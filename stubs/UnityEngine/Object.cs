@@ -186,6 +186,7 @@ namespace UnityEngine
     public class Component : Object
     {
         internal bool awoken, started;
+        internal int awakeOrder;
         GameObject owner;
         /// <summary>As in Unity, a destroyed component can no longer reach its object.</summary>
         public GameObject gameObject
