@@ -23,7 +23,7 @@ public class LeaderboardEntry : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes only the first comma, so "1,234" becomes "1234" but "1,234,567" becomes "1234,567".
+    /// Removes every comma, so "1,234,567" becomes "1234567".
     /// </summary>
     private string CleanString(string word)
     {
@@ -32,7 +32,7 @@ public class LeaderboardEntry : MonoBehaviour
             if(word[i] == ',')
             {
                 word = word.Remove(i, 1); //remove comma
-                break;
+                i--;
             }
         }
 

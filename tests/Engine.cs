@@ -11,6 +11,7 @@ public static class Engine
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+        Social.Reset();
         Relaunch();
         return dir;
     }
