@@ -106,6 +106,7 @@ public static class Scenes
             "HintText", "InputDetection_MenuMode", "LogoShine", "speechMount", "EggMount" })
             Thing(n, ui);
         SettingsMenu menu = settings.GetComponent<SettingsMenu>();
+        menu.settingsInfo = Thing("SettingsInfo", settings).GetComponent<Animator>();
         menu.PauseButton = Btn("PauseButton", ui, menu.MenuOn);
         Btn("MenuCloseButton", settings, menu.MenuOff);
         Btn("SettingsButton", settings, menu.SwitchToSettings);
@@ -118,7 +119,10 @@ public static class Scenes
         Btn("ResetStatsButton", settings, menu.ResetStats);
         GameObject swap = Obj("OneTouchSwap", settings, typeof(Image), typeof(OneTouchSwap));
         Click(swap, swap.GetComponent<OneTouchSwap>().Clicked);
-        Btn("CreditsButton", settings, menu.CreditsOn);
+        // Its label is a localized text, key 5 ("Credits"), in the language's font.
+        GameObject credits = Btn("CreditsButton", settings, menu.CreditsOn).gameObject;
+        credits.AddComponent<LocalizedText>().key = "5";
+        credits.AddComponent<LocalizedFont>();
         menu.creditWindow = Obj("Credits", ui, typeof(CreditsWindow));
         Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
         Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click);
@@ -132,8 +136,11 @@ public static class Scenes
         GameObject bubble = Obj("StartBubble", ui, typeof(Animator), typeof(NewIntroBubbles));
         GameObject tutorial = Obj("TutorialHandler", ui, typeof(Animator), typeof(TutorialHandler));
         Btn("TutorialNextButton", tutorial, tutorial.GetComponent<TutorialHandler>().ButtonClicked);
-        // The "Exit_Tutorial" clip's last frame called readyToDelete; the Animator stand-in sends it.
+        // The "Exit_Tutorial" clip's last frame called readyToDelete; the Animator stand-in sends it,
+        // on unscaled time as the tutorial plays while the game is paused.
         tutorial.GetComponent<Animator>().AddEvent("Exit_Tutorial", 0.5f, "readyToDelete");
+        tutorial.GetComponent<Animator>().updateMode = AnimatorUpdateMode.UnscaledTime;
+        tutorial.GetComponent<TutorialHandler>().TutorialEntries = new[] { new TutorialEntry { TutType = Tutorials.Init_One, MessageObject = Thing("TutorialMessage", tutorial) } };
         PopupText[] popups = new PopupText[4];
         for (int i = 0; i < popups.Length; i++)
             popups[i] = Obj("Popup" + i, ui, typeof(Animator), typeof(Text), typeof(PopupText)).GetComponent<PopupText>();
@@ -245,6 +252,13 @@ public static class Scenes
         crate.GetComponent<Crate>().boxPoints = Enumerable.Range(0, 6).Select(i => Obj("BoxPoint" + i, null)).ToArray();
         for (int i = 0; i < 6; i++) crate.GetComponent<Crate>().boxPoints[i].transform.position = new Vector3((i - 2.5f) * 12f, 175f, 0f);
 
+        // The first tutorial waits on the intro's flight path, below the crate.
+        GameObject lesson = Obj("TutorialTrigger", null, typeof(BoxCollider2D), typeof(TutorialTrigger));
+        roots.Add(lesson);
+        lesson.GetComponent<Collider2D>().isTrigger = true;
+        lesson.GetComponent<BoxCollider2D>().size = new Vector2(40f, 4f);
+        lesson.transform.position = new Vector3(0f, 120f, 0f);
+
         GameObject monster = Obj("Monster", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Monster));
         roots.Add(monster);
         monster.tag = "sleepmonster";
@@ -253,7 +267,7 @@ public static class Scenes
         monster.GetComponent<Rigidbody2D>().isKinematic = true;
         monster.GetComponent<Collider2D>().isTrigger = true;
         Monster beast = monster.GetComponent<Monster>();
-        beast.wakeUpAmt = 45;
+        beast.wakeUpAmt = 10;
         beast.minSpeed = 12f;
         beast.maxSpeed = 16f;
         beast.speeds = new[] { 10f, 12f, 14f, 16f };
@@ -326,6 +340,11 @@ public static class Scenes
         Fill(transition);
         core.TransitionPrefab = Loop.Asset(transition);
         core.popUpUI = Thing("PopUp", ui);
+        core.PopUpUIFirstText = Thing("FirstText", core.popUpUI);
+        core.PopUpUIFirstText2 = Thing("FirstText2", core.popUpUI);
+        core.PopUpUIReturningText = Thing("ReturningText", core.popUpUI);
+        core.PopUpUIReturningText2 = Thing("ReturningText2", core.popUpUI);
+        Btn("PopUpCloseButton", core.popUpUI, core.ClosePopUp);
         core.popUpUI.SetActive(false);
         // After the Core, which brings the saved progress that the AYCE bar reads at Start.
         AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();

@@ -57,7 +57,7 @@ public class Bralarel_AudioManager : MonoBehaviour
 
             GameObject whooshHold = new GameObject("WhooshPlayer");
             whooshHold.transform.parent = transform;
-            whooshPlayer = voxHold.AddComponent<AudioSource>();
+            whooshPlayer = whooshHold.AddComponent<AudioSource>();
             whooshPlayer.playOnAwake = false;
             whooshPlayer.pitch = 1.22f;
             whooshPlayer.volume = .5f;
@@ -270,7 +270,7 @@ public class Bralarel_AudioManager : MonoBehaviour
                 listOfAudioFilesBeingKept.Add(source);
                 AudioClip clipToPlay = audioClips[audioName];
                 source.clip = clipToPlay;
-                source.loop = false;
+                source.loop = true;
                 source.volume = soundvolume;
                 source.Play();
                 return source;

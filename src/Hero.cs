@@ -558,12 +558,12 @@ public class Hero : MonoBehaviour
 			Core.Instance.popupText.SetIntroTextAndPlay(GameObject.Find("Enviroment").GetComponent<GalaxyChooser>().introName );
 			PauseButton.interactable = true;
 			inIntro = false;
-			// Reads the saved one-touch preference. Toggling from the default false makes it true,
-			// and the go button is disabled while one-touch is on.
+			// Reads the saved one-touch preference, which OneTouchSwap may already have applied; the
+			// go button is disabled while one-touch is on.
 			if (PlayerPrefs.GetInt ("OneTouch") == 1) {
 				oneTouchCounter = 1;
-				oneTouchLaunch = !oneTouchLaunch;
-				goButton.GetComponentInChildren<Button>().interactable  = !oneTouchLaunch;
+				oneTouchLaunch = true;
+				goButton.GetComponentInChildren<Button>(true).interactable  = !oneTouchLaunch;
 			}
 			Invoke ("ArrowOn", 1.05F);
 			SpawnControl.Instance.InitSpawnInvokes();
@@ -1929,7 +1929,7 @@ public class Hero : MonoBehaviour
 		if (!inIntro) {
 			oneTouchCounter = 1;
 			oneTouchLaunch = !oneTouchLaunch;
-			goButton.GetComponentInChildren<Button>().interactable  = !oneTouchLaunch;
+			goButton.GetComponentInChildren<Button>(true).interactable  = !oneTouchLaunch;
 		}
 	}
 	
@@ -1937,7 +1937,7 @@ public class Hero : MonoBehaviour
 	{
 		oneTouchCounter = 1;
 		oneTouchLaunch = value;
-		goButton.GetComponentInChildren<Button>().interactable  = !oneTouchLaunch;
+		goButton.GetComponentInChildren<Button>(true).interactable  = !oneTouchLaunch;
 	}
 	
 	/// <summary>

@@ -46,8 +46,8 @@ public class NewIntroBubbles : MonoBehaviour
     public void VeganMaker(string s)
     {
 
-        // Prefix put in front of the food names listed in Talk before the stat lookup, so prefixed
-        // and plain names are counted under separate keys.
+        // Prefix put in front of the food names listed in Talk when they are shown; counts are read
+        // under the plain food names.
         vegMod = s;
 
 
@@ -103,20 +103,20 @@ public class NewIntroBubbles : MonoBehaviour
         }
 
         // Only these indexes take the vegMod prefix.
-        if (indexPull == 0 || indexPull == 1 || indexPull == 3 || indexPull == 4 || indexPull == 5 || indexPull == 6 || indexPull == 26 || indexPull == 27 || indexPull == 28 || indexPull == 29 || indexPull == 30 || indexPull == 31 || indexPull == 35)
+        if (indexPull == 0 || indexPull == 1 || indexPull == 2 || indexPull == 3 || indexPull == 4 || indexPull == 5 || indexPull == 6 || indexPull == 26 || indexPull == 27 || indexPull == 28 || indexPull == 29 || indexPull == 30 || indexPull == 31 || indexPull == 35)
         {
             foodStart = vegMod + foodStart;
         }
 
-        int foodInt = PlayerPrefs.GetInt(foodStart, 0);
+        int foodInt = PlayerPrefs.GetInt(foodArray[indexPull], 0);
 
         // Get all our stats
         int[] totalsArray = new int[] {
             // Items eaten
             Mathf.RoundToInt(PlayerPrefs.GetFloat("distance", 0)), PlayerPrefs.GetInt("poops", 0), PlayerPrefs.GetInt("star", 0), PlayerPrefs.GetInt("monster", 0),
-            PlayerPrefs.GetInt("spicy", 0), PlayerPrefs.GetInt("astsmash", 0),
+            PlayerPrefs.GetInt("spicy", 0), PersistProg.SmashCount,
             // Special events
-            PlayerPrefs.GetInt("astbounce", 0), PlayerPrefs.GetInt("evade", 0), PlayerPrefs.GetInt("zapped", 0), PlayerPrefs.GetInt("stuck", 0), PlayerPrefs.GetInt("plays", 0), PlayerPrefs.GetInt("crave", 0)
+            PlayerPrefs.GetInt("astbounce", 0), PlayerPrefs.GetInt("evade", 0), PersistProg.ZapCount, PlayerPrefs.GetInt("stuck", 0), PlayerPrefs.GetInt("plays", 0), PersistProg.CraveCount
         };
 
         int bsInt = 0;
@@ -127,7 +127,7 @@ public class NewIntroBubbles : MonoBehaviour
         // stat.
         if (statRoll > 4)
         {
-            bsInt = PlayerPrefs.GetInt(foodStart, 0);
+            bsInt = PlayerPrefs.GetInt(foodArray[indexPull], 0);
         }
         else
         {

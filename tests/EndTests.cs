@@ -48,8 +48,7 @@ public class EndTests
 
         Program.Run("click", "RestartButton");
         Loop.Run(1f);
-        Program.Run("click", "FakeStartButton");
-        Loop.Run(3f);
+        StartTests.Begin();
         Die(Object.FindObjectOfType<Hero>(), "Impact");
 
         Assert.Equal(0, LastEvent("Per Round Stats")["Spicy Modes"]);

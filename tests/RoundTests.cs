@@ -14,8 +14,8 @@ public class RoundTests
         List<GameObject> before = new List<GameObject>();
         for (int frame = 0; frame < 1800; frame++)
         {
-            // Spawning waits while the hero sits on food, so the player keeps it flying.
-            if (hero.Eating) Program.Run("hold", "0.05");
+            // Food stays where it spawned, so the player keeps flying on to free the spawn points.
+            if (frame % 90 == 0) Program.Run("hold", "0.05");
             Loop.Step(1f / 60f);
             List<GameObject> now = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Food));
             foreach (GameObject food in now.Except(before))

@@ -24,9 +24,17 @@ public class StartTests
         Scenes.Free = free;
         Hero hero = StartGame();
         Scenes.Free = false;
-        Program.Run("click", "FakeStartButton");
-        Loop.Run(5f);
+        Begin();
         return hero;
+    }
+
+    /// <summary>Presses the start button; the intro flies through the first tutorial, which the player steps through.</summary>
+    public static void Begin()
+    {
+        Program.Run("click", "FakeStartButton");
+        Loop.Run(4f);
+        Program.Run("click", "TutorialNextButton");
+        Loop.Run(2f);
     }
 
     /// <summary>The player's aim: stops the spin and turns the hero to face the nearest food.</summary>

@@ -197,9 +197,12 @@ namespace UnityEngine
                 if (go.transform.parent == null && !go.keep) DestroyNow(go);
         }
 
-        static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
-        /// <summary>Runs an action after the given seconds of scaled time (the start's own timers).</summary>
-        public static void After(float seconds, Action action) { timers.Add(new KeyValuePair<float, Action>(Time.time + seconds, action)); }
+        static readonly List<(float due, bool unscaled, Action action)> timers = new List<(float, bool, Action)>();
+        /// <summary>Runs an action after the given seconds of scaled (or unscaled) time: the start's own timers.</summary>
+        public static void After(float seconds, Action action, bool unscaled = false)
+        {
+            timers.Add(((unscaled ? Time.unscaledTime : Time.time) + seconds, unscaled, action));
+        }
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
         {
@@ -323,8 +326,8 @@ namespace UnityEngine
                 if (Call(i.owner, i.method) == false)
                     Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
             }
-            foreach (KeyValuePair<float, Action> t in timers.ToList())
-                if (Time.time >= t.Key) { timers.Remove(t); t.Value(); }
+            foreach (var t in timers.ToList())
+                if ((t.unscaled ? Time.unscaledTime : Time.time) >= t.due) { timers.Remove(t); t.action(); }
             RunCoroutines(false);
             Each("LateUpdate");
             RunCoroutines(true);

@@ -137,6 +137,8 @@ namespace UnityEngine
         }
     }
 
+    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+
     /// <summary>Keeps the states played and the parameters set; animation events are called by
     /// AddEvent's timers when their state is played.</summary>
     public class Animator : Behaviour
@@ -153,6 +155,7 @@ namespace UnityEngine
             events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(state, new KeyValuePair<float, string>(seconds, method)));
         }
 
+        public AnimatorUpdateMode updateMode;
         public string current { get { return played.Count == 0 ? null : played[played.Count - 1]; } }
 
         public void Play(string state, int layer = -1, float normalizedTime = 0f)
@@ -162,7 +165,7 @@ namespace UnityEngine
                 if (e.Key == state)
                 {
                     string method = e.Value.Value;
-                    Loop.After(e.Value.Key, () => { if (this != null) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); });
+                    Loop.After(e.Value.Key, () => { if (this != null) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); }, updateMode == AnimatorUpdateMode.UnscaledTime);
                 }
         }
         public void CrossFade(string state, float duration, int layer = -1) { Play(state, layer); }
