@@ -317,6 +317,10 @@ public static class Scenes
         // A special's model name is the tag the food takes: 0 spicy, 1 sweet, 2 HealthUp, 3 Coin.
         GameObject food = pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[0].PrefabToSpawn;
         food.GetComponent<PlanetGenerator>().SpecialModels = new[] { "spicy", "sweet", "HealthUp", "Coin" }.Select(n => Obj(n, food)).ToArray();
+        // The star model's sprites pick a star type for the food two levels up.
+        food.GetComponent<PlanetGenerator>().starModel = Obj("StarModel", food);
+        Obj("Stars", food.GetComponent<PlanetGenerator>().starModel, typeof(StarRandomizer));
+        Fill(food);
         Loop.Asset(food);
         // The bubble is collected through the hero's trigger message.
         pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[7].PrefabToSpawn.GetComponent<Collider2D>().isTrigger = true;
@@ -336,7 +340,10 @@ public static class Scenes
         core.welcomeToSpawn = Prefab("WelcomeObject", typeof(WelcomeObject));
         GameObject transition = Obj("TransitionUI", null, typeof(Canvas), typeof(TransitionInterface));
         Obj("TransitionScreen", transition, typeof(Animator));
-        Obj("IconHolder", transition, typeof(Animator), typeof(Bobbing));
+        Bobbing icon = Obj("IconHolder", transition, typeof(Animator), typeof(Bobbing)).GetComponent<Bobbing>();
+        icon.range = 10f;
+        icon.speed = 0.5f;
+        transition.AddComponent<TranstitionReset>().icons = transition.GetComponentsInChildren<Bobbing>();
         Fill(transition);
         core.TransitionPrefab = Loop.Asset(transition);
         core.popUpUI = Thing("PopUp", ui);
@@ -353,8 +360,68 @@ public static class Scenes
         // The pack is bought through the store, never by calling PackBought directly.
         Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
 
+        Scenery(galaxy, env, misc, hero, ui);
         foreach (GameObject r in roots) Fill(r);
         Wire(roots);
+    }
+
+    /// <summary>The backdrop, the intro props and the followers of the hero, each running on its own.</summary>
+    static void Scenery(GameObject galaxy, GameObject env, GameObject misc, GameObject hero, GameObject ui)
+    {
+        GameObject sprite = Obj("BGSprite", galaxy, typeof(Animator), typeof(SpriteRenderer), typeof(SceneryCraving));
+        sprite.tag = "BGSprite";
+        GameObject hold = Obj("BGhold", galaxy, typeof(SpriteRenderer));
+        hold.tag = "BGhold";
+        hold.transform.localPosition = new Vector3(80f, 300f, 600f);
+        Obj("Rain", galaxy, typeof(ParticleSystem), typeof(RainControl)).GetComponent<RainControl>().range = new Vector2(10f, 40f);
+        Obj("Nebula", galaxy, typeof(MeshRenderer), typeof(ScrollingUVs_Layers), typeof(TextureOffset)).GetComponent<Renderer>().sharedMaterial = new Material((Shader)null);
+        PlanetRotation moon = Obj("Moon", galaxy, typeof(PlanetRotation), typeof(RandomStartRotation)).GetComponent<PlanetRotation>();
+        moon.random = true;
+        moon.Min = 5f;
+        moon.Max = 20f;
+        Obj("Rock", galaxy, typeof(SpriteRenderer), typeof(Animator), typeof(RandomSprite), typeof(RandomOnOff), typeof(AnimRandomizer));
+        Obj("FarGalaxy", galaxy, typeof(ParticleSystem), typeof(FarGalaxy));
+        GameObject elements = Obj("Elements", galaxy, typeof(BG_ElementControls));
+        elements.GetComponent<BG_ElementControls>().elems = Enumerable.Range(0, 2).Select(i => Obj("Element" + i, elements, typeof(MeshRenderer), typeof(BGElemMonitor))).ToArray();
+        foreach (GameObject e in elements.GetComponent<BG_ElementControls>().elems) e.GetComponent<BGElemMonitor>().controller = elements;
+
+        frontTruck truck = Obj("FrontTruck", env, typeof(Rigidbody2D), typeof(frontTruck)).GetComponent<frontTruck>();
+        truck.speedMinMax = new Vector2(10f, 20f);
+        truck.torqueMinMax = new Vector2(-5f, 5f);
+        Obj("HiddenCar", env, typeof(Rigidbody2D), typeof(HiddenCar));
+        Obj("Fuds", env, typeof(fuds));
+        Obj("Viking", env, typeof(Animator), typeof(VikingBuilder));
+        RobotStars robot = Obj("RobotStar", env, typeof(RobotStars)).GetComponent<RobotStars>();
+        robot.horizRange = new Vector2(-40f, 40f);
+        robot.vertRange = new Vector2(40f, 60f);
+        robot.depthRange = new Vector2(100f, 300f);
+        GameObject slow = Obj("SlowZone", env, typeof(BoxCollider2D), typeof(TimeSlowEffect));
+        slow.GetComponent<Collider2D>().isTrigger = true;
+        slow.transform.position = new Vector3(200f, 200f, 0f);
+
+        // The sweeper rides on the hero and makes the junk it passes safe.
+        GameObject sweeper = hero.GetComponent<Hero>().sweeper = Obj("Sweeper", misc, typeof(CircleCollider2D), typeof(SweeperFollow));
+        sweeper.tag = "sweeper";
+        sweeper.GetComponent<CircleCollider2D>().isTrigger = true;
+        sweeper.GetComponent<CircleCollider2D>().radius = 10f;
+        sweeper.GetComponent<SweeperFollow>().targ = hero;
+        Obj("HeroLight", misc, typeof(camFollow)).GetComponent<camFollow>().speed = 0.1f;
+        Obj("HeroShadow", misc, typeof(FixedFollow)).GetComponent<FixedFollow>().targ = hero;
+        Obj("StarMount", misc, typeof(starMount));
+        UnicornTrail trail = Obj("UnicornTrail", hero, typeof(UnicornTrail)).GetComponent<UnicornTrail>();
+        trail.target = hero;
+        trail.followRate = trail.turnRate = 0.05f;
+        Obj("UnicornStaticTrail", hero, typeof(UnicornStaticTrail)).GetComponent<UnicornStaticTrail>().target = hero;
+        CharacterParts tail = Obj("Tail", hero, typeof(CharacterParts)).GetComponent<CharacterParts>();
+        tail.target = hero;
+        tail.followRate = tail.turnRate = 0.05f;
+        Obj("GuideArrow", hero, typeof(GuideArrow));
+
+        PreviewItems preview = Obj("PreviewItems", ui, typeof(PreviewItems)).GetComponent<PreviewItems>();
+        preview.range = 2f;
+        preview.speed = 1f;
+        Obj("ScreenshotTool", misc, typeof(ScreenshotTool));
+        Obj("Capture", misc, typeof(CaptureScript));
     }
 
     /// <summary>A lighting tool slider: the child slider's changes go to the handler the scene used.</summary>

@@ -32,6 +32,7 @@ public class Bobbing : MonoBehaviour {
         if (Random.Range(0,10) > 4)
             targAng = -targAng;
 
+        CancelInvoke("Bounce");
         Bounce();
     }
 	

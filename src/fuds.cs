@@ -101,6 +101,7 @@ public class fuds : MonoBehaviour {
         string n = names[Random.Range(0, names.Length)];
         
         string[] s = new string[] { "That "+f1+" was woke AF", "Shouldn't have eaten that "+f1, "Mood: ODed on " + f1 + " :(", "Bless up to the "+f1+" I just crushed","That "+f1+" was a 10/10", "Wish I brought my phone so I could be playing Yum Yummy!", "Uh oh, no toilet paper!", "*grunt*", "*toot*", "That " + f1 + " was " + opinion, "A " + opinion + " " + s1 + " is hard to find", "Serious craving for " + f1, s1+" regrets! OOF!", "Hope no one needs to use this after me", "That " + f1 + " was literal fuego" };
+        speechText.text = s[Random.Range(0, s.Length)];
         bubbles[count].Play("Open");
 
         Invoke("SpeakOff", Random.Range(2.5f, 3.5f));

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,6 +14,8 @@ public static class Engine
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
         Social.Reset();
+        // A new process starts with no loop sounds kept from the last one.
+        ((IList)typeof(Bralarel_AudioManager).GetField("listOfAudioFilesBeingKept", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         Relaunch();
         return dir;
     }

@@ -117,7 +117,12 @@ public class HazardTests
         Program.Run("hold", "0.05");
         Loop.Run(1f);
         ScoreBoard.Instance.AddPointsToScore(1);
-        Program.Run("hold", "61");
+        // A quiet sky: any contact after the long hold calls the egg off.
+        foreach (Wormholder worm in Object.FindObjectsOfType<Wormholder>()) worm.gameObject.SetActive(false);
+        Input.SetTouch(TouchPhase.Began, Vector2.zero);
+        Scenes.GoDown();
+        Loop.Run(61f, 0.1f);
+        Input.SetTouch(TouchPhase.Ended, Vector2.zero);
         Loop.Run(800f, 0.5f);
 
         Assert.False(hero.isAlive);

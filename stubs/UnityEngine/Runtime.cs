@@ -230,8 +230,10 @@ namespace UnityEngine
     /// <summary>Stand-in: writes a blank placeholder file where the screenshot would go; there is no renderer.</summary>
     public static class ScreenCapture
     {
+        /// <summary>As on mobile players, a relative file name lands in the persistent data path.</summary>
         public static void CaptureScreenshot(string filename, int superSize = 1)
         {
+            filename = Path.Combine(Application.persistentDataPath, filename);
             string dir = Path.GetDirectoryName(Path.GetFullPath(filename));
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(filename, new byte[0]);

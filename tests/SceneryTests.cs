@@ -1,0 +1,58 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SceneryTests
+{
+    [Fact]
+    public void AWorldWarpSlidesTheBackgroundOnToTheNext()
+    {
+        StartTests.StartRound();
+        MeshRenderer[] backgrounds = Object.FindObjectOfType<BGChanger>().meshes;
+        Assert.False(backgrounds[2].gameObject.activeSelf);
+
+        ScoreBoard.Instance.AddPointsToScore(ScoreBoard.Instance.warpAmounts[0] + 1, FoodTypes.Apple);
+        Loop.Run(1f);
+
+        Assert.True(backgrounds[0].GetComponent<BGSlider>().discarded);
+        Assert.Null(backgrounds[0].transform.parent);
+        Assert.True(backgrounds[1].gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheTransitionIconKeepsBobbingAfterAReset()
+    {
+        StartTests.StartGame();
+        // The icon's own Start and the transition screen's Start have both reset it.
+        Bobbing icon = GameObject.Find("IconHolder").GetComponent<Bobbing>();
+        Loop.Run(0.25f);
+        float before = icon.range;
+
+        Loop.Run(icon.speed);
+
+        Assert.Equal(-before, icon.range);
+    }
+
+    [Fact]
+    public void TheScreenshotKeyWritesTheNextNumberedFile()
+    {
+        StartTests.StartGame();
+        Program.Run("key", "T");
+        Program.Run("key", "T");
+
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Shot2.png")));
+        Assert.Equal(2, PlayerPrefs.GetInt("ShotNum"));
+    }
+
+    [Fact]
+    public void TheFudsBubbleShowsALine()
+    {
+        StartTests.StartGame();
+        fuds talker = Object.FindObjectOfType<fuds>();
+
+        talker.Speak();
+
+        Assert.NotEqual("", talker.speechText.text);
+    }
+}
