@@ -195,6 +195,8 @@ public static class Scenes
             "Hunger", "Launch", "LaunchCharge", "Sleep", "Speed", "SpeedFire", "SpeedRev", "Sweat", "SweetBlast", "SweetSparkle", "UnStuck", "Zapped" },
             n => new HeroEffect { Name = n, ParticleSys = Obj(n, hero, typeof(ParticleSystem)).GetComponent<ParticleSystem>() });
         h.CharRig = Obj("CharRig", hero, typeof(Animator)).GetComponent<Animator>();
+        h.goldPoop = BonusPoop("GoldPoop", "goldpoop");
+        h.silverPoop = BonusPoop("SilverPoop", "silverpoop");
         // Three worm tiers, each a holder with a head and a body trailing it; the first is the active worm.
         h.worms = new GameObject[3];
         for (int w = 0; w < h.worms.Length; w++)
@@ -271,6 +273,11 @@ public static class Scenes
         beast.minSpeed = 12f;
         beast.maxSpeed = 16f;
         beast.speeds = new[] { 10f, 12f, 14f, 16f };
+        // The robot skin's eyes fire lasers; the eyes follow the hero.
+        LaserBlaster blaster = beast.lasers = Obj("LaserBlaster", monster, typeof(LaserBlaster)).GetComponent<LaserBlaster>();
+        blaster.speed = 40f;
+        blaster.lasers = Enumerable.Range(0, 2).Select(i => Obj("Laser" + i, monster, typeof(SpriteRenderer), typeof(TrailRenderer), typeof(CircleCollider2D), typeof(Laser)).GetComponent<Laser>()).ToArray();
+        Obj("MonsterEyes", monster, typeof(MonsterEye));
         // The chase starts from points around the view, off screen, that move with the camera.
         beast.points = Enumerable.Range(0, 4).Select(i => Obj("MonsterPoint" + i, camRig)).ToArray();
         for (int i = 0; i < 4; i++) beast.points[i].transform.localPosition = new Vector3(i % 2 == 0 ? -70f : 70f, i < 2 ? -50f : 50f, CameraDistance);
@@ -280,7 +287,14 @@ public static class Scenes
         Obj("Haptics", misc, typeof(HapticsControl));
         Obj("WhooshMaker", misc, typeof(CircleCollider2D), typeof(WhooshMaker)).GetComponent<Collider2D>().isTrigger = true;
         Obj("EasterEgg", misc, typeof(EasterEgg));
-        Set(Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>(), "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
+        NewLBs boards = Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>();
+        Set(boards, "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
+        GameObject loading = Obj("LoadingText", end, typeof(Text), typeof(LB_Loading));
+        loading.SetActive(false);
+        Set(boards, "fallbackMessage_Loading", loading.GetComponent<Text>());
+        hideUI hide = Obj("HideUI", misc, typeof(hideUI)).GetComponent<hideUI>();
+        hide.UI_Obj = ui;
+        Click(hide.gameObject, hide.Toggle);
         IAPManager store = Obj("IAP", misc, typeof(IAPManager)).GetComponent<IAPManager>();
         GameObject trailMenu = Obj("TrailMenu", misc, typeof(Animator), typeof(TrailMenu));
         Obj("TrailHolder", trailMenu, typeof(ContentSizeFitter));
@@ -357,6 +371,7 @@ public static class Scenes
         AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
         ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
         Btn("AyceCloseButton", ui, ayce.CloseButton);
+        Obj("AycePrice", ui, typeof(Text), typeof(UpdateIAPPrice));
         // The pack is bought through the store, never by calling PackBought directly.
         Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
 
@@ -433,6 +448,15 @@ public static class Scenes
         Slider slider = Obj(name + "Slider", tool.gameObject, typeof(Slider)).GetComponent<Slider>();
         slider.maxValue = max;
         slider.onValueChanged.AddListener(v => set(tool));
+    }
+
+    /// <summary>A bonus poop prefab that turns solid under its tag after a moment.</summary>
+    static GameObject BonusPoop(string name, string tag)
+    {
+        GameObject poop = Prefab(name, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(goldPoop));
+        poop.GetComponent<goldPoop>().tagName = tag;
+        poop.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        return poop;
     }
 
     static Bralarel_AudioFile[] Clips(params string[] names)
