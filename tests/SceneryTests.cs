@@ -55,4 +55,15 @@ public class SceneryTests
 
         Assert.NotEqual("", talker.speechText.text);
     }
+
+    [Fact]
+    public void TheLightingSlidersSetTheCameraLighting()
+    {
+        StartTests.StartGame();
+
+        GameObject.Find("TemperatureSlider").GetComponent<Slider>().value = 3000f;
+
+        Assert.Equal(3000f, Camera.main.GetComponent<LightingTemperatureControl>().temperature);
+        Assert.Equal("3000", GameObject.Find("TemperatureValue").GetComponent<Text>().text);
+    }
 }
