@@ -32,13 +32,6 @@ public static class Build
         return Obj(name, parent, typeof(Animator), typeof(Text), typeof(Image), typeof(SpriteRenderer), typeof(AudioSource));
     }
 
-    public static T Add<T>(string name, GameObject parent = null, string tag = null) where T : Component
-    {
-        GameObject go = Obj(name, parent);
-        if (tag != null) go.tag = tag;
-        return go.AddComponent<T>();
-    }
-
     /// <summary>A prefab asset: built like a scene object, kept out of the scene for Instantiate.</summary>
     public static GameObject Prefab(string name, params Type[] types)
     {

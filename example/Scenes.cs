@@ -240,7 +240,6 @@ public static class Scenes
         RoundStats stats = score.GetComponent<RoundStats>();
         stats.initCounts = new int[stats.foods.Length];
         stats.counts = new int[stats.foods.Length];
-        stats.stats = new int[10];
         Obj("Destroyed", env, typeof(DestroyedEffect));
         Obj("BonesDestroyed", env, typeof(DestroyedEffect));
 

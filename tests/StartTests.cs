@@ -38,7 +38,7 @@ public class StartTests
     }
 
     /// <summary>The player's aim: stops the spin and turns the hero to face the nearest food.</summary>
-    public static void AimAtFood(Hero hero)
+    static void AimAtFood(Hero hero)
     {
         Vector3 p = hero.transform.position;
         PlanetGenerator food = Object.FindObjectsOfType<PlanetGenerator>().OrderBy(f => Vector3.Distance(f.transform.position, p)).First();
