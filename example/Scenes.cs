@@ -178,7 +178,7 @@ public static class Scenes
         safe.tag = "BonusSpawn";
         safe.transform.localPosition = new Vector3(0f, 25f, CameraDistance);
 
-        GameObject hero = Obj("Hero", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Hero));
+        GameObject hero = Obj("Hero", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Hero), typeof(BralarelAnalyticTracker));
         roots.Add(hero);
         hero.tag = "rocket";
         hero.GetComponent<Rigidbody2D>().gravityScale = 0f;

@@ -181,8 +181,6 @@ public class Hero : MonoBehaviour
 		}
 		
 		haptics = GameObject.Find("Haptics").GetComponent<HapticsControl>();
-		// The round's analytics clock; InitLaunch starts it.
-		gameObject.AddComponent<BralarelAnalyticTracker>();
 		InvokeRepeating("HeartShine", 3f, 3f);
 		whoosh = GameObject.Find("WhooshMaker");
 		whoosh.SetActive(false);

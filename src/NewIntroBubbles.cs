@@ -108,7 +108,7 @@ public class NewIntroBubbles : MonoBehaviour
             foodStart = vegMod + foodStart;
         }
 
-        int foodInt = PlayerPrefs.GetInt(foodArray[indexPull], 0);
+        int foodInt = PlayerPrefs.GetInt(foodStart, 0);
 
         // Get all our stats
         int[] totalsArray = new int[] {

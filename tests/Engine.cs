@@ -4,6 +4,9 @@ using System.Reflection;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Gives each test a new engine state and its own folder for saved progress.</summary>
 public static class Engine

@@ -88,6 +88,8 @@ public class HazardTests
         Monster monster = ChasingMonster();
         monster.transform.position = hero.transform.position;
         Loop.Run(0.5f);
+        // In the middle of the view the monster would chase at its on-screen speed.
+        monster.transform.position = (Vector2)Camera.main.transform.position;
         Vector3 burnt = monster.transform.position;
 
         Loop.Run(1f);

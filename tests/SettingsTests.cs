@@ -95,12 +95,15 @@ public class SettingsTests
         NewIntroBubbles bubble = UnityEngine.Object.FindObjectOfType<NewIntroBubbles>();
         bubble.VeganMaker("Veggie ");
 
-        for (int i = 0; i < 300; i++)
+        bool burger = false;
+        for (int i = 0; i < 3000 && !burger; i++)
         {
             bubble.Talk();
             Assert.Contains("7", bubble.speechText.text);
             Assert.DoesNotContain(" Burger", bubble.speechText.text.Replace("Veggie Burger", ""));
+            burger |= bubble.speechText.text.Contains("Veggie Burger");
         }
+        Assert.True(burger);
     }
 
     [Fact]

@@ -118,7 +118,7 @@ namespace GooglePlayGames.BasicApi
 {
     public enum LeaderboardStart { TopScores, PlayerCentered }
     public enum LeaderboardCollection { Public, Social }
-    public enum LeaderboardTimeSpan { Daily, Weekly, AllTime }
+    public enum LeaderboardTimeSpan { AllTime }
     public enum ResponseStatus { Success, SuccessWithStale, InternalError, NotAuthorized }
 
     public class LeaderboardScoreData

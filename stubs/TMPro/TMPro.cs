@@ -1,5 +1,5 @@
 // Stand-in for TextMesh Pro (TMPro): the project only imports the namespace.
 namespace TMPro
 {
-    public class TextMeshProUGUI : UnityEngine.UI.Text { }
+    class Namespace { }
 }

@@ -254,27 +254,22 @@ namespace UnityEngine
             if (!more || co.done) { co.done = true; coroutines.Remove(co); return; }
             object y = co.routine.Current;
             co.waiting = y;
-            if (y is WaitForSeconds w) { co.resumeAt = Time.time + w.seconds; co.realtime = false; }
-            else if (y is WaitForSecondsRealtime r) { co.resumeAt = Time.unscaledTime + r.seconds; co.realtime = true; }
+            if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
             else if (y is IEnumerator inner) co.waiting = StartCoroutine(co.owner, inner, null);
         }
 
-        static bool Ready(Coroutine co, bool endOfFrame)
+        static bool Ready(Coroutine co)
         {
             object y = co.waiting;
-            if (y is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame) return false;
             if (y is WaitForSeconds) return Time.time >= co.resumeAt;
-            if (y is WaitForSecondsRealtime) return Time.unscaledTime >= co.resumeAt;
             if (y is Coroutine inner) return inner.done;
             return true;
         }
 
-        static void RunCoroutines(bool endOfFrame)
+        static void RunCoroutines()
         {
             foreach (Coroutine co in coroutines.ToList())
-                if (!co.done && co.started && Ready(co, endOfFrame)) Advance(co);
-            foreach (Coroutine co in coroutines) co.started = true;
+                if (!co.done && co.started && Ready(co)) Advance(co);
         }
 
         static List<Behaviour> Live()
@@ -300,7 +295,6 @@ namespace UnityEngine
             Time.unscaledTime += dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
 
             // Start follows the order of Awake, which the builders' order of creation sets.
             foreach (Behaviour b in Live().Where(b => !b.started).OrderBy(b => b.awakeOrder).ToList())
@@ -328,9 +322,9 @@ namespace UnityEngine
             }
             foreach (var t in timers.ToList())
                 if ((t.unscaled ? Time.unscaledTime : Time.time) >= t.due) { timers.Remove(t); t.action(); }
-            RunCoroutines(false);
+            RunCoroutines();
             Each("LateUpdate");
-            RunCoroutines(true);
+            foreach (Coroutine co in coroutines) co.started = true;
             Input.EndFrame();
 
             foreach (KeyValuePair<Object, float> d in pendingDestroy.ToList())

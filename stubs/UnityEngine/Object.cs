@@ -100,8 +100,6 @@ namespace UnityEngine
                 if (before[i] != tree[i].activeInHierarchy) Loop.ActiveChanged(tree[i], !before[i]);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
@@ -151,10 +149,6 @@ namespace UnityEngine
             Loop.Message(new List<GameObject> { this }, method, value, options);
         }
         public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
-        public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            Loop.Message(Loop.Tree(this), method, value, options);
-        }
 
         public static GameObject Find(string name)
         {
@@ -168,8 +162,6 @@ namespace UnityEngine
             foreach (GameObject go in Loop.Objects()) if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> list = new List<GameObject>();
@@ -197,7 +189,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
@@ -207,10 +198,6 @@ namespace UnityEngine
         public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             gameObject.SendMessage(method, value, options);
-        }
-        public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            gameObject.BroadcastMessage(method, value, options);
         }
     }
 
@@ -233,8 +220,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public static void print(object message) { Debug.Log(message); }
-
         public void Invoke(string method, float time) { Loop.AddInvoke(this, method, time, -1f); }
         public void InvokeRepeating(string method, float time, float repeatRate) { Loop.AddInvoke(this, method, time, repeatRate); }
         public void CancelInvoke() { Loop.CancelInvoke(this, null); }
@@ -249,9 +234,6 @@ namespace UnityEngine
             object[] args = m.GetParameters().Length == 0 ? new object[0] : new[] { value };
             return Loop.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), method);
         }
-        public void StopCoroutine(IEnumerator routine) { Loop.StopCoroutines(this, c => c.routine == routine); }
-        public void StopCoroutine(Coroutine routine) { Loop.StopCoroutines(this, c => c == routine); }
-        public void StopCoroutine(string method) { Loop.StopCoroutines(this, c => c.method == method); }
         public void StopAllCoroutines() { Loop.StopCoroutines(this, c => true); }
     }
 
@@ -264,7 +246,7 @@ namespace UnityEngine
         internal string method;
         internal object waiting;
         internal float resumeAt;
-        internal bool done, realtime, started;
+        internal bool done, started;
     }
 
     public class YieldInstruction { }
@@ -273,18 +255,4 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class CustomYieldInstruction : IEnumerator
-    {
-        public virtual bool keepWaiting { get { return false; } }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        internal float seconds;
-        public WaitForSecondsRealtime(float time) { seconds = time; }
-    }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 }

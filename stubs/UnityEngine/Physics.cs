@@ -10,31 +10,28 @@ namespace UnityEngine
     public enum ForceMode2D { Force, Impulse }
     public enum ForceMode { Force, Impulse }
 
-    public class PhysicsMaterial2D : Object
-    {
-        public float bounciness, friction;
-    }
+    public class PhysicsMaterial2D : Object { }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity, drag, angularDrag = 0.05f, gravityScale = 1f, mass = 1f;
-        public bool isKinematic, simulated = true;
+        public float angularVelocity, drag, angularDrag = 0.05f, gravityScale = 1f;
+        public bool isKinematic;
         public PhysicsMaterial2D sharedMaterial;
 
         public Vector2 position { get { return transform.position; } set { transform.position = value; } }
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            velocity += force / mass * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
+            velocity += force * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
         }
         public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force)
         {
-            angularVelocity += torque / mass * Mathf.Rad2Deg * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
+            angularVelocity += torque * Mathf.Rad2Deg * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
         }
 
         internal void Integrate(float dt)
         {
-            if (!simulated || !gameObject.activeInHierarchy) return;
+            if (!gameObject.activeInHierarchy) return;
             if (!isKinematic)
             {
                 velocity += Physics2D.gravity * gravityScale * dt;
@@ -49,11 +46,10 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public PhysicsMaterial2D sharedMaterial;
 
         public Rigidbody2D attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody2D>(); } }
-        internal Vector2 Center { get { return transform.TransformPoint(offset); } }
+        internal Vector2 Center { get { return transform.position; } }
         internal virtual Vector2 HalfSize { get { return Vector2.zero; } }
         internal virtual float Radius { get { return 0f; } }
 
@@ -94,15 +90,13 @@ namespace UnityEngine
 
     public struct ContactPoint2D
     {
-        public Vector2 point, normal;
+        public Vector2 point;
     }
 
     public class Collision2D
     {
-        public Collider2D collider, otherCollider;
-        public Rigidbody2D rigidbody;
+        public Collider2D collider;
         public ContactPoint2D[] contacts;
-        public Vector2 relativeVelocity;
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
     }
@@ -113,7 +107,6 @@ namespace UnityEngine
         public Vector2 point;
         public float distance;
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody2D rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }
 
@@ -204,16 +197,7 @@ namespace UnityEngine
             if (body != null && body.gameObject != self.gameObject) targets.Add(body.gameObject);
             object arg = other;
             if (!trigger)
-            {
-                Rigidbody2D ob = other.attachedRigidbody;
-                Vector2 point = (self.Center + other.Center) / 2f;
-                arg = new Collision2D
-                {
-                    collider = other, otherCollider = self, rigidbody = ob,
-                    contacts = new[] { new ContactPoint2D { point = point, normal = (self.Center - other.Center).normalized } },
-                    relativeVelocity = (ob == null ? Vector2.zero : ob.velocity) - (body == null ? Vector2.zero : body.velocity)
-                };
-            }
+                arg = new Collision2D { collider = other, contacts = new[] { new ContactPoint2D { point = (self.Center + other.Center) / 2f } } };
             string message = (trigger ? "OnTrigger" : "OnCollision") + phase + "2D";
             foreach (GameObject go in targets)
                 if (!go.destroyed)

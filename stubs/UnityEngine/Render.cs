@@ -7,23 +7,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Texture : Object { }
-    public class Texture2D : Texture { }
-    public class Sprite : Object { public Texture2D texture; }
+    public class Sprite : Object { }
     public class Mesh : Object { }
     public class Font : Object { }
-    public class AudioClip : Object { public float length; }
-    public class RuntimeAnimatorController : Object { }
+    public class AudioClip : Object { }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
+    public class Shader : Object { }
 
     public class Material : Object
     {
         public Shader shader;
-        public Texture mainTexture;
         public Vector2 mainTextureOffset;
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
@@ -32,17 +25,12 @@ namespace UnityEngine
         {
             name = source.name;
             shader = source.shader;
-            mainTexture = source.mainTexture;
             mainTextureOffset = source.mainTextureOffset;
             properties = new Dictionary<string, object>(source.properties);
         }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Color color { get { object v; return properties.TryGetValue("_Color", out v) ? (Color)v : Color.white; } set { SetColor("_Color", value); } }
         public void SetColor(string property, Color value) { properties[property] = value; }
-        public Color GetColor(string property) { object v; return properties.TryGetValue(property, out v) ? (Color)v : Color.white; }
-        public void SetFloat(string property, float value) { properties[property] = value; }
-        public float GetFloat(string property) { object v; return properties.TryGetValue(property, out v) ? (float)v : 0f; }
-        public void SetInt(string property, int value) { properties[property] = (float)value; }
         public int renderQueue;
         public void SetTextureScale(string property, Vector2 scale) { properties[property + "_Scale"] = scale; }
         public void SetTextureOffset(string property, Vector2 offset)
@@ -57,7 +45,6 @@ namespace UnityEngine
         public bool enabled = true;
         public Material sharedMaterial;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
         Material instance;
 
         public Material material
@@ -81,33 +68,27 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class SkinnedMeshRenderer : Renderer { }
     public class LineRenderer : Renderer
     {
-        public float widthMultiplier = 1f, startWidth, endWidth;
-        public Color startColor, endColor;
-        public int positionCount = 2;
+        public float widthMultiplier = 1f;
+        public Color startColor;
         readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-        public Vector3 GetPosition(int index) { Vector3 p; return positions.TryGetValue(index, out p) ? p : Vector3.zero; }
     }
     public class TrailRenderer : Renderer
     {
-        public float time = 1f, widthMultiplier = 1f, startWidth, endWidth;
-        public Color startColor, endColor;
-        public bool emitting = true;
-        public int clears;
-        public void Clear() { clears++; }
+        public float time = 1f, widthMultiplier = 1f;
+        public Color startColor;
+        public void Clear() { }
     }
 
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f, orthographicSize = 5f;
         public bool orthographic;
-        public Color backgroundColor;
 
         public float aspect { get { return (float)Screen.width / Screen.height; } }
 
@@ -144,9 +125,8 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public float speed = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController;
         public readonly List<string> played = new List<string>();
-        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
 
         /// <summary>Stand-in only: when state is played, method is sent to this object after seconds.</summary>
@@ -170,11 +150,7 @@ namespace UnityEngine
         }
         public void CrossFade(string state, float duration, int layer = -1) { Play(state, layer); }
         public void SetTrigger(string name) { parameters[name] = true; played.Add("trigger:" + name); }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool b && b; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
     }
 
@@ -182,7 +158,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public readonly List<AudioClip> oneShots = new List<AudioClip>();
 
@@ -195,18 +171,17 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public int emitted;
         internal MinMaxGradient startColor = new MinMaxGradient(Color.white);
-        internal MinMaxCurve startSize = 1f, startLifetime = 1f, startSpeed = 1f, rateOverTime = 10f;
-        internal float simulationSpeed = 1f, radius = 1f;
+        internal MinMaxCurve rateOverTime = 10f;
+        internal float radius = 1f;
         internal bool loop = true, emissionEnabled = true;
         internal Mesh mesh;
 
         public void Play(bool withChildren = true) { isPlaying = true; }
         public void Stop(bool withChildren = true) { isPlaying = false; }
         public void Pause(bool withChildren = true) { isPlaying = false; }
-        public void Clear(bool withChildren = true) { emitted = 0; }
-        public void Emit(int count) { emitted += count; }
+        public void Clear(bool withChildren = true) { }
+        public void Emit(int count) { }
 
         public MainModule main { get { return new MainModule(this); } }
         public EmissionModule emission { get { return new EmissionModule(this); } }
@@ -217,10 +192,6 @@ namespace UnityEngine
             readonly ParticleSystem s;
             internal MainModule(ParticleSystem s) { this.s = s; }
             public MinMaxGradient startColor { get { return s.startColor; } set { s.startColor = value; } }
-            public MinMaxCurve startSize { get { return s.startSize; } set { s.startSize = value; } }
-            public MinMaxCurve startLifetime { get { return s.startLifetime; } set { s.startLifetime = value; } }
-            public MinMaxCurve startSpeed { get { return s.startSpeed; } set { s.startSpeed = value; } }
-            public float simulationSpeed { get { return s.simulationSpeed; } set { s.simulationSpeed = value; } }
             public bool loop { get { return s.loop; } set { s.loop = value; } }
         }
         public struct EmissionModule

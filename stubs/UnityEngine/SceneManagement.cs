@@ -14,10 +14,7 @@ namespace UnityEngine.SceneManagement
         public int buildIndex;
     }
 
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone;
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public static class SceneManager
     {
