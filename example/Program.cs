@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The start: registers the scene builders, loads the logo scene and runs frames, reading one
-/// command a line: hold S, wait S, click NAME, key K, quit. After each command it prints the
+/// command a line: hold S, wait S, click NAME [N], slide NAME VALUE, key K, quit. After each command it prints the
 /// active UI texts that changed.
 /// </summary>
 public static class Program
@@ -56,9 +56,19 @@ public static class Program
                 Loop.Run(Seconds(arg), Frame);
                 break;
             case "click":
-                Button button = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == arg && b.isActiveAndEnabled);
+                // NAME N: the Nth active button of that name, where several share it.
+                string[] which = arg.Split(' ');
+                int n = which.Length > 1 && int.TryParse(which[1], out n) ? n : 1;
+                Button button = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.name == which[0] && b.isActiveAndEnabled).Skip(n - 1).FirstOrDefault();
                 if (button == null) Console.WriteLine("no active button " + arg);
                 else button.Click();
+                Loop.Step(Frame);
+                break;
+            case "slide":
+                string[] set = arg.Split(' ');
+                Slider slider = UnityEngine.Object.FindObjectsOfType<Slider>().FirstOrDefault(x => x.name == set[0]);
+                if (slider == null || set.Length < 2) Console.WriteLine("no active slider " + arg);
+                else slider.value = Seconds(set[1]);
                 Loop.Step(Frame);
                 break;
             case "key":
@@ -69,11 +79,12 @@ public static class Program
                 Loop.Step(Frame);
                 break;
             case "quit":
+                Loop.SendToAll("OnApplicationQuit");
                 return false;
             case "":
                 break;
             default:
-                Console.WriteLine("commands: hold S, wait S, click NAME, key K, quit");
+                Console.WriteLine("commands: hold S, wait S, click NAME [N], slide NAME VALUE, key K, quit");
                 break;
         }
         return true;

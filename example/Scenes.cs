@@ -19,6 +19,9 @@ public static class Scenes
     /// <summary>Seconds the logo animatic plays before its last frame's event calls Animatic.Done.</summary>
     public const float AnimaticLength = 2f;
 
+    /// <summary>Seconds the opening transition covers the start button after Drift loads.</summary>
+    const float TransitionCover = 0.25f;
+
     /// <summary>How far the camera stands back from the play plane.</summary>
     const float CameraDistance = 150f;
 
@@ -57,7 +60,7 @@ public static class Scenes
         Fill(front);
         Fill(animatic);
         // The animatic clip's last frame called Animatic.Done; the builder's timer stands for it.
-        Click(Thing("PlayButton"), () => { load.PlayVideo(); Loop.After(AnimaticLength, () => animatic.SendMessage("Done")); });
+        Click(Thing("PlayButton"), () => { load.PlayVideo(); Loop.After(AnimaticLength, () => { if (animatic != null) animatic.SendMessage("Done"); }); });
         Click(Thing("SkipButton"), load.Skip);
     }
 
@@ -70,12 +73,15 @@ public static class Scenes
         GameObject loc = Obj("LocalizationManager", null, typeof(LocalizationManager));
         GameObject audio = Obj("AudioManager", null, typeof(Bralarel_AudioManager));
         Bralarel_AudioManager sound = audio.GetComponent<Bralarel_AudioManager>();
-        sound.SoundFilesToAdd = Clips("BombBlast", "Bounce", "BubbleOn", "BubblePop", "Button", "Cash", "Chomp1", "Chomp2", "Chomp3", "Crack", "Crash",
-            "CravingStart", "Fuse", "Gliss", "Growl", "Hurt", "IceHit", "Laser", "Launch1", "Launch2", "Launch3", "LongFart", "MeteorBounce", "pooStuck1", "pooStuck2", "pooStuck3", "SadLose",
+        sound.SoundFilesToAdd = Clips("BombBlast", "Bounce", "BubbleOn", "BubblePop", "Button", "Cash", "Chime", "Chomp1", "Chomp2", "Chomp3", "Crack", "Crash",
+            "CraveChime", "CravingStart", "Fuse", "Gliss", "Growl", "Hurt", "IceHit", "Laser", "Launch1", "Launch2", "Launch3", "LongFart", "MeteorBounce", "pooStuck1", "pooStuck2", "pooStuck3", "SadLose",
             "SlowDown", "SmallWin", "Spicy", "StuckVox", "SugarStart", "Transition", "TransitionOut", "Triple", "Whoosh", "WormBounce", "Zap");
         sound.MusicFilesToAdd = Clips("MainTrack", "MainTrackAlt", "IntroTrack", "FireTrack", "UnicornTrack");
         roots.Add(loc);
         roots.Add(audio);
+        // The Core brings the saved progress, which the round stats read at Start.
+        GameObject coreObj = Obj("GameRules", null, typeof(Core));
+        Core core = coreObj.GetComponent<Core>();
 
         GameObject rig = Obj("GameRig");
         roots.Add(rig);
@@ -102,7 +108,7 @@ public static class Scenes
         GameObject timer = Obj("SpecialModeTimer", ui, typeof(Animator), typeof(SpecialModeTimer));
         GameObject end = Obj("EndGameCounter", ui, typeof(Animator), typeof(ProgressTracker));
         GameObject settings = Obj("SettingsMenu", ui, typeof(Animator), typeof(SettingsMenu));
-        foreach (string n in new[] { "LockButton", "BuyPanel",
+        foreach (string n in new[] { "BuyPanel",
             "HintText", "InputDetection_MenuMode", "LogoShine", "speechMount", "EggMount" })
             Thing(n, ui);
         SettingsMenu menu = settings.GetComponent<SettingsMenu>();
@@ -123,8 +129,9 @@ public static class Scenes
         GameObject credits = Btn("CreditsButton", settings, menu.CreditsOn).gameObject;
         credits.AddComponent<LocalizedText>().key = "5";
         credits.AddComponent<LocalizedFont>();
-        menu.creditWindow = Obj("Credits", ui, typeof(CreditsWindow));
+        menu.creditWindow = Obj("Credits", ui, typeof(Animator), typeof(CreditsWindow));
         Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
+        menu.creditWindow.SetActive(false);
         Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click);
         Camera lit = camRig.GetComponent<Camera>();
         Lighting("Brightness", ui, lit, 2f, t => t.SetBrightness());
@@ -141,6 +148,7 @@ public static class Scenes
         tutorial.GetComponent<Animator>().AddEvent("Exit_Tutorial", 0.5f, "readyToDelete");
         tutorial.GetComponent<Animator>().updateMode = AnimatorUpdateMode.UnscaledTime;
         tutorial.GetComponent<TutorialHandler>().TutorialEntries = new[] { new TutorialEntry { TutType = Tutorials.Init_One, MessageObject = Thing("TutorialMessage", tutorial) } };
+        tutorial.GetComponent<TutorialHandler>().TutorialEntries[0].MessageObject.SetActive(false);
         PopupText[] popups = new PopupText[4];
         for (int i = 0; i < popups.Length; i++)
             popups[i] = Obj("Popup" + i, ui, typeof(Animator), typeof(Text), typeof(PopupText)).GetComponent<PopupText>();
@@ -187,6 +195,7 @@ public static class Scenes
         Hero h = hero.GetComponent<Hero>();
         h.LaunchForce = 12f;
         h.scanlayers = -1;
+        h.PauseButton = menu.PauseButton;
         h.wormRange = new[] { 500, 1500, 3000 };
         h.goButton = Thing("GoButton", ui);
         h.goButton.AddComponent<Button>();
@@ -220,6 +229,8 @@ public static class Scenes
         h.activeWorm = h.worms[0].transform.GetChild(0).gameObject;
         GameObject skins = Obj("SkinChanger", hero, typeof(SkinChanger));
         SkinChanger changer = skins.GetComponent<SkinChanger>();
+        Obj("Body", skins, typeof(SkinnedMeshRenderer));
+        Btn("LockButton", ui, changer.LockButtonPressed);
         changer.skinOrder = new[] { 0, 1, 2, 3 };
         changer.skinEntries = new Skin[4];
         for (int i = 0; i < changer.skinEntries.Length; i++)
@@ -284,7 +295,11 @@ public static class Scenes
         GameObject misc = Obj("Misc");
         roots.Add(misc);
         Obj("Haptics", misc, typeof(HapticsControl));
-        Obj("WhooshMaker", misc, typeof(CircleCollider2D), typeof(WhooshMaker)).GetComponent<Collider2D>().isTrigger = true;
+        // The whoosh rides with the hero and hears the food it passes.
+        GameObject whoosh = Obj("WhooshMaker", misc, typeof(CircleCollider2D), typeof(WhooshMaker), typeof(FixedFollow));
+        whoosh.GetComponent<CircleCollider2D>().isTrigger = true;
+        whoosh.GetComponent<CircleCollider2D>().radius = 8f;
+        whoosh.GetComponent<FixedFollow>().targ = hero;
         Obj("EasterEgg", misc, typeof(EasterEgg));
         NewLBs boards = Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>();
         Set(boards, "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
@@ -338,11 +353,14 @@ public static class Scenes
         // The bubble is collected through the hero's trigger message.
         pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[7].PrefabToSpawn.GetComponent<Collider2D>().isTrigger = true;
 
-        GameObject coreObj = Obj("GameRules", null, typeof(Core));
-        Click(Thing("FakeStartButton", ui), () => coreObj.GetComponent<Core>().InitialLaunchStart());
+        // The start animation takes the button away once the start goes ahead; the opening
+        // transition covers it for its first moments.
+        GameObject startButton = Thing("FakeStartButton", ui);
+        Button start = Click(startButton, () => { core.InitialLaunchStart(); if (!core.locked) startButton.SetActive(false); });
+        start.interactable = false;
+        Loop.After(TransitionCover, () => { if (start != null) start.interactable = true; });
         Btn("RestartButton", end, () => coreObj.GetComponent<Core>().Restart());
         roots.Insert(2, coreObj);
-        Core core = coreObj.GetComponent<Core>();
         core.Player = hero;
         core.free = Free;
         core.popupText = popups[0];
@@ -359,20 +377,29 @@ public static class Scenes
         transition.AddComponent<TranstitionReset>().icons = transition.GetComponentsInChildren<Bobbing>();
         Fill(transition);
         core.TransitionPrefab = Loop.Asset(transition);
+        // The intro clip's events play its sounds.
+        core.Startanim = Obj("Startanim", ui, typeof(Animator), typeof(IntroTriggers));
+        Animator intro = core.Startanim.GetComponent<Animator>();
+        intro.AddEvent("Start", 0.5f, "Sound", "Gliss");
+        intro.AddEvent("Start", 1.5f, "Vox", "Chomp1");
+        intro.AddEvent("Start", 3f, "MusicOn");
         core.popUpUI = Thing("PopUp", ui);
-        core.PopUpUIFirstText = Thing("FirstText", core.popUpUI);
-        core.PopUpUIFirstText2 = Thing("FirstText2", core.popUpUI);
-        core.PopUpUIReturningText = Thing("ReturningText", core.popUpUI);
-        core.PopUpUIReturningText2 = Thing("ReturningText2", core.popUpUI);
+        // Localized texts: the welcome lines are keys 51 and 52, the pitches after them 53 and 54.
+        core.PopUpUIFirstText = Localized("FirstText", core.popUpUI, "51");
+        core.PopUpUIFirstText2 = Localized("FirstText2", core.popUpUI, "54");
+        core.PopUpUIReturningText = Localized("ReturningText", core.popUpUI, "52");
+        core.PopUpUIReturningText2 = Localized("ReturningText2", core.popUpUI, "53");
         Btn("PopUpCloseButton", core.popUpUI, core.ClosePopUp);
         core.popUpUI.SetActive(false);
         // After the Core, which brings the saved progress that the AYCE bar reads at Start.
         AllYouCanEat ayce = Obj("AYCE", ui, typeof(AllYouCanEat)).GetComponent<AllYouCanEat>();
         ayce.ayceBar = Btn("AyceBar", ui, ayce.BarTapped).gameObject;
+        ayce.ayceWindow = Thing("AyceWindow", ui);
+        ayce.ayceWindow.SetActive(false);
         Btn("AyceCloseButton", ui, ayce.CloseButton);
         Obj("AycePrice", ui, typeof(Text), typeof(UpdateIAPPrice));
         // The pack is bought through the store, never by calling PackBought directly.
-        Btn("AyceBuyButton", ui, store.BuyAllYouCanEatPack);
+        Btn("AyceBuyButton", ayce.ayceWindow, store.BuyAllYouCanEatPack);
 
         Scenery(galaxy, env, misc, hero, ui);
         foreach (GameObject r in roots) Fill(r);
@@ -436,6 +463,13 @@ public static class Scenes
         preview.speed = 1f;
         Obj("ScreenshotTool", misc, typeof(ScreenshotTool));
         Obj("Capture", misc, typeof(CaptureScript));
+    }
+
+    static GameObject Localized(string name, GameObject parent, string key)
+    {
+        GameObject go = Thing(name, parent);
+        go.AddComponent<LocalizedText>().key = key;
+        return go;
     }
 
     /// <summary>A lighting tool slider: the child slider's changes go to the handler the scene used.</summary>

@@ -583,6 +583,7 @@ public class Hero : MonoBehaviour
 
 	public void SetTrail(TrailControl trailToSet)
 	{
+		trailHold = trailToSet.gameObject;
 	}
 
 

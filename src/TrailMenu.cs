@@ -73,6 +73,7 @@ public class TrailMenu : MonoBehaviour {
         trails[CurrentSelectedTrailIndex].DeselectMe();
         CurrentSelectedTrailIndex = trailIndex;
         trails[CurrentSelectedTrailIndex].SelectMe();
+        Core.Instance.Player.GetComponent<Hero>().SetTrail(GetTrail().GetComponent<TrailControl>());
     }
 
     public GameObject GetTrail()

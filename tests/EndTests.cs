@@ -37,6 +37,19 @@ public class EndTests
     }
 
     [Fact]
+    public void TheRoundStatsStartFromTheLoadedCounts()
+    {
+        StartTests.StartGame();
+        PersistProg.SmashCount = 50;
+        SerializeSaveLoad.Instance.SaveData();
+
+        PersistProg.SmashCount = 0;
+        StartTests.StartGame(fresh: false);
+
+        Assert.Equal(50, Object.FindObjectOfType<RoundStats>().stats[3]);
+    }
+
+    [Fact]
     public void TheRoundEventTimesAndCountsOnlyThisRound()
     {
         Hero hero = StartTests.StartRound();

@@ -110,6 +110,7 @@ public class HazardTests
             ScoreBoard.Instance.AddPointsToScore(1, FoodTypes.Apple);
 
         Assert.Equal(before + 1, PersistProg.CraveCount);
+        Assert.Equal("Chime", GameObject.Find("ChimePlayer").GetComponent<AudioSource>().clip.name);
     }
 
     [Fact]

@@ -47,6 +47,8 @@ public class RoundTests
     public void TheMagnetPullsCoinFood()
     {
         Hero hero = StartTests.StartRound();
+        // A quiet sky: no other food knocks the coin away.
+        foreach (GameObject food in Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.Food).ToList()) food.SetActive(false);
         PlanetGenerator coin = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Food).GetComponent<PlanetGenerator>();
         coin.tag = "Coin";
         coin.transform.position = hero.transform.position + new Vector3(50f, 0f, 0f);

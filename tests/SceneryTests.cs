@@ -61,7 +61,7 @@ public class SceneryTests
     {
         StartTests.StartGame();
 
-        GameObject.Find("TemperatureSlider").GetComponent<Slider>().value = 3000f;
+        Program.Run("slide", "TemperatureSlider 3000");
 
         Assert.Equal(3000f, Camera.main.GetComponent<LightingTemperatureControl>().temperature);
         Assert.Equal("3000", GameObject.Find("TemperatureValue").GetComponent<Text>().text);

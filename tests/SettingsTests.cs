@@ -110,7 +110,9 @@ public class SettingsTests
     public void TheTutorialPausesUntilItsEnd()
     {
         StartTests.StartGame();
+        Assert.Null(GameObject.Find("TutorialMessage"));
         Program.Run("click", "FakeStartButton");
+        Assert.False(GameObject.Find("PauseButton").GetComponent<Button>().interactable);
         Loop.Run(4f);
         Assert.Equal(0f, Time.timeScale);
         Assert.NotNull(GameObject.Find("TutorialMessage"));
@@ -126,11 +128,40 @@ public class SettingsTests
     public void TheWelcomePopupShowsTheFirstTimeTextsOnce()
     {
         StartTests.StartGame();
-        Assert.NotNull(GameObject.Find("FirstText"));
+        Assert.Equal("Welcome to Yum Yummy Superlicious!", GameObject.Find("FirstText").GetComponent<Text>().text);
         Assert.Null(GameObject.Find("ReturningText"));
 
         StartTests.StartGame(fresh: false);
 
         Assert.Null(GameObject.Find("PopUp"));
+        Program.Run("quit", "");
+        Assert.True(PlayerPrefs.HasKey("CloseTime"));
+    }
+
+    [Fact]
+    public void AReturningPlayerIsWelcomedBackAfterTheGameRegainsFocus()
+    {
+        StartTests.StartGame();
+        Program.Run("click", "PopUpCloseButton");
+
+        Core.Instance.Restart();
+        Loop.Run(1f);
+
+        Assert.Equal("Welcome back to Yum Yummy Superlicious!", GameObject.Find("ReturningText").GetComponent<Text>().text);
+        Assert.Null(GameObject.Find("FirstText"));
+    }
+
+    [Fact]
+    public void TheCreditsOpenOnlyFromTheirButton()
+    {
+        StartTests.StartGame();
+        Assert.Null(GameObject.Find("CreditsDoneButton"));
+        Program.Run("click", "PauseButton");
+
+        Program.Run("click", "CreditsButton");
+        Assert.Contains("Credits", GameObject.Find("Credits").GetComponent<Animator>().played);
+        Program.Run("click", "CreditsDoneButton");
+
+        Assert.Null(GameObject.Find("Credits"));
     }
 }

@@ -28,6 +28,20 @@ public class SkinTests
         Assert.True(SerializeSaveLoad.Instance.LoadData().CharacterUnlocks[1]);
         Assert.False(Core.Instance.locked);
         Assert.Equal(1, PlayerPrefs.GetInt("CurrentSkin"));
+        Assert.Same(skins.skinEntries[1].mat, GameObject.Find("Body").GetComponent<SkinnedMeshRenderer>().material);
+    }
+
+    [Fact]
+    public void TheLockButtonReopensTheBuyWindow()
+    {
+        Browse(1);
+        Program.Run("click", "BuyWindowClose");
+        Animator window = GameObject.Find("BuyPanel").GetComponent<Animator>();
+        Assert.Equal("Hide", window.current);
+
+        Program.Run("click", "LockButton");
+
+        Assert.Equal("Show", window.current);
     }
 
     [Fact]
@@ -50,6 +64,8 @@ public class SkinTests
         Browse(3);
         Assert.Equal("$0.99", GameObject.Find("AltDollarButton").GetComponentInChildren<Text>().text);
         Program.Run("click", "AltDollarButton");
+        Assert.Null(GameObject.Find("AyceBuyButton"));
+        Program.Run("click", "AyceBar");
         Program.Run("click", "AyceBuyButton");
         Assert.False(PersistProg.CharacterUnlocks[3]);
         Assert.False(PersistProg.AYCE_Unlocked);
@@ -73,11 +89,13 @@ public class SkinTests
         StartTests.StartGame();
         TrailItem[] items = Object.FindObjectsOfType<TrailItem>().OrderBy(t => t.myIndex).ToArray();
 
-        items[1].GetComponentInChildren<Button>().Click();
-        items[2].GetComponentInChildren<Button>().Click();
+        Program.Run("click", "TrailIcon 2");
+        Program.Run("click", "TrailIcon 3");
 
         Assert.False(items[0].transform.Find("SelectionIcon").gameObject.activeSelf);
         Assert.True(items[1].transform.Find("SelectionIcon").gameObject.activeSelf);
         Assert.False(items[2].transform.Find("SelectionIcon").gameObject.activeSelf);
+        StartTests.Begin();
+        Assert.StartsWith("Trail1", Object.FindObjectOfType<Hero>().trail.name);
     }
 }

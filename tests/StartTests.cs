@@ -47,10 +47,37 @@ public class StartTests
     }
 
     [Fact]
+    public void ATapAsDriftOpensWaitsForTheTransitionAndASkipLoadsOnce()
+    {
+        Engine.Fresh();
+        Scenes.Register();
+        SceneManager.LoadScene(Scenes.Logo);
+        Loop.Run(0.2f);
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.IO.TextWriter stderr = System.Console.Error;
+        System.Console.SetError(log);
+        try
+        {
+            Program.Run("click", "PlayButton");
+            Program.Run("click", "SkipButton");
+            Program.Run("click", "FakeStartButton");
+            Assert.Equal(0, PlayerPrefs.GetInt("plays"));
+            Loop.Run(Scenes.AnimaticLength);
+            Program.Run("click", "FakeStartButton");
+            Loop.Run(1f);
+        }
+        finally { System.Console.SetError(stderr); }
+
+        Assert.Equal(1, PlayerPrefs.GetInt("plays"));
+        Assert.DoesNotContain("no receiver", log.ToString());
+    }
+
+    [Fact]
     public void TheStartGoesFromTheLogoToDriftAndALaunchedHeroEatsFood()
     {
         Hero hero = StartRound();
         Assert.Equal(Scenes.Drift, SceneManager.GetActiveScene().name);
+        Assert.Null(GameObject.Find("FakeStartButton"));
 
         for (int tries = 0; tries < 5 && ScoreBoard.Instance.Score == 0; tries++)
         {
@@ -61,5 +88,8 @@ public class StartTests
 
         Assert.True(ScoreBoard.Instance.Score > 0);
         Assert.Equal(ScoreBoard.Instance.Score.ToString(), ScoreBoard.Instance.ScoreText.text);
+        // The intro clip's sound, and the whoosh of the food flown past.
+        Assert.Contains(GameObject.Find("AudioManager").GetComponent<AudioSource>().oneShots, c => c.name == "Gliss");
+        Assert.Contains(GameObject.Find("WhooshPlayer").GetComponent<AudioSource>().oneShots, c => c.name == "Whoosh");
     }
 }

@@ -148,6 +148,15 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + name + " has no receiver!");
         }
 
+        /// <summary>Sends an application message (OnApplicationFocus, OnApplicationQuit) to every live
+        /// script; true when one of them has it.</summary>
+        public static bool SendToAll(string message, object value = null)
+        {
+            bool received = false;
+            foreach (Behaviour b in Live()) received |= Call(b, message, value, value != null);
+            return received;
+        }
+
         internal static void Destroy(Object obj, float t)
         {
             if (ReferenceEquals(obj, null) || obj.destroyed) return;

@@ -127,12 +127,13 @@ namespace UnityEngine
         public float speed = 1f;
         public readonly List<string> played = new List<string>();
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
+        readonly List<(string state, float seconds, string method, object arg)> events = new List<(string, float, string, object)>();
 
-        /// <summary>Stand-in only: when state is played, method is sent to this object after seconds.</summary>
-        public void AddEvent(string state, float seconds, string method)
+        /// <summary>Stand-in only: when state is played, method is sent to this object after seconds,
+        /// with the event's argument if it has one.</summary>
+        public void AddEvent(string state, float seconds, string method, object arg = null)
         {
-            events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(state, new KeyValuePair<float, string>(seconds, method)));
+            events.Add((state, seconds, method, arg));
         }
 
         public AnimatorUpdateMode updateMode;
@@ -142,11 +143,8 @@ namespace UnityEngine
         {
             played.Add(state);
             foreach (var e in events)
-                if (e.Key == state)
-                {
-                    string method = e.Value.Value;
-                    Loop.After(e.Value.Key, () => { if (this != null) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); }, updateMode == AnimatorUpdateMode.UnscaledTime);
-                }
+                if (e.state == state)
+                    Loop.After(e.seconds, () => { if (this != null) gameObject.SendMessage(e.method, e.arg, SendMessageOptions.DontRequireReceiver); }, updateMode == AnimatorUpdateMode.UnscaledTime);
         }
         public void CrossFade(string state, float duration, int layer = -1) { Play(state, layer); }
         public void SetTrigger(string name) { parameters[name] = true; played.Add("trigger:" + name); }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement: scenes are the builders that the start registers by
 // name; a load (at the end of the frame, as Unity does) destroys what is not DontDestroyOnLoad,
-// runs the builder, wakes its objects and raises sceneLoaded.
+// runs the builder, wakes its objects and raises sceneLoaded; the first scripts that listen for
+// OnApplicationFocus get it then.
 using System;
 using System.Collections.Generic;
 
@@ -21,6 +22,7 @@ namespace UnityEngine.SceneManagement
         static readonly List<KeyValuePair<string, Action>> builders = new List<KeyValuePair<string, Action>>();
         static Scene active;
         static string pending;
+        static bool focused;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
@@ -50,9 +52,11 @@ namespace UnityEngine.SceneManagement
             builders[index].Value();
             Loop.EndLoading();
             if (sceneLoaded != null) sceneLoaded(active, LoadSceneMode.Single);
+            // The player has focus from its start: the first loaded scripts that listen hear it once.
+            if (!focused) focused = Loop.SendToAll("OnApplicationFocus", true);
         }
 
         /// <summary>Stand-in only: forgets the scene and the sceneLoaded listeners (for a new start).</summary>
-        public static void Reset() { sceneLoaded = null; pending = null; active = new Scene(); }
+        public static void Reset() { sceneLoaded = null; pending = null; active = new Scene(); focused = false; }
     }
 }
