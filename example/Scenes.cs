@@ -5,6 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Linq;
 using static Build;
+using static FoodTypes;
 
 /// <summary>
 /// The engine's part of the game's two scenes: each builder creates the objects the scripts find
@@ -24,6 +25,10 @@ public static class Scenes
 
     /// <summary>How far the camera stands back from the play plane.</summary>
     const float CameraDistance = 150f;
+
+    /// <summary>The project's layers: ice chunks, and the colliders without a body of their own
+    /// (followers, zones, worm bodies), which the layer matrix keeps apart.</summary>
+    const int IceLayer = 8, StillLayer = 9;
 
     /// <summary>The scene's free-edition switch (Core.free); off, the full game.</summary>
     public static bool Free;
@@ -69,6 +74,7 @@ public static class Scenes
         List<GameObject> roots = new List<GameObject>();
         // The project's physics settings: the game floats in space.
         Physics2D.gravity = Vector2.zero;
+        Physics2D.IgnoreLayerCollision(IceLayer, StillLayer);
         // Script execution order: the singletons that others read in Awake and Start come first.
         GameObject loc = Obj("LocalizationManager", null, typeof(LocalizationManager));
         GameObject audio = Obj("AudioManager", null, typeof(Bralarel_AudioManager));
@@ -109,8 +115,9 @@ public static class Scenes
         GameObject end = Obj("EndGameCounter", ui, typeof(Animator), typeof(ProgressTracker));
         GameObject settings = Obj("SettingsMenu", ui, typeof(Animator), typeof(SettingsMenu));
         foreach (string n in new[] { "BuyPanel",
-            "HintText", "InputDetection_MenuMode", "LogoShine", "speechMount", "EggMount" })
+            "HintText", "InputDetection_MenuMode", "LogoShine", "EggMount" })
             Thing(n, ui);
+        Thing("speechMount", ui).AddComponent<WedgeHackWorldSpace>();
         SettingsMenu menu = settings.GetComponent<SettingsMenu>();
         menu.settingsInfo = Thing("SettingsInfo", settings).GetComponent<Animator>();
         menu.PauseButton = Btn("PauseButton", ui, menu.MenuOn);
@@ -132,7 +139,7 @@ public static class Scenes
         menu.creditWindow = Obj("Credits", ui, typeof(Animator), typeof(CreditsWindow));
         Btn("CreditsDoneButton", menu.creditWindow, menu.creditWindow.GetComponent<CreditsWindow>().Done);
         menu.creditWindow.SetActive(false);
-        Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click);
+        Btn("RestoreButton", settings, Obj("Restore", settings, typeof(Restore)).GetComponent<Restore>().Click).gameObject.AddComponent<AndroidCheckAndDisable>();
         Camera lit = camRig.GetComponent<Camera>();
         Lighting("Brightness", ui, lit, 2f, t => t.SetBrightness());
         Lighting("Temperature", ui, lit, LightingTemperatureControl.maxTemperature, t => t.SetTemperature());
@@ -155,10 +162,31 @@ public static class Scenes
 
         GameObject env = Obj("Enviroment", null, typeof(GalaxyChooser));
         roots.Add(env);
-        GameObject galaxy = Obj("Galaxy", env, typeof(SkySet));
-        galaxy.GetComponent<SkySet>().foodRange = Enumerable.Range(0, (int)FoodTypes.Junk).ToArray();
-        galaxy.GetComponent<SkySet>().nameInt = 1;
-        env.GetComponent<GalaxyChooser>().galaxies = new[] { galaxy };
+        // A galaxy for each name from "Lunch Time!" (key 11) on, each serving its foods, with its
+        // own backdrop; GalaxyChooser turns on the one it picks.
+        FoodTypes[][] menus =
+        {
+            new[] { Hotdog, Chicken, Burger, Pizza, Sandwich, Taco },
+            new[] { Bacon, Egg, Muffin, Pancake, Waffle, Toast, CinnamonBun },
+            new[] { Carrot, Broccoli, Tomato, Eggplant, Radish, Corn, Lettuce },
+            new[] { Strawberry, Banana, Apple, Orange, Pineapple, Watermelon, Cherry },
+            new[] { Chicken, Fish, Ham, Steak, Sushi, Corn, Broccoli },
+            new[] { Pie, Cake, Cookie, IceCream, Cupcake, Donut },
+            Enumerable.Range(0, (int)FoodTypes.Junk).Select(f => (FoodTypes)f).ToArray(),
+            new[] { Sandwich, Chicken, Cheese, Apple, Watermelon, Pie, Cookie },
+            new[] { Hotdog, Burger, Steak, Chicken, Corn, Fish },
+            new[] { Strawberry, Banana, Apple, Orange, Pineapple, Watermelon, Cherry, Cheese }
+        };
+        GameObject[] galaxies = new GameObject[menus.Length];
+        for (int g = 0; g < menus.Length; g++)
+        {
+            GameObject galaxy = galaxies[g] = Obj("Galaxy" + g, env, typeof(SkySet));
+            galaxy.GetComponent<SkySet>().foodRange = menus[g].Select(f => (int)f).ToArray();
+            galaxy.GetComponent<SkySet>().nameInt = 11 + g;
+            Backdrop(galaxy);
+            galaxy.SetActive(false);
+        }
+        env.GetComponent<GalaxyChooser>().galaxies = galaxies;
         GameObject bg = Obj("BGchanger", env, typeof(BGChanger));
         bg.GetComponent<BGChanger>().meshes = Enumerable.Range(0, 6).Select(i => Obj("Background" + i, bg, typeof(MeshRenderer), typeof(BGSlider)).GetComponent<MeshRenderer>()).ToArray();
         Obj("PlanetFlat", env, typeof(MeshRenderer));
@@ -174,13 +202,15 @@ public static class Scenes
             s.tag = "spawn";
             s.transform.localPosition = new Vector3(Mathf.Cos(i * Mathf.PI / 3f) * 30f, Mathf.Sin(i * Mathf.PI / 3f) * 40f, CameraDistance);
         }
-        // Kill triggers ride with the camera well outside the view and put away what falls behind.
+        // Kill triggers ride with the camera well outside the view and put away what falls behind,
+        // far enough out that a new worm, which speeds up past 200, catches up before it meets one.
         for (int i = 0; i < 4; i++)
         {
             GameObject kill = Obj("KillTrigger" + i, camRig, typeof(BoxCollider2D), typeof(Kill_Trigger));
             kill.GetComponent<Collider2D>().isTrigger = true;
-            kill.GetComponent<BoxCollider2D>().size = i < 2 ? new Vector2(40f, 600f) : new Vector2(600f, 40f);
-            kill.transform.localPosition = new Vector3(i == 0 ? -250f : i == 1 ? 250f : 0f, i == 2 ? -250f : i == 3 ? 250f : 0f, CameraDistance);
+            kill.GetComponent<BoxCollider2D>().size = i < 2 ? new Vector2(40f, 900f) : new Vector2(900f, 40f);
+            kill.transform.localPosition = new Vector3(i == 0 ? -420f : i == 1 ? 420f : 0f, i == 2 ? -420f : i == 3 ? 420f : 0f, CameraDistance);
+            kill.layer = StillLayer;
         }
         GameObject safe = Obj("safe", camRig);
         safe.tag = "BonusSpawn";
@@ -206,25 +236,44 @@ public static class Scenes
         h.CharRig = Obj("CharRig", hero, typeof(Animator)).GetComponent<Animator>();
         h.goldPoop = BonusPoop("GoldPoop", "goldpoop");
         h.silverPoop = BonusPoop("SilverPoop", "silverpoop");
+        h.emeraldPoop = BonusPoop("EmeraldPoop", "emeraldpoop");
+        // The timer over the spinning hero stays upright; the face looks at the food near it.
+        h.PoopTimerText = Obj("PoopTimerText", hero, typeof(Text), typeof(KeepVertical)).GetComponent<Text>();
+        Obj("Face", hero, typeof(eyeController)).GetComponent<eyeController>().layers = -1;
+        // A few rogue yums drift about; the monster eats the ones it meets.
+        h.rogues = Obj("Rogues");
+        roots.Add(h.rogues);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject rogue = Obj("RogueYum" + i, h.rogues, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(RogueYums));
+            rogue.tag = "rogue";
+            rogue.GetComponent<CircleCollider2D>().radius = 3f;
+            rogue.transform.position = new Vector3(-60f + i * 60f, 220f + i * 40f, 0f);
+        }
         // Three worm tiers, each a holder with a head and a body trailing it; the first is the active worm.
         h.worms = new GameObject[3];
         for (int w = 0; w < h.worms.Length; w++)
         {
             GameObject holder = h.worms[w] = Obj("Wormholder" + w, null, typeof(Wormholder));
-            roots.Add(holder);
             GameObject head = Obj("Worm", holder, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Animator), typeof(Worm));
             head.GetComponent<Rigidbody2D>().isKinematic = true;
             head.GetComponent<Worm>().setMoveSpeed = 10f;
+            head.GetComponent<Worm>().layers = -1;
             GameObject[] body = Enumerable.Range(1, 2).Select(i => Obj("WormBody" + i, holder, typeof(CircleCollider2D), typeof(Animator), typeof(WormBody))).ToArray();
+            // A bounce wave runs to the head along flanks[0] and to the tail along flanks[1]; the
+            // tail has no flanks[1] and no leg.
             for (int i = 0; i < body.Length; i++)
             {
                 WormBody part = body[i].GetComponent<WormBody>();
                 part.leader = i == 0 ? head : body[i - 1];
                 part.spriteID = i + 1;
-                part.flanks = new[] { i + 1 < body.Length ? body[i + 1] : null, part.leader };
+                part.flanks = i + 1 < body.Length ? new[] { part.leader, body[i + 1] } : new[] { part.leader };
+                body[i].layer = StillLayer;
             }
             head.GetComponent<Worm>().flanks = new[] { body[0] };
             holder.GetComponent<Wormholder>().nodes = body.Prepend(head).ToArray();
+            Fill(holder);
+            body[body.Length - 1].GetComponent<WormBody>().leg = null;
         }
         h.activeWorm = h.worms[0].transform.GetChild(0).gameObject;
         GameObject skins = Obj("SkinChanger", hero, typeof(SkinChanger));
@@ -251,7 +300,8 @@ public static class Scenes
         RoundStats stats = score.GetComponent<RoundStats>();
         stats.initCounts = new int[stats.foods.Length];
         stats.counts = new int[stats.foods.Length];
-        Obj("Destroyed", env, typeof(DestroyedEffect));
+        // The destroyed planet's chunks fly apart from the effect.
+        Obj("PlanetChunk", Obj("Destroyed", env, typeof(DestroyedEffect)), typeof(Rigidbody), typeof(PlanetChunk));
         Obj("BonesDestroyed", env, typeof(DestroyedEffect));
 
         GameObject crate = Obj("IntroCrate", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate));
@@ -270,6 +320,7 @@ public static class Scenes
         lesson.GetComponent<Collider2D>().isTrigger = true;
         lesson.GetComponent<BoxCollider2D>().size = new Vector2(40f, 4f);
         lesson.transform.position = new Vector3(0f, 120f, 0f);
+        lesson.layer = StillLayer;
 
         GameObject monster = Obj("Monster", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Monster));
         roots.Add(monster);
@@ -283,6 +334,8 @@ public static class Scenes
         beast.minSpeed = 12f;
         beast.maxSpeed = 16f;
         beast.speeds = new[] { 10f, 12f, 14f, 16f };
+        // What the monster leaves of the hero: its eyes bounce out, and go once put away.
+        beast.DeathObj = Prefab("HeroEyes", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(EyesBounce), typeof(DestroyOnDisable));
         // The robot skin's eyes fire lasers; the eyes follow the hero.
         LaserBlaster blaster = beast.lasers = Obj("LaserBlaster", monster, typeof(LaserBlaster)).GetComponent<LaserBlaster>();
         blaster.speed = 40f;
@@ -300,6 +353,7 @@ public static class Scenes
         whoosh.GetComponent<CircleCollider2D>().isTrigger = true;
         whoosh.GetComponent<CircleCollider2D>().radius = 8f;
         whoosh.GetComponent<FixedFollow>().targ = hero;
+        whoosh.layer = StillLayer;
         Obj("EasterEgg", misc, typeof(EasterEgg));
         NewLBs boards = Obj("Leaderboards", misc, typeof(NewLBs)).GetComponent<NewLBs>();
         Set(boards, "entryPrefab", Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
@@ -323,7 +377,7 @@ public static class Scenes
         };
         for (int i = 0; i < 4; i++)
         {
-            GameObject corner = Obj("Corner" + i, camRig, typeof(BoxCollider2D));
+            GameObject corner = Obj("Corner" + i, camRig);
             corner.tag = "bounce";
             corner.transform.localPosition = new Vector3(i % 2 == 0 ? -100f : 100f, i < 2 ? -100f : 100f, CameraDistance);
         }
@@ -334,8 +388,8 @@ public static class Scenes
         {
             Pooled(PoolObjectTypes.Food, 20, "Food", "1second", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(PlanetGenerator)),
             Pooled(PoolObjectTypes.Asteroids, 6, "Asteroid", "mountain", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Asteroid)),
-            Pooled(PoolObjectTypes.Crates, 3, "Crate", "crate", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate)),
-            Pooled(PoolObjectTypes.Ice, 3, "Ice", "ice", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(IceControl)),
+            Pooled(PoolObjectTypes.Crates, 3, "Crate", "crate", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Crate), typeof(FoodElement)),
+            Pooled(PoolObjectTypes.Ice, 3, "Ice", "ice", typeof(IceControl)),
             Pooled(PoolObjectTypes.PoopDrift, 3, "DriftPoop", "inertGas", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(driftPoop)),
             Pooled(PoolObjectTypes.FirePoop, 3, "FirePoop", "poop", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(firePoop)),
             Pooled(PoolObjectTypes.Bomb, 2, "Bomb", "Untagged", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Bomb)),
@@ -350,6 +404,22 @@ public static class Scenes
         Obj("Stars", food.GetComponent<PlanetGenerator>().starModel, typeof(StarRandomizer));
         Fill(food);
         Loop.Asset(food);
+        // The ice is a cluster of chunks, each a trigger that shatters on the hero, shuffled over
+        // the cluster's spots.
+        IceControl ice = pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[3].PrefabToSpawn.GetComponent<IceControl>();
+        ice.chunks = Enumerable.Range(0, 3).Select(i => Obj("IceChunk" + i, ice.gameObject, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Ice)).GetComponent<Ice>()).ToArray();
+        foreach (Ice chunk in ice.chunks)
+        {
+            chunk.tag = "ice";
+            chunk.gameObject.layer = IceLayer;
+            chunk.GetComponent<CircleCollider2D>().isTrigger = true;
+            chunk.GetComponent<CircleCollider2D>().radius = 4f;
+            chunk.icesprite = Obj("IceSprite", chunk.gameObject, typeof(SpriteRenderer));
+        }
+        ice.positions = Enumerable.Range(0, 5).Select(i => Obj("IceSpot" + i, ice.gameObject)).ToArray();
+        for (int i = 0; i < 5; i++) ice.positions[i].transform.localPosition = new Vector3(Mathf.Cos(i * 1.26f) * 8f, Mathf.Sin(i * 1.26f) * 8f, 0f);
+        Fill(ice.gameObject);
+        Loop.Asset(ice.gameObject);
         // The bubble is collected through the hero's trigger message.
         pool.GetComponent<Basic_OBJ_Pool>().ListOfObjectsToPool[7].PrefabToSpawn.GetComponent<Collider2D>().isTrigger = true;
 
@@ -370,19 +440,28 @@ public static class Scenes
         core.PersistPrefab = Prefab("Persist", typeof(SerializeSaveLoad), typeof(PersistProg));
         core.welcomeToSpawn = Prefab("WelcomeObject", typeof(WelcomeObject));
         GameObject transition = Obj("TransitionUI", null, typeof(Canvas), typeof(TransitionInterface));
-        Obj("TransitionScreen", transition, typeof(Animator));
+        GameObject screen = Obj("TransitionScreen", transition, typeof(Animator));
         Bobbing icon = Obj("IconHolder", transition, typeof(Animator), typeof(Bobbing)).GetComponent<Bobbing>();
         icon.range = 10f;
         icon.speed = 0.5f;
-        transition.AddComponent<TranstitionReset>().icons = transition.GetComponentsInChildren<Bobbing>();
+        // The screen's Begin clip opens the scene and its End clip covers it; their events play
+        // the transition sounds and move the canvas.
+        TranstitionReset reset = screen.AddComponent<TranstitionReset>();
+        reset.icons = transition.GetComponentsInChildren<Bobbing>();
+        reset.canvas = transition.GetComponent<Canvas>();
+        screen.GetComponent<Animator>().AddEvent("Begin", 0f, "ChimeOut");
+        screen.GetComponent<Animator>().AddEvent("Begin", 0.3f, "CanvasMoveToBottom");
+        screen.GetComponent<Animator>().AddEvent("End", 0f, "CanvasMoveToTop");
+        screen.GetComponent<Animator>().AddEvent("End", 0f, "Chime");
         Fill(transition);
         core.TransitionPrefab = Loop.Asset(transition);
         // The intro clip's events play its sounds.
-        core.Startanim = Obj("Startanim", ui, typeof(Animator), typeof(IntroTriggers));
+        core.Startanim = Obj("Startanim", ui, typeof(Animator), typeof(IntroTriggers), typeof(DestroySelf));
         Animator intro = core.Startanim.GetComponent<Animator>();
         intro.AddEvent("Start", 0.5f, "Sound", "Gliss");
         intro.AddEvent("Start", 1.5f, "Vox", "Chomp1");
         intro.AddEvent("Start", 3f, "MusicOn");
+        intro.AddEvent("Start", 3.2f, "DestroyMe");
         core.popUpUI = Thing("PopUp", ui);
         // Localized texts: the welcome lines are keys 51 and 52, the pitches after them 53 and 54.
         core.PopUpUIFirstText = Localized("FirstText", core.popUpUI, "51");
@@ -401,16 +480,19 @@ public static class Scenes
         // The pack is bought through the store, never by calling PackBought directly.
         Btn("AyceBuyButton", ayce.ayceWindow, store.BuyAllYouCanEatPack);
 
-        Scenery(galaxy, env, misc, hero, ui);
+        Scenery(env, misc, hero, ui);
         foreach (GameObject r in roots) Fill(r);
         Wire(roots);
     }
 
-    /// <summary>The backdrop, the intro props and the followers of the hero, each running on its own.</summary>
-    static void Scenery(GameObject galaxy, GameObject env, GameObject misc, GameObject hero, GameObject ui)
+    /// <summary>A galaxy's backdrop. The background sprite's swap clips show the craved food and
+    /// take it back.</summary>
+    static void Backdrop(GameObject galaxy)
     {
         GameObject sprite = Obj("BGSprite", galaxy, typeof(Animator), typeof(SpriteRenderer), typeof(SceneryCraving));
         sprite.tag = "BGSprite";
+        sprite.GetComponent<Animator>().AddEvent("Swap", 0.5f, "SwapFromAnim");
+        sprite.GetComponent<Animator>().AddEvent("SwapBack", 0.5f, "SwapBackFromAnim");
         GameObject hold = Obj("BGhold", galaxy, typeof(SpriteRenderer));
         hold.tag = "BGhold";
         hold.transform.localPosition = new Vector3(80f, 300f, 600f);
@@ -420,18 +502,33 @@ public static class Scenes
         moon.random = true;
         moon.Min = 5f;
         moon.Max = 20f;
-        Obj("Rock", galaxy, typeof(SpriteRenderer), typeof(Animator), typeof(RandomSprite), typeof(RandomOnOff), typeof(AnimRandomizer));
+        moon.gameObject.AddComponent<BG_Scalar>().min = 0.8f;
+        moon.GetComponent<BG_Scalar>().max = 1.2f;
+        AnimRandomizer rock = Obj("Rock", galaxy, typeof(SpriteRenderer), typeof(Animator), typeof(RandomSprite), typeof(RandomOnOff), typeof(AnimRandomizer)).GetComponent<AnimRandomizer>();
+        rock.min = 0.8f;
+        rock.max = 1.2f;
         Obj("FarGalaxy", galaxy, typeof(ParticleSystem), typeof(FarGalaxy));
         GameObject elements = Obj("Elements", galaxy, typeof(BG_ElementControls));
         elements.GetComponent<BG_ElementControls>().elems = Enumerable.Range(0, 2).Select(i => Obj("Element" + i, elements, typeof(MeshRenderer), typeof(BGElemMonitor))).ToArray();
         foreach (GameObject e in elements.GetComponent<BG_ElementControls>().elems) e.GetComponent<BGElemMonitor>().controller = elements;
+    }
 
+    /// <summary>The intro props and the followers of the hero, each running on its own.</summary>
+    static void Scenery(GameObject env, GameObject misc, GameObject hero, GameObject ui)
+    {
         frontTruck truck = Obj("FrontTruck", env, typeof(Rigidbody2D), typeof(frontTruck)).GetComponent<frontTruck>();
         truck.speedMinMax = new Vector2(10f, 20f);
         truck.torqueMinMax = new Vector2(-5f, 5f);
         Obj("HiddenCar", env, typeof(Rigidbody2D), typeof(HiddenCar));
         Obj("Fuds", env, typeof(fuds));
-        Obj("Viking", env, typeof(Animator), typeof(VikingBuilder));
+        // The viking's clips: Idle (its default state) and Attack each pick the next with AnimType;
+        // the attack sprays blood.
+        Animator viking = Obj("Viking", env, typeof(Animator), typeof(VikingBuilder)).GetComponent<Animator>();
+        viking.AddEvent("Idle", 0f, "StartAnim");
+        viking.AddEvent("Idle", 2f, "AnimType");
+        viking.AddEvent("Attack", 0.4f, "BloodSpray");
+        viking.AddEvent("Attack", 1f, "AnimType");
+        viking.Play("Idle");
         RobotStars robot = Obj("RobotStar", env, typeof(RobotStars)).GetComponent<RobotStars>();
         robot.horizRange = new Vector2(-40f, 40f);
         robot.vertRange = new Vector2(40f, 60f);
@@ -439,6 +536,9 @@ public static class Scenes
         GameObject slow = Obj("SlowZone", env, typeof(BoxCollider2D), typeof(TimeSlowEffect));
         slow.GetComponent<Collider2D>().isTrigger = true;
         slow.transform.position = new Vector3(200f, 200f, 0f);
+        slow.layer = StillLayer;
+        // Behind the view, the scenery cleaner puts away what its 3D collider meets.
+        Obj("SceneryCleaner", env, typeof(Collider), typeof(SceneryCleaner));
 
         // The sweeper rides on the hero and makes the junk it passes safe.
         GameObject sweeper = hero.GetComponent<Hero>().sweeper = Obj("Sweeper", misc, typeof(CircleCollider2D), typeof(SweeperFollow));
@@ -446,16 +546,19 @@ public static class Scenes
         sweeper.GetComponent<CircleCollider2D>().isTrigger = true;
         sweeper.GetComponent<CircleCollider2D>().radius = 10f;
         sweeper.GetComponent<SweeperFollow>().targ = hero;
+        sweeper.layer = StillLayer;
         Obj("HeroLight", misc, typeof(camFollow)).GetComponent<camFollow>().speed = 0.1f;
         Obj("HeroShadow", misc, typeof(FixedFollow)).GetComponent<FixedFollow>().targ = hero;
         Obj("StarMount", misc, typeof(starMount));
         UnicornTrail trail = Obj("UnicornTrail", hero, typeof(UnicornTrail)).GetComponent<UnicornTrail>();
         trail.target = hero;
         trail.followRate = trail.turnRate = 0.05f;
+        trail.turnTarget = hero;
         Obj("UnicornStaticTrail", hero, typeof(UnicornStaticTrail)).GetComponent<UnicornStaticTrail>().target = hero;
         CharacterParts tail = Obj("Tail", hero, typeof(CharacterParts)).GetComponent<CharacterParts>();
         tail.target = hero;
         tail.followRate = tail.turnRate = 0.05f;
+        tail.turnTarget = hero;
         Obj("GuideArrow", hero, typeof(GuideArrow));
 
         PreviewItems preview = Obj("PreviewItems", ui, typeof(PreviewItems)).GetComponent<PreviewItems>();

@@ -1221,9 +1221,9 @@ public class Hero : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Gold has a 1-in-100 roll and silver a 1-in-40 roll. Silver is tried only if gold was not
-	/// rolled. Both need a score of at least 5 and no cooldown, and each is made at most once per
-	/// Hero instance.
+	/// Gold has a 1-in-100 roll, silver a 1-in-40 roll and emerald a 1-in-5000 roll. Each is tried
+	/// only if the ones before it were not rolled. All need a score of at least 5 and no cooldown,
+	/// and each is made at most once per Hero instance.
 	/// </summary>
 	private void DropPoop()
 	{
@@ -1242,6 +1242,10 @@ public class Hero : MonoBehaviour
 		} else if (silRoll == 24 && silverMade == false  && ScoreBoard.Instance.Score >= 5 && poopCooldown == false){
 			silverMade = true;
 			Instantiate (silverPoop, butt.transform.position, Quaternion.identity);
+			Bralarel_AudioManager.PlaySoundClip ("Gliss");
+		} else if (emrRoll == 2500 && emeraldMade == false  && ScoreBoard.Instance.Score >= 5 && poopCooldown == false){
+			emeraldMade = true;
+			Instantiate (emeraldPoop, butt.transform.position, Quaternion.identity);
 			Bralarel_AudioManager.PlaySoundClip ("Gliss");
 		} 
 		

@@ -39,6 +39,36 @@ public class HazardTests
     }
 
     [Fact]
+    public void AnIceChunkShattersOnTheHero()
+    {
+        Hero hero = StartTests.StartRound();
+        Ice chunk = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.Ice).GetComponent<IceControl>().chunks[0];
+        Program.Run("hold", "0.05");
+
+        Touch(hero, chunk.gameObject, "ice");
+
+        Assert.False(chunk.icesprite.activeSelf);
+        Assert.Contains(GameObject.Find("AudioManager").GetComponent<AudioSource>().oneShots, c => c.name == "IceHit");
+    }
+
+    [Fact]
+    public void ARogueYumKnocksTheHeroAwayAndAWormHitRipplesToItsTail()
+    {
+        Hero hero = StartTests.StartRound();
+        Program.Run("hold", "0.05");
+        RogueYums rogue = hero.rogues.GetComponentInChildren<RogueYums>();
+        Touch(hero, rogue.gameObject, "rogue");
+        Assert.Contains("Hurt", rogue.rig.played);
+
+        GameObject head = hero.activeWorm;
+        head.transform.parent.gameObject.SetActive(true);
+        Touch(hero, head, "Untagged");
+        Loop.Run(1f);
+
+        Assert.Contains("bounce", head.transform.parent.Find("WormBody2").GetComponent<Animator>().played);
+    }
+
+    [Fact]
     public void AShieldBubbleAbsorbsTheNextHit()
     {
         Hero hero = StartTests.StartRound();

@@ -44,6 +44,22 @@ public class RoundTests
     }
 
     [Fact]
+    public void AnEmeraldPoopIsWorthAThousandPoints()
+    {
+        Hero hero = StartTests.StartRound();
+        Program.Run("hold", "0.05");
+        GameObject poop = Object.Instantiate(hero.emeraldPoop, hero.transform.position + new Vector3(0f, 60f, 0f), Quaternion.identity);
+        Loop.Run(0.5f);
+        int before = ScoreBoard.Instance.Score;
+
+        poop.transform.position = hero.transform.position;
+        Loop.Run(0.1f);
+
+        Assert.True(ScoreBoard.Instance.Score >= before + 1000);
+        Assert.Equal(1, PlayerPrefs.GetInt("EmeraldPoop"));
+    }
+
+    [Fact]
     public void TheMagnetPullsCoinFood()
     {
         Hero hero = StartTests.StartRound();

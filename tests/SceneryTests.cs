@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -18,6 +19,48 @@ public class SceneryTests
         Assert.True(backgrounds[0].GetComponent<BGSlider>().discarded);
         Assert.Null(backgrounds[0].transform.parent);
         Assert.True(backgrounds[1].gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheChosenGalaxyNamesTheRoundAndItsBackdropShowsTheCravedFood()
+    {
+        StartTests.StartRound();
+        GalaxyChooser chooser = Object.FindObjectOfType<GalaxyChooser>();
+        Assert.Equal(chooser.introName, GameObject.Find("Popup0").GetComponent<Text>().text);
+        Assert.Contains(chooser.introName, LocalizationManager.Instance.keys.Skip(10).Take(chooser.galaxies.Length));
+
+        SceneryCraving backdrop = Object.FindObjectOfType<SceneryCraving>();
+        chooser.Swap(3);
+        Loop.Run(1f);
+        Assert.Same(backdrop.foods[3], backdrop.mainSprite.sprite);
+        chooser.SwapBack();
+        Loop.Run(1f);
+
+        Assert.Contains(backdrop.mainSprite.sprite, backdrop.planets);
+    }
+
+    [Fact]
+    public void TheTransitionChimesAndCoversTheSceneOnARestart()
+    {
+        StartTests.StartGame();
+        TranstitionReset screen = Object.FindObjectOfType<TranstitionReset>();
+        Assert.Equal(5, screen.canvas.sortingOrder);
+
+        Core.Instance.Restart();
+        Loop.Run(0.1f);
+
+        Assert.Equal(15, screen.canvas.sortingOrder);
+        Assert.Contains(GameObject.Find("AudioManager").GetComponent<AudioSource>().oneShots, c => c.name == "Transition");
+    }
+
+    [Fact]
+    public void TheVikingPicksItsNextMoveAtTheEndOfEachClip()
+    {
+        StartTests.StartGame();
+
+        Loop.Run(5f);
+
+        Assert.Contains(GameObject.Find("Viking").GetComponent<Animator>().played, s => s.StartsWith("trigger:"));
     }
 
     [Fact]

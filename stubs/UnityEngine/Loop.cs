@@ -1,7 +1,7 @@
 // Stand-in for the Unity player loop (not a Unity API): the start and the tests call Loop.Step or
 // Loop.Run to run frames. It keeps the scene's objects and sends Unity's messages in Unity's
 // order: Awake, OnEnable, Start before the first Update, FixedUpdate with the 2D physics step,
-// Update, Invoke timers and coroutines, LateUpdate, then the destroys of the frame.
+// the Invoke timers that are due, Update, coroutines, LateUpdate, then the destroys of the frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -320,7 +320,8 @@ namespace UnityEngine
             }
             Time.deltaTime = frameDelta;
 
-            Each("Update");
+            // Invokes that are due run before Update, so one asked for at no delay in Start has run
+            // by the first Update, as Unity documents.
             foreach (Invocation i in invokes.ToList())
             {
                 if (!invokes.Contains(i) || Time.time < i.at) continue;
@@ -329,6 +330,7 @@ namespace UnityEngine
                 if (Call(i.owner, i.method) == false)
                     Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
             }
+            Each("Update");
             foreach (var t in timers.ToList())
                 if ((t.unscaled ? Time.unscaledTime : Time.time) >= t.due) { timers.Remove(t); t.action(); }
             RunCoroutines();

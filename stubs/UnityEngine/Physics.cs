@@ -1,7 +1,7 @@
 // Stand-in for Unity's 2D physics: Rigidbody2D integrates velocity, gravity, drag, forces and
 // torque; overlapping circle and box colliders send OnTriggerEnter2D/Stay2D/Exit2D and
-// OnCollisionEnter2D/Exit2D; there is no collision response. Physics2D casts answer from the same
-// shapes. The 3D Rigidbody and Collision only hold what is set.
+// OnCollisionEnter2D/Exit2D, except between layers the project set apart; there is no collision
+// response. Physics2D casts answer from the same shapes. The 3D Rigidbody and Collision only hold what is set.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -113,6 +113,14 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Vector2 gravity = new Vector2(0f, -9.81f);
+        static readonly HashSet<int> ignoredLayers = new HashSet<int>();
+
+        /// <summary>The project's layer collision matrix: colliders on these two layers never meet.</summary>
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        {
+            int key = System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
+            if (ignore) ignoredLayers.Add(key); else ignoredLayers.Remove(key);
+        }
         static readonly Dictionary<KeyValuePair<Collider2D, Collider2D>, bool> contacts = new Dictionary<KeyValuePair<Collider2D, Collider2D>, bool>();
 
         static List<Collider2D> Colliders()
@@ -164,6 +172,8 @@ namespace UnityEngine
                     Collider2D a = cols[i], b = cols[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if ((ra == null && rb == null) || ra == rb) continue;
+                    int la = a.gameObject.layer, lb = b.gameObject.layer;
+                    if (ignoredLayers.Contains(System.Math.Min(la, lb) * 32 + System.Math.Max(la, lb))) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
                     if (a.Overlaps(b)) now.Add(new KeyValuePair<Collider2D, Collider2D>(a, b));

@@ -142,12 +142,18 @@ namespace UnityEngine
         public void Play(string state, int layer = -1, float normalizedTime = 0f)
         {
             played.Add(state);
+            Events(state);
+        }
+
+        void Events(string state)
+        {
             foreach (var e in events)
                 if (e.state == state)
                     Loop.After(e.seconds, () => { if (this != null) gameObject.SendMessage(e.method, e.arg, SendMessageOptions.DontRequireReceiver); }, updateMode == AnimatorUpdateMode.UnscaledTime);
         }
         public void CrossFade(string state, float duration, int layer = -1) { Play(state, layer); }
-        public void SetTrigger(string name) { parameters[name] = true; played.Add("trigger:" + name); }
+        /// <summary>A trigger moves to the state of its name, whose clip's events then run.</summary>
+        public void SetTrigger(string name) { parameters[name] = true; played.Add("trigger:" + name); Events(name); }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
     }
