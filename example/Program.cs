@@ -8,8 +8,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The start: registers the scene builders, loads the logo scene and runs frames, reading one
-/// command a line: hold S, wait S, click NAME [N], slide NAME VALUE, key K, quit. After each command it prints the
-/// active UI texts that changed.
+/// command a line: hold S, wait S, click NAME [N], slide NAME VALUE, key K, quit. After each
+/// command it prints the active UI texts that changed.
 /// </summary>
 public static class Program
 {

@@ -175,7 +175,7 @@ public static class Scenes
             Enumerable.Range(0, (int)FoodTypes.Junk).Select(f => (FoodTypes)f).ToArray(),
             new[] { Sandwich, Chicken, Cheese, Apple, Watermelon, Pie, Cookie },
             new[] { Hotdog, Burger, Steak, Chicken, Corn, Fish },
-            new[] { Strawberry, Banana, Apple, Orange, Pineapple, Watermelon, Cherry, Cheese }
+            new[] { Strawberry, Banana, Apple, Orange, Pineapple, Watermelon, Cherry }
         };
         GameObject[] galaxies = new GameObject[menus.Length];
         for (int g = 0; g < menus.Length; g++)
@@ -429,7 +429,7 @@ public static class Scenes
         Button start = Click(startButton, () => { core.InitialLaunchStart(); if (!core.locked) startButton.SetActive(false); });
         start.interactable = false;
         Loop.After(TransitionCover, () => { if (start != null) start.interactable = true; });
-        Btn("RestartButton", end, () => coreObj.GetComponent<Core>().Restart());
+        Btn("RestartButton", end, core.Restart);
         roots.Insert(2, coreObj);
         core.Player = hero;
         core.free = Free;
@@ -449,10 +449,11 @@ public static class Scenes
         TranstitionReset reset = screen.AddComponent<TranstitionReset>();
         reset.icons = transition.GetComponentsInChildren<Bobbing>();
         reset.canvas = transition.GetComponent<Canvas>();
-        screen.GetComponent<Animator>().AddEvent("Begin", 0f, "ChimeOut");
-        screen.GetComponent<Animator>().AddEvent("Begin", 0.3f, "CanvasMoveToBottom");
-        screen.GetComponent<Animator>().AddEvent("End", 0f, "CanvasMoveToTop");
-        screen.GetComponent<Animator>().AddEvent("End", 0f, "Chime");
+        Animator clips = screen.GetComponent<Animator>();
+        clips.AddEvent("Begin", 0f, "ChimeOut");
+        clips.AddEvent("Begin", 0.3f, "CanvasMoveToBottom");
+        clips.AddEvent("End", 0f, "CanvasMoveToTop");
+        clips.AddEvent("End", 0f, "Chime");
         Fill(transition);
         core.TransitionPrefab = Loop.Asset(transition);
         // The intro clip's events play its sounds.

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -53,8 +54,8 @@ public class StartTests
         Scenes.Register();
         SceneManager.LoadScene(Scenes.Logo);
         Loop.Run(0.2f);
-        System.IO.StringWriter log = new System.IO.StringWriter();
-        System.IO.TextWriter stderr = System.Console.Error;
+        StringWriter log = new StringWriter();
+        TextWriter stderr = System.Console.Error;
         System.Console.SetError(log);
         try
         {

@@ -1,7 +1,8 @@
 // Stand-in for Unity's 2D physics: Rigidbody2D integrates velocity, gravity, drag, forces and
 // torque; overlapping circle and box colliders send OnTriggerEnter2D/Stay2D/Exit2D and
 // OnCollisionEnter2D/Exit2D, except between layers the project set apart; there is no collision
-// response. Physics2D casts answer from the same shapes. The 3D Rigidbody and Collision only hold what is set.
+// response. Physics2D casts answer from the same shapes. The 3D Rigidbody and Collision only hold
+// what is set.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -118,9 +119,10 @@ namespace UnityEngine
         /// <summary>The project's layer collision matrix: colliders on these two layers never meet.</summary>
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            int key = System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
-            if (ignore) ignoredLayers.Add(key); else ignoredLayers.Remove(key);
+            if (ignore) ignoredLayers.Add(LayerPair(layer1, layer2)); else ignoredLayers.Remove(LayerPair(layer1, layer2));
         }
+
+        static int LayerPair(int a, int b) { return System.Math.Min(a, b) * 32 + System.Math.Max(a, b); }
         static readonly Dictionary<KeyValuePair<Collider2D, Collider2D>, bool> contacts = new Dictionary<KeyValuePair<Collider2D, Collider2D>, bool>();
 
         static List<Collider2D> Colliders()
@@ -172,8 +174,7 @@ namespace UnityEngine
                     Collider2D a = cols[i], b = cols[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if ((ra == null && rb == null) || ra == rb) continue;
-                    int la = a.gameObject.layer, lb = b.gameObject.layer;
-                    if (ignoredLayers.Contains(System.Math.Min(la, lb) * 32 + System.Math.Max(la, lb))) continue;
+                    if (ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!trigger && (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
                     if (a.Overlaps(b)) now.Add(new KeyValuePair<Collider2D, Collider2D>(a, b));
