@@ -26,9 +26,9 @@ public static class Scenes
     /// <summary>How far the camera stands back from the play plane.</summary>
     const float CameraDistance = 150f;
 
-    /// <summary>The project's layers: ice chunks, and the colliders without a body of their own
-    /// (followers, zones, worm bodies), which the layer matrix keeps apart.</summary>
-    const int IceLayer = 8, StillLayer = 9;
+    /// <summary>The project's layers: ice chunks, the colliders without a body of their own
+    /// (followers, zones, worm bodies), which the layer matrix keeps apart, and the worm heads.</summary>
+    const int IceLayer = 8, StillLayer = 9, WormLayer = 10;
 
     /// <summary>The scene's free-edition switch (Core.free); off, the full game.</summary>
     public static bool Free;
@@ -258,7 +258,9 @@ public static class Scenes
             GameObject head = Obj("Worm", holder, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Animator), typeof(Worm));
             head.GetComponent<Rigidbody2D>().isKinematic = true;
             head.GetComponent<Worm>().setMoveSpeed = 10f;
-            head.GetComponent<Worm>().layers = -1;
+            // The worm's targets: anything but its own parts and the zones.
+            head.layer = WormLayer;
+            head.GetComponent<Worm>().layers = ~(1 << StillLayer | 1 << WormLayer);
             GameObject[] body = Enumerable.Range(1, 2).Select(i => Obj("WormBody" + i, holder, typeof(CircleCollider2D), typeof(Animator), typeof(WormBody))).ToArray();
             // A bounce wave runs to the head along flanks[0] and to the tail along flanks[1]; the
             // tail has no flanks[1] and no leg.

@@ -69,6 +69,20 @@ public class HazardTests
     }
 
     [Fact]
+    public void AWormFarOffInAnEmptySkyComesBackRatherThanChasingItsOwnTail()
+    {
+        Hero hero = StartTests.StartRound();
+        GameObject head = hero.activeWorm;
+        head.transform.parent.gameObject.SetActive(true);
+        // Off to the side and heading along it, fast enough that its tail trails beyond reach.
+        head.transform.parent.position = hero.transform.position + new Vector3(250f, 0f, 0f);
+        head.transform.rotation = Quaternion.Euler(0f, 0f, 90f);
+        Loop.Run(20f);
+
+        Assert.True(Vector2.Distance(head.transform.position, hero.transform.position) < 150f);
+    }
+
+    [Fact]
     public void AShieldBubbleAbsorbsTheNextHit()
     {
         Hero hero = StartTests.StartRound();
