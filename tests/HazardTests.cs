@@ -74,7 +74,7 @@ public class HazardTests
         Hero hero = StartTests.StartRound();
         GameObject head = hero.activeWorm;
         head.transform.parent.gameObject.SetActive(true);
-        // Off to the side and heading along it, fast enough that its tail trails beyond reach.
+        // Off to the side and heading across, far enough to speed up, so its tail trails past the 8 units it skips.
         head.transform.parent.position = hero.transform.position + new Vector3(250f, 0f, 0f);
         head.transform.rotation = Quaternion.Euler(0f, 0f, 90f);
         Loop.Run(20f);
