@@ -174,7 +174,7 @@ public class NewIntroBubbles : MonoBehaviour
         }
 
         speaking = true;
-        StartCoroutine(FunctionHelper.WaitAndDo(0.12f, () => { speechLine.widthMultiplier = 3; }));
+        StartCoroutine(FunctionHelper.WaitAndDo(0.12f, () => { if (speaking) speechLine.widthMultiplier = 3; }));
         Bralarel_AudioManager.PlayVoxClip("Chomp3");
         speechText.text = message;
         anim.Play("PopUp");
@@ -188,7 +188,7 @@ public class NewIntroBubbles : MonoBehaviour
         speaking = true;
         // Needs at least six entries in frontHints.
         message = LocalizationManager.Instance.greeting + "\n" + LocalizationManager.Instance.frontHints[5];
-        StartCoroutine(FunctionHelper.WaitAndDo(0.12f, () => { speechLine.widthMultiplier = 3; }));
+        StartCoroutine(FunctionHelper.WaitAndDo(0.12f, () => { if (speaking) speechLine.widthMultiplier = 3; }));
         Bralarel_AudioManager.PlayVoxClip("Chomp3");
         speechText.text = message;
         anim.Play("PopUp");

@@ -13,7 +13,7 @@ public class TrailItem : MonoBehaviour {
 
         Image TrailIcon = new GameObject("TrailIcon").AddComponent<Image>();
         TrailIcon.transform.SetParent(transform);
-        TrailIcon.rectTransform.anchoredPosition.Set(0, 0);
+        TrailIcon.rectTransform.anchoredPosition = new Vector2(0, 0);
         TrailIcon.sprite = trailSprite;
         Button CurrentButton = TrailIcon.gameObject.AddComponent<Button>();
         CurrentButton.onClick.AddListener(()=> { ClickMe();});
@@ -29,7 +29,7 @@ public class TrailItem : MonoBehaviour {
 
         selectionIcon = new GameObject("SelectionIcon").AddComponent<Image>();
         selectionIcon.transform.SetParent(transform);
-        selectionIcon.rectTransform.anchoredPosition.Set(0, 0);
+        selectionIcon.rectTransform.anchoredPosition = new Vector2(0, 0);
         selectionIcon.sprite = selectionSprite;
         selectionIcon.gameObject.SetActive(false);
 
