@@ -228,9 +228,9 @@ public class Drift : MonoBehaviour
 				bonusCount = 0;
 			}
 		}
-		else if (!craving)
+		else
 		{
-			if (cravingLaunchCount > cravingThresh && !onFire)
+			if (!craving && cravingLaunchCount > cravingThresh && !onFire)
 			{
 				cravingType = t;
 				Craving();
@@ -256,8 +256,9 @@ public class Drift : MonoBehaviour
 			cravesAchieved += 1f;
 			Core.Instance.Player.GetComponent<Hero>().TurnOnEffect("BonusBlast");
 			cravingType = string.Empty;
-			// Half speed for the bonus zoom; time scale returns to 1 only through BonusSpriteOff.
+			// Half speed for the bonus zoom; BonusSpriteOff returns time scale to 1 as the zoom ends.
 			Time.timeScale = 0.5f;
+			Invoke("BonusSpriteOff", 2f);
 			Camera.main.gameObject.SendMessage("BonusZoomIn", 2);
 			Score(craveBonus);
 			cravingCount = 0;
@@ -400,6 +401,7 @@ public class Drift : MonoBehaviour
 	private void AngryUnicorn()
 	{
 		Bralarel_AudioManager.PlaySoundClip("SugarStart");
+		unicorn = true;
 		charRig.Play("Unicorn");
 		Core.Instance.Player.GetComponent<Hero>().TurnOnEffect("BonusStars");
 		Invoke("UnicornOff", unicornDur);
@@ -429,6 +431,7 @@ public class Drift : MonoBehaviour
 	private void CatchFire()
 	{
 		Invoke("StartLooking", 0.2f);
+		onFire = true;
 		charRig.Play("FlyingOnFire");
 		Bralarel_AudioManager.PlaySoundClip("Spicy");
 		rigidB.AddForce((Vector2)(base.transform.up * (LaunchForce * 5f)), ForceMode2D.Impulse);

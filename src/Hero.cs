@@ -1702,6 +1702,7 @@ public class Hero : MonoBehaviour
 		inLaunchState = false;
 		haptics.TriggerMediumImpact();
 		Bralarel_AudioManager.StopLoopSoundClip(slowLoop);
+		CancelInvoke("LongLaunch");
 		stunned = true;
 		rb.sharedMaterial = BouncyMaterials[1];
 		Core.Instance.Stun( stunDur);

@@ -38,6 +38,11 @@ public class MonsterEye : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
     // Update is called once per frame
     void Update()
     {

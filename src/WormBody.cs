@@ -138,7 +138,7 @@ public class WormBody : MonoBehaviour
     StartCoroutine(FunctionHelper.WaitAndDo(0.2f, () =>
     { 
       anim.Play("bounce");
-      if (flanks.Length > 1)
+      if ((flanks.Length > 1) && (flanks[1] != null))
       {
         flanks[1].SendMessage("ReactBack");
       }

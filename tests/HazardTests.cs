@@ -178,6 +178,29 @@ public class HazardTests
     }
 
     [Fact]
+    public void APoopStunMidHoldCallsOffTheLongHold()
+    {
+        Hero hero = StartTests.StartRound();
+        Program.Run("hold", "0.05");
+        Loop.Run(1f);
+        ScoreBoard.Instance.AddPointsToScore(1);
+        foreach (Wormholder worm in Object.FindObjectsOfType<Wormholder>()) worm.gameObject.SetActive(false);
+        GameObject poop = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.PoopDrift);
+        Input.SetTouch(TouchPhase.Began, Vector2.zero);
+        Scenes.GoDown();
+        // A drift poop turns solid once it has grown.
+        Loop.Run(0.5f);
+        Touch(hero, poop, "poop").SetActive(false);
+        Assert.Contains("PoopStun", hero.CharRig.played);
+        Input.SetTouch(TouchPhase.Ended, Vector2.zero);
+        Loop.Run(61f, 0.1f);
+
+        Assert.True(hero.isAlive);
+        // The long hold would have cleared the sky and stopped the food.
+        Assert.True(SpawnControl.Instance.foodSpawning);
+    }
+
+    [Fact]
     public void AFreeRoundEndsWhenTheMonsterEatsTheHero()
     {
         Hero hero = StartTests.StartRound(free: true);
