@@ -520,6 +520,7 @@ public class Bralarel_Leaderboards : MonoBehaviour
             }
 
             LeaderboardEntry thisEntry = Instantiate(entryPrefab).GetComponent<LeaderboardEntry>();
+            thisEntry.SetInfo(_Usernames[i], _Scores[i].ToString(), i + 1, i == _MyIndex);
             thisEntry.gameObject.transform.SetParent(parent, false);
 
             listOfEntries.Add(thisEntry);
@@ -539,7 +540,7 @@ public class Bralarel_Leaderboards : MonoBehaviour
             if (word[i] == ',')
             {
                 word = word.Remove(i, 1);
-                break;
+                i--;
             }
         }
 

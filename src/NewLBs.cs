@@ -61,6 +61,7 @@ public class NewLBs : MonoBehaviour
     {
         _Usernames = new List<string>();        
         _Scores = new List<string>();
+        _InTop10 = false;
 
         Debug.Log("Starting LBs");
 
@@ -217,6 +218,13 @@ public class NewLBs : MonoBehaviour
         }
 
         Transform tContainer = entryContainer.transform;
+        if (listOfEntries != null)
+        {
+            foreach (LeaderboardEntry old in listOfEntries)
+            {
+                Destroy(old.gameObject);
+            }
+        }
         listOfEntries = new List<LeaderboardEntry>();
         string _myUsername = Social.localUser.userName;
 

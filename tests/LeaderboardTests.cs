@@ -20,5 +20,10 @@ public class LeaderboardTests
         Assert.Equal("1234567", Text(row, "_ScoreText"));
         Assert.Equal("1", Text(row, "_RankText"));
         Assert.Equal(Color.yellow, row.transform.Find("_ScoreText").GetComponent<Text>().color);
+
+        // Loading the board again rebuilds its rows rather than adding to them.
+        NewLBs.Instance.StartLeaderboardLoading();
+        Loop.Run(10f);
+        Assert.Single(Object.FindObjectsOfType<LeaderboardEntry>());
     }
 }
