@@ -157,8 +157,8 @@ public class HazardTests
         Assert.Equal("Chime", GameObject.Find("ChimePlayer").GetComponent<AudioSource>().clip.name);
     }
 
-    [Fact]
-    public void TheEasterEggMonologueEndsTheRoundByImpact()
+    /// <summary>Starts a round with a point scored and the worms gone, and puts a finger down on the GO button.</summary>
+    static Hero HoldInAQuietSky()
     {
         Hero hero = StartTests.StartRound();
         Program.Run("hold", "0.05");
@@ -168,6 +168,13 @@ public class HazardTests
         foreach (Wormholder worm in Object.FindObjectsOfType<Wormholder>()) worm.gameObject.SetActive(false);
         Input.SetTouch(TouchPhase.Began, Vector2.zero);
         Scenes.GoDown();
+        return hero;
+    }
+
+    [Fact]
+    public void TheEasterEggMonologueEndsTheRoundByImpact()
+    {
+        Hero hero = HoldInAQuietSky();
         Loop.Run(61f, 0.1f);
         Input.SetTouch(TouchPhase.Ended, Vector2.zero);
         Loop.Run(800f, 0.5f);
@@ -180,14 +187,8 @@ public class HazardTests
     [Fact]
     public void APoopStunMidHoldCallsOffTheLongHold()
     {
-        Hero hero = StartTests.StartRound();
-        Program.Run("hold", "0.05");
-        Loop.Run(1f);
-        ScoreBoard.Instance.AddPointsToScore(1);
-        foreach (Wormholder worm in Object.FindObjectsOfType<Wormholder>()) worm.gameObject.SetActive(false);
+        Hero hero = HoldInAQuietSky();
         GameObject poop = Basic_OBJ_Pool.Instance.getObject(PoolObjectTypes.PoopDrift);
-        Input.SetTouch(TouchPhase.Began, Vector2.zero);
-        Scenes.GoDown();
         // A drift poop turns solid once it has grown.
         Loop.Run(0.5f);
         Touch(hero, poop, "poop").SetActive(false);
