@@ -96,7 +96,7 @@ public class BralarelAnalytics : MonoBehaviour
 	/// </summary>
 	static void PublishHook(string hookName, Dictionary<string, object> parameters)
 	{
-		AnalyticsResult res = Analytics.CustomEvent(hookName, parameters);
+		Analytics.CustomEvent(hookName, parameters);
 	}
 }
 
@@ -154,9 +154,8 @@ public class BralarelAnalyticTracker : MonoBehaviour
 	static void SetupPerRoundAndSendHooks()
 	{
 
-		float roundTime = timeDuration;
 		// Sweet goes before spicy to match PerRoundAnalytics' parameter order.
-		BralarelAnalytics.PerRoundAnalytics(roundTime, HowHeDied, SweetCount, SpicyCount, ScoreBoard.Instance.coinsThisRound);
+		BralarelAnalytics.PerRoundAnalytics(timeDuration, HowHeDied, SweetCount, SpicyCount, ScoreBoard.Instance.coinsThisRound);
 
 	}
 
@@ -188,7 +187,7 @@ public class BralarelAnalyticTracker : MonoBehaviour
 
 
 		//longest
-		float longest = PlayerPrefs.GetInt(longestRunKey,(int)0);
+		float longest = PlayerPrefs.GetInt(longestRunKey, 0);
 		// Records are stored truncated to whole seconds, so a later round can beat one by a
 		// fraction.
 		if(roundTime > longest)
@@ -209,7 +208,6 @@ public class BralarelAnalyticTracker : MonoBehaviour
 
 		//casual death count
 		//obstacles
-		int gameOverObs = PersistProg.TopScore; 
 		int deathByMonster = PlayerPrefs.GetInt("monster", 0);
 		int deathByBattery = PlayerPrefs.GetInt("battery", 0);
 		int deathByMonsterMeteor = PlayerPrefs.GetInt("MonsterMeteor", 0);

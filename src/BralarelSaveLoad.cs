@@ -69,8 +69,7 @@ public class BralarelSaveLoad {
     /// <returns></returns>
     static int LoadInt(string ID)
     {
-        int n = PlayerPrefs.GetInt(ID, 0);
-        return n;
+        return PlayerPrefs.GetInt(ID, 0);
     }
 
     /// <summary>
@@ -82,9 +81,7 @@ public class BralarelSaveLoad {
     {
         if (PlayerPrefs.HasKey(ID))
         {
-            int n = PlayerPrefs.GetInt(ID, 0);
-            bool b = Convert.ToBoolean(n);
-            return b;
+            return Convert.ToBoolean(PlayerPrefs.GetInt(ID, 0));
         }
         return false;
     }

@@ -90,7 +90,7 @@ public class Bralarel_Leaderboards : MonoBehaviour
                     Debug.Log("Failed Auth");
                     if (fallbackMessage_GameCenter != null)
                     {
-                        fallbackMessage_GameCenter.GetComponent<Text>().text = "Please Enable Google Play Services on your device to use Leaderboards.";
+                        fallbackMessage_GameCenter.text = "Please Enable Google Play Services on your device to use Leaderboards.";
                     }
                 }
             });
@@ -614,16 +614,9 @@ public class Bralarel_Leaderboards : MonoBehaviour
 
     public void PostScore(int score)
     {
-        string leaderboardName;
-
-        leaderboardName = LEADERBOARD_ANDROID_ID;
-
-
-
-
         if (Social.localUser.authenticated)
         {
-            Social.ReportScore(score, leaderboardName, (bool success) =>
+            Social.ReportScore(score, LEADERBOARD_ANDROID_ID, (bool success) =>
                 {
                     Debug.Log("Score of " + score + " is submitted");
                     LoadGlobalLeaderboard();

@@ -94,7 +94,7 @@ public class NewLBs : MonoBehaviour
                     Debug.Log("Failed Auth");
                     if(fallbackMessage_GameCenter != null)
                     {
-                       fallbackMessage_GameCenter.GetComponent<Text>().text = "Please Enable Google Play Services on your device to use Leaderboards.";
+                       fallbackMessage_GameCenter.text = "Please Enable Google Play Services on your device to use Leaderboards.";
                     }
                 }
             });
@@ -116,13 +116,9 @@ public class NewLBs : MonoBehaviour
     /// </summary>
     public void PostScore(int score)
     {
-        string leaderboardID = string.Empty;
-
-        leaderboardID = LEADERBOARD_ANDROID_ID;
-
         if(Social.localUser.authenticated == true)
         {
-            Social.ReportScore(score, leaderboardID, (bool success) => {
+            Social.ReportScore(score, LEADERBOARD_ANDROID_ID, (bool success) => {
             
             Debug.Log("Score of " + score + " is submitted");
                 if(fallbackMessage_Loading != null)
@@ -199,7 +195,7 @@ public class NewLBs : MonoBehaviour
                 }
                 else
                 {
-                    LoadAndroidData((int)leaderboard.PlayerScore.rank, leaderboard.PlayerScore.formattedValue);
+                    LoadAndroidData(leaderboard.PlayerScore.rank, leaderboard.PlayerScore.formattedValue);
                 }
                 
             });

@@ -150,7 +150,7 @@ public class PersistProg : MonoBehaviour
         }
 
 
-       PlayerData data =  SerializeSaveLoad.Instance.SaveData();
+       SerializeSaveLoad.Instance.SaveData();
     }
 
     public void FireTrack(int dur)

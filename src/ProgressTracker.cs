@@ -15,9 +15,8 @@ public class ProgressTracker : MonoBehaviour
         SerializeSaveLoad.Instance.SaveData();
         gameObject.GetComponent<Animator>().Play("PopUp");
 
-        int sc = ScoreBoard.Instance.Score;
         // For an int, "F0" gives the plain number, for example 120 becomes "120".
-        finalScoreText.text = sc.ToString("F0");
+        finalScoreText.text = ScoreBoard.Instance.Score.ToString("F0");
         highScoreText.text = PersistProg.TopScore.ToString("F0");
 
         BralarelAnalyticTracker.endLevel();

@@ -61,7 +61,7 @@ public class RoundStats : MonoBehaviour {
 
         // Order must match statNames and the array in EndGameStats. Distance is scaled down, e.g.
         // 12345 stored becomes 123.
-        int[] st =
+        stats = new int[]
         {
             Mathf.RoundToInt(PlayerPrefs.GetFloat("distance", 0) * .01f),
             PlayerPrefs.GetInt("star", 0),
@@ -72,8 +72,6 @@ public class RoundStats : MonoBehaviour {
             PersistProg.CraveCount,
             PlayerPrefs.GetInt("poops", 0)
         };
-
-        stats = st;
     }
     
     // Update is called once per frame
@@ -137,7 +135,7 @@ public class RoundStats : MonoBehaviour {
     public void EndGameStats()
     {
         //now for "1 stat" get the values for stats
-        int[] st =
+        statsEnd = new int[]
         {
             Mathf.RoundToInt(PlayerPrefs.GetFloat("distance", 0) * .01f),
             PlayerPrefs.GetInt("star", 0),
@@ -148,9 +146,7 @@ public class RoundStats : MonoBehaviour {
             PersistProg.CraveCount,
             PlayerPrefs.GetInt("poops", 0)
         };
-
         // SecondStat and ThirdStat read statsEnd, so it must be set before they run.
-        statsEnd = st;
 
         //get xtra stats from other stats
         Invoke("SecondStat", 0);
