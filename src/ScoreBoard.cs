@@ -125,9 +125,9 @@ public class ScoreBoard : MonoBehaviour
             GalaxyChooser environment = GameObject.Find("Enviroment").GetComponent<GalaxyChooser>();
             // Picks a craving food from the current environment, so that environment's food ids
             // must match FoodTypes values.
-            int int_number = environment.foods[Random.Range(0, environment.foods.Length)];
-            craveFoodType = (FoodTypes)int_number;
-            craveTracker.CraveStart(cravesAchieved, int_number);
+            int foodIndex = environment.foods[Random.Range(0, environment.foods.Length)];
+            craveFoodType = (FoodTypes)foodIndex;
+            craveTracker.CraveStart(cravesAchieved, foodIndex);
         }
         else if (craveActive && foodType == craveFoodType)
         {
@@ -163,8 +163,7 @@ public class ScoreBoard : MonoBehaviour
             if (tripleFoodCount >= 3)
             {
                 tripleFoodCount = 0;
-                string tempFood = foodType.ToString();
-                tempFood = LocalizationManager.Instance.foodName[(int)foodType];
+                string tempFood = LocalizationManager.Instance.foodName[(int)foodType];
                 string addString = string.Empty;
                 if(Core.Instance.vegan)
                 {
