@@ -11,11 +11,11 @@ public class BGChanger : MonoBehaviour
         for (int j = 1; j < colors.Length; j++)  //Loop through colors
         {
 
-            Color tempMat = colors[j];                       //store that val in temp for the swap
+            Color tempColor = colors[j];                     //store that val in temp for the swap
 
             int randomIndex = Random.Range(j, colors.Length);    //select a new instance to swap it with         
             colors[j] = colors[randomIndex];                    //Set the colors at the current vals in the colors array
-            colors[randomIndex] = tempMat;                      //these two lines are the actual swap step
+            colors[randomIndex] = tempColor;                     //these two lines are the actual swap step
         }
 
         foreach(MeshRenderer m in meshes)
@@ -56,8 +56,6 @@ public class BGChanger : MonoBehaviour
             meshes[w].gameObject.transform.parent = null;
             StartCoroutine(FunctionHelper.WaitAndDo(0.5f, () =>
             {
-                Vector3 heroFly = GameObject.Find("Hero").GetComponent<Rigidbody2D>().velocity;
-
                 if(w < meshes.Length - 1)
                 {
                     meshes[w + 1].gameObject.SetActive(true);

@@ -8,7 +8,7 @@ public class FarGalaxy : MonoBehaviour
 
 	private void Start()
 	{
-		parts = base.gameObject.GetComponent<ParticleSystem>();
+		parts = GetComponent<ParticleSystem>();
 		ParticleSystem.ShapeModule shape = parts.shape;
 		// Each galaxy picks one emitter shape at random on start.
 		shape.mesh = meshes[Random.Range(0, meshes.Length)];

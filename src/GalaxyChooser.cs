@@ -43,16 +43,16 @@ public class GalaxyChooser : MonoBehaviour
     }
 	public void Dance()
 	{
-		foreach (GameObject sprites in spritesA)
+		foreach (GameObject sprite in spritesA)
 		{
-			sprites.GetComponent<Animator>().Play("Dance");
+			sprite.GetComponent<Animator>().Play("Dance");
 		}
 	}
 	public void StopDance()
 	{
-		foreach (GameObject sprites in spritesA)
+		foreach (GameObject sprite in spritesA)
 		{
-			sprites.GetComponent<Animator>().Play("Idle");
+			sprite.GetComponent<Animator>().Play("Idle");
 		}
 	}
     // Update is called once per frame
@@ -62,19 +62,19 @@ public class GalaxyChooser : MonoBehaviour
     }
 	public void Swap(int foodIndex)
 	{
-		foreach (GameObject sprites in spritesA)
+		foreach (GameObject sprite in spritesA)
 		{
 			// Each sprite needs a FoodInt receiver, since SendMessage without DontRequireReceiver
 			// logs an error when none exists.
-			sprites.SendMessage("FoodInt", foodIndex);
-			sprites.GetComponent<Animator>().Play("Swap");
+			sprite.SendMessage("FoodInt", foodIndex);
+			sprite.GetComponent<Animator>().Play("Swap");
 		}
 	}
 	public void SwapBack()
 	{
-		foreach (GameObject sprites in spritesA)
+		foreach (GameObject sprite in spritesA)
 		{
-			sprites.GetComponent<Animator>().Play("SwapBack");
+			sprite.GetComponent<Animator>().Play("SwapBack");
 		}
 	}
 }

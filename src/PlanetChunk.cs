@@ -11,8 +11,8 @@ public class PlanetChunk : MonoBehaviour
         // The integer overload of Random.Range excludes its max, so the impulse ranges from 85 to
         // 94 and each torque from 0 to 14.
         rig.AddForce(transform.up * Random.Range(85, 95), ForceMode.Impulse);
-        rig.AddTorque(transform.right * (float)Random.Range(0, 15), ForceMode.Impulse);
-        rig.AddTorque(transform.up * (float)Random.Range(0, 15), ForceMode.Impulse);
+        rig.AddTorque(transform.right * Random.Range(0, 15), ForceMode.Impulse);
+        rig.AddTorque(transform.up * Random.Range(0, 15), ForceMode.Impulse);
 
 
     }

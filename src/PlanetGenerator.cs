@@ -410,7 +410,6 @@ public class PlanetGenerator : MonoBehaviour
 
         preStarFoodType = foodType;
 
-        int active = (int)preStarFoodType;
 
 
          

@@ -35,12 +35,12 @@ public class RobotStars : MonoBehaviour
             anchor.transform.position.y + Random.Range(vertRange.x, vertRange.y),
              (Random.Range(depthRange.x, depthRange.y)));
         // Rolls run 0 to 5: one in six moves right, one in six moves left, and the rest fall down.
-        int ra = Random.Range(0, 6);
-        if(ra == 1)
+        int roll = Random.Range(0, 6);
+        if(roll == 1)
         {
             dir = Vector3.right;
         }
-        else if(ra == 2)
+        else if(roll == 2)
         {
             dir = -Vector3.right;
         }

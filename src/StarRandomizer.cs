@@ -22,7 +22,7 @@ public class StarRandomizer : MonoBehaviour {
 		sprites[rando].SetActive(true);
 		glows[rando].SetActive(true);
 		// Needs a PlanetGenerator on the grandparent; it is told which star variant was picked.
-		this.transform.parent.gameObject.transform.parent.GetComponent<PlanetGenerator>().StarType(rando);
+		transform.parent.parent.GetComponent<PlanetGenerator>().StarType(rando);
 	}
 
 	/// <summary>

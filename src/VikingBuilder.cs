@@ -135,26 +135,26 @@ public class VikingBuilder : MonoBehaviour {
         }
 
         // Main and alternate parts roll independently and may land on the same colour.
-        Color col = woodColours[Random.Range(0, woodColours.Length)];
-        Color col2 = woodColours[Random.Range(0, woodColours.Length)];
+        Color mainWood = woodColours[Random.Range(0, woodColours.Length)];
+        Color altWood = woodColours[Random.Range(0, woodColours.Length)];
         foreach (MeshRenderer g in mainwoods)
         {
-            g.material.SetColor("_Color", col);
+            g.material.SetColor("_Color", mainWood);
         }
         foreach (MeshRenderer g in altwoods)
         {
-            g.material.SetColor("_Color", col2);
+            g.material.SetColor("_Color", altWood);
         }
 
-        Color col3 = paintColours[Random.Range(0, paintColours.Length)];
-        Color col4 = paintColours[Random.Range(0, paintColours.Length)];
+        Color mainPaint = paintColours[Random.Range(0, paintColours.Length)];
+        Color altPaint = paintColours[Random.Range(0, paintColours.Length)];
         foreach (MeshRenderer g in mainpaints)
         {
-            g.material.SetColor("_Color", col3);
+            g.material.SetColor("_Color", mainPaint);
         }
         foreach (MeshRenderer g in altpaints)
         {
-            g.material.SetColor("_Color", col4);
+            g.material.SetColor("_Color", altPaint);
         }
 
         foreach (MeshRenderer g in shieldBG)
@@ -168,42 +168,42 @@ public class VikingBuilder : MonoBehaviour {
         {
             g.enabled = false;
         }
-        MeshRenderer g2 = shieldDesign[Random.Range(0, shieldDesign.Length)];
-        g2.enabled = true;
+        MeshRenderer design = shieldDesign[Random.Range(0, shieldDesign.Length)];
+        design.enabled = true;
         // Random.Range with ints gives a whole number from -360 to 359 degrees, so the design gets
         // a random spin.
-        g2.gameObject.transform.localRotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, Random.Range(-360, 360));
+        design.transform.localRotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, Random.Range(-360, 360));
 
-        Color col5 = skinColours[Random.Range(0, skinColours.Length)];
+        Color skinColour = skinColours[Random.Range(0, skinColours.Length)];
         foreach (SpriteRenderer g in skinsAll)
         {
-            g.color = col5;
+            g.color = skinColour;
         }
-        Color col6 = hairColours[Random.Range(0, hairColours.Length)];
+        Color hairColour = hairColours[Random.Range(0, hairColours.Length)];
         foreach (SpriteRenderer g in hairsAll)
         {
-            g.color = col6;
+            g.color = hairColour;
         }
 
-        Color col7 = fabricColours[Random.Range(0, fabricColours.Length)];
-        Color col8 = fabricColours[Random.Range(0, fabricColours.Length)];
+        Color mainFabricColour = fabricColours[Random.Range(0, fabricColours.Length)];
+        Color secFabricColour = fabricColours[Random.Range(0, fabricColours.Length)];
         foreach (SpriteRenderer g in mainFabric)
         {
-            g.color = col7;
+            g.color = mainFabricColour;
         }
         foreach (SpriteRenderer g in secFabric)
         {
-            g.color = col8;
+            g.color = secFabricColour;
         }
-        Color col9 = leatherColours[Random.Range(0, leatherColours.Length)];
+        Color leatherColour = leatherColours[Random.Range(0, leatherColours.Length)];
         foreach (SpriteRenderer g in leathers)
         {
-            g.color = col9;
+            g.color = leatherColour;
         }
-        Color col10 = metalColours[Random.Range(0, metalColours.Length)];
+        Color metalColour = metalColours[Random.Range(0, metalColours.Length)];
         foreach (SpriteRenderer g in metals)
         {
-            g.color = col10;
+            g.color = metalColour;
         }
 
         // Exactly one sprite stays enabled in each choice group after these passes.

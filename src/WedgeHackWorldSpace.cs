@@ -8,9 +8,7 @@ public class WedgeHackWorldSpace : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		int height = Screen.height;
-
-		if (height == 2436) {
+		if (Screen.height == 2436) {
 			this.transform.position = new Vector3 (xMove, this.transform.position.y, this.transform.position.z);
 		}
 

@@ -8,7 +8,7 @@ public class starMount : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameObject hero = GameObject.Find("Hero");
-		this.gameObject.transform.parent = hero.transform;
+		transform.parent = hero.transform;
 
 	}
 }
