@@ -7,6 +7,6 @@ public class EyesBounce : MonoBehaviour
 	private void Start()
 	{
 		// A random starting spin so each instance looks different.
-		base.transform.rotation = Quaternion.Euler(base.transform.eulerAngles.x, base.transform.eulerAngles.y, Random.Range(0, 360));
+		transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, Random.Range(0, 360));
 	}
 }

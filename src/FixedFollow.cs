@@ -7,7 +7,7 @@ public class FixedFollow : MonoBehaviour
 	private void FixedUpdate()
 	{
 		// Copied in FixedUpdate to stay in step with a physics-driven target.
-		base.transform.position = targ.transform.position;
-		base.transform.rotation = targ.transform.rotation;
+		transform.position = targ.transform.position;
+		transform.rotation = targ.transform.rotation;
 	}
 }

@@ -14,6 +14,6 @@ public class FuelDeposit : MonoBehaviour
 	public void Collect()
 	{
 		gameRules.SendMessage("FoodEaten");
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -15,8 +15,8 @@ public class driftPoop : MonoBehaviour
 
 	private void Start()
 	{
-		rig = base.gameObject.GetComponent<Rigidbody2D>();
-		base.gameObject.tag = "inertGas";
+		rig = GetComponent<Rigidbody2D>();
+		gameObject.tag = "inertGas";
 		col.isTrigger = true;
 	}
 
@@ -29,13 +29,13 @@ public class driftPoop : MonoBehaviour
 	private void Danger()
 	{
 		// Drift treats food tagged "poop" as not refilling the timer.
-		base.gameObject.tag = "poop";
+		gameObject.tag = "poop";
 		col.isTrigger = false;
 	}
 
 	public void Impacted()
 	{
-		stuck.SetActive(value: true);
+		stuck.SetActive(true);
 		rig.AddTorque(25f, ForceMode2D.Impulse);
 	}
 
@@ -45,8 +45,8 @@ public class driftPoop : MonoBehaviour
 	private void OnDisable()
 	{
 		CancelInvoke();
-		base.gameObject.tag = "inertGas";
+		gameObject.tag = "inertGas";
 		col.isTrigger = true;
-		Basic_OBJ_Pool.Instance.returnObject(PoolObjectTypes.PoopDrift, base.gameObject);
+		Basic_OBJ_Pool.Instance.returnObject(PoolObjectTypes.PoopDrift, gameObject);
 	}
 }

@@ -54,20 +54,18 @@ public class eyeController : MonoBehaviour
 	{
 		Invoke("LazyEyes", 0f);
 		Invoke("Blink", Random.Range(1f, 5f));
-		GameObject[] array = addInFire;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject fireSprite in addInFire)
 		{
-			gameObject.SetActive(value: false);
+			fireSprite.SetActive(false);
 		}
 	}
 
 	private void Update()
 	{
-		GameObject[] array = sprites;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject sprite in sprites)
 		{
 			// Keeps these sprites upright regardless of parent rotation.
-			gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+			sprite.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
 		if (blinking)
 		{
@@ -76,17 +74,17 @@ public class eyeController : MonoBehaviour
 		// Eyes follow the food target while focused and drift to a random idle target otherwise.
 		if (target != null && focused)
 		{
-			Quaternion b = Quaternion.LookRotation(eye1.transform.position - target.transform.position);
-			eye1.transform.rotation = Quaternion.Slerp(eye1.transform.rotation, b, 12f * Time.deltaTime);
-			Quaternion b2 = Quaternion.LookRotation(eye2.transform.position - target.transform.position);
-			eye2.transform.rotation = Quaternion.Slerp(eye2.transform.rotation, b2, 12f * Time.deltaTime);
+			Quaternion eye1Look = Quaternion.LookRotation(eye1.transform.position - target.transform.position);
+			eye1.transform.rotation = Quaternion.Slerp(eye1.transform.rotation, eye1Look, 12f * Time.deltaTime);
+			Quaternion eye2Look = Quaternion.LookRotation(eye2.transform.position - target.transform.position);
+			eye2.transform.rotation = Quaternion.Slerp(eye2.transform.rotation, eye2Look, 12f * Time.deltaTime);
 		}
 		if (!focused)
 		{
-			Quaternion b3 = Quaternion.LookRotation(eye1.transform.position - idleTarget.transform.position);
-			eye1.transform.rotation = Quaternion.Slerp(eye1.transform.rotation, b3, 12f * Time.deltaTime);
-			Quaternion b4 = Quaternion.LookRotation(eye2.transform.position - idleTarget.transform.position);
-			eye2.transform.rotation = Quaternion.Slerp(eye2.transform.rotation, b4, 12f * Time.deltaTime);
+			Quaternion eye1Look = Quaternion.LookRotation(eye1.transform.position - idleTarget.transform.position);
+			eye1.transform.rotation = Quaternion.Slerp(eye1.transform.rotation, eye1Look, 12f * Time.deltaTime);
+			Quaternion eye2Look = Quaternion.LookRotation(eye2.transform.position - idleTarget.transform.position);
+			eye2.transform.rotation = Quaternion.Slerp(eye2.transform.rotation, eye2Look, 12f * Time.deltaTime);
 		}
 	}
 
@@ -94,9 +92,9 @@ public class eyeController : MonoBehaviour
 	{
 		if (sweatTarget != null)
 		{
-			float num = Vector2.Distance(base.transform.position, sweatTarget.transform.position);
+			float sweatDist = Vector2.Distance(transform.position, sweatTarget.transform.position);
 			// Sweat stops once the spoiled food is farther than 25 units.
-			if (num > 25f)
+			if (sweatDist > 25f)
 			{
 				sweatTarget = null;
 				sweat.Stop();
@@ -106,23 +104,23 @@ public class eyeController : MonoBehaviour
 		if (!launching)
 		{
 			// A zero direction makes this a circle overlap test of radius 28 around the face.
-			RaycastHit2D[] array = Physics2D.CircleCastAll(base.transform.position, 28f, new Vector3(0f, 0f, 0f), 28f, layers);
-			foreach (RaycastHit2D raycastHit2D in array)
+			RaycastHit2D[] hits = Physics2D.CircleCastAll(transform.position, 28f, new Vector3(0f, 0f, 0f), 28f, layers);
+			foreach (RaycastHit2D hit in hits)
 			{
-				if (raycastHit2D.collider.tag == "1second" || raycastHit2D.collider.tag == "spoiled" || raycastHit2D.collider.tag == "3second" || raycastHit2D.collider.tag == "spicy")
+				if (hit.collider.tag == "1second" || hit.collider.tag == "spoiled" || hit.collider.tag == "3second" || hit.collider.tag == "spicy")
 				{
-					float num2 = Vector2.Distance(base.transform.position, raycastHit2D.collider.transform.position);
+					float dist = Vector2.Distance(transform.position, hit.collider.transform.position);
 					focused = true;
 					// Food within 18 units opens the mouth, unless spicy mode is active or the
 					// mouth is already open.
-					if (num2 < 18f)
+					if (dist < 18f)
 					{
 						OpenUp();
 					}
-					if (num2 < closestDist)
+					if (dist < closestDist)
 					{
-						closestDist = num2;
-						target = raycastHit2D.collider.gameObject;
+						closestDist = dist;
+						target = hit.collider.gameObject;
 						if (target.tag == "spoiled")
 						{
 							sweatTarget = target;
@@ -141,7 +139,7 @@ public class eyeController : MonoBehaviour
 			}
 			// One hit or none counts as nothing nearby; presumably one hit can be the creature's
 			// own collider in the layer mask.
-			if (array.Length <= 1)
+			if (hits.Length <= 1)
 			{
 				sweat.Stop();
 				focused = false;
@@ -213,30 +211,26 @@ public class eyeController : MonoBehaviour
 	{
 		mouth.Play("Fire");
 		arms.Play("Launch");
-		GameObject[] array = takeOutFire;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject fireSprite in takeOutFire)
 		{
-			gameObject.SetActive(value: false);
+			fireSprite.SetActive(false);
 		}
-		array = addInFire;
-		foreach (GameObject gameObject2 in array)
+		foreach (GameObject fireSprite in addInFire)
 		{
-			gameObject2.SetActive(value: true);
+			fireSprite.SetActive(true);
 		}
 	}
 
 	public void FireDone()
 	{
 		MouthClosed();
-		GameObject[] array = takeOutFire;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject fireSprite in takeOutFire)
 		{
-			gameObject.SetActive(value: true);
+			fireSprite.SetActive(true);
 		}
-		array = addInFire;
-		foreach (GameObject gameObject2 in array)
+		foreach (GameObject fireSprite in addInFire)
 		{
-			gameObject2.SetActive(value: false);
+			fireSprite.SetActive(false);
 		}
 	}
 

@@ -17,7 +17,7 @@ public class firePoop : MonoBehaviour
 	{
 		// Disabling returns the object to the pool, so Remove recycles it rather than destroying
 		// it.
-		Basic_OBJ_Pool.Instance.returnObject(PoolObjectTypes.FirePoop, base.gameObject);
+		Basic_OBJ_Pool.Instance.returnObject(PoolObjectTypes.FirePoop, gameObject);
 	}
 
 	private void Danger()
@@ -34,6 +34,6 @@ public class firePoop : MonoBehaviour
 
 	public void Remove()
 	{
-		base.gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 }
