@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -155,7 +154,7 @@ public class Drift : MonoBehaviour
 		// One galaxy is picked per run; loc also chooses the background spawn set and receives the
 		// craving messages.
 		loc = Random.Range(0, galaxy.Length);
-		galaxy[loc].SetActive(value: true);
+		galaxy[loc].SetActive(true);
 	}
 
 	private void Update()
@@ -211,7 +210,7 @@ public class Drift : MonoBehaviour
 	private void EndTally()
 	{
 		Core.Instance.BeginEndGamePhase();
-		cravingWindow.SetActive(value: false);
+		cravingWindow.SetActive(false);
 		CancelInvoke("Unstun");
 	}
 
@@ -250,7 +249,7 @@ public class Drift : MonoBehaviour
 	private void CraveUp()
 	{
 		cravingBar.fillAmount = cravingCount * cravingInc;
-		if ((float)cravingCount >= cravingGoal)
+		if (cravingCount >= cravingGoal)
 		{
 			craving = false;
 			cravesAchieved += 1f;
@@ -263,17 +262,15 @@ public class Drift : MonoBehaviour
 			Score(craveBonus);
 			cravingCount = 0;
 			cravingBar.fillAmount = cravingCount * cravingInc;
-			cravingWindow.SetActive(value: false);
+			cravingWindow.SetActive(false);
 			galaxy[loc].SendMessage("CravingDone");
-			GameObject[] array = cravingAccents;
-			foreach (GameObject gameObject in array)
+			foreach (GameObject accent in cravingAccents)
 			{
-				gameObject.SetActive(value: false);
+				accent.SetActive(false);
 			}
-			array = cravingIcon;
-			foreach (GameObject gameObject2 in array)
+			foreach (GameObject icon in cravingIcon)
 			{
-				gameObject2.SetActive(value: false);
+				icon.SetActive(false);
 			}
 			// Blocks a new craving during the one second before CravingRefactor sets the real
 			// threshold.
@@ -305,33 +302,33 @@ public class Drift : MonoBehaviour
 			// Donut; other types show nothing.
 			if (cravingType == "Taco")
 			{
-				cravingIcon[0].SetActive(value: true);
-				cravingAccents[0].SetActive(value: true);
+				cravingIcon[0].SetActive(true);
+				cravingAccents[0].SetActive(true);
 			}
 			else if (cravingType == "Sushi")
 			{
-				cravingIcon[1].SetActive(value: true);
-				cravingAccents[1].SetActive(value: true);
+				cravingIcon[1].SetActive(true);
+				cravingAccents[1].SetActive(true);
 			}
 			else if (cravingType == "Cupcake")
 			{
-				cravingIcon[2].SetActive(value: true);
-				cravingAccents[2].SetActive(value: true);
+				cravingIcon[2].SetActive(true);
+				cravingAccents[2].SetActive(true);
 			}
 			else if (cravingType == "Burger")
 			{
-				cravingIcon[3].SetActive(value: true);
-				cravingAccents[3].SetActive(value: true);
+				cravingIcon[3].SetActive(true);
+				cravingAccents[3].SetActive(true);
 			}
 			else if (cravingType == "Ice Cream")
 			{
-				cravingIcon[4].SetActive(value: true);
-				cravingAccents[4].SetActive(value: true);
+				cravingIcon[4].SetActive(true);
+				cravingAccents[4].SetActive(true);
 			}
 			else if (cravingType == "Donut")
 			{
-				cravingIcon[5].SetActive(value: true);
-				cravingAccents[5].SetActive(value: true);
+				cravingIcon[5].SetActive(true);
+				cravingAccents[5].SetActive(true);
 			}
 			// The digestion timer is reset and hidden while a craving runs.
 			CancelInvoke("PoopCountdown");
@@ -369,7 +366,7 @@ public class Drift : MonoBehaviour
 		{
 			galaxy[loc].SendMessage("CravingSwap", 6);
 		}
-		cravingWindow.SetActive(value: true);
+		cravingWindow.SetActive(true);
 		cravingText.text = cravingType + " Craving!";
 	}
 
@@ -406,7 +403,7 @@ public class Drift : MonoBehaviour
 		Core.Instance.Player.GetComponent<Hero>().TurnOnEffect("BonusStars");
 		Invoke("UnicornOff", unicornDur);
 		Camera.main.gameObject.SendMessage("ZoomInSweet", unicornDur);
-		unicornBG.SetActive(value: true);
+		unicornBG.SetActive(true);
 		// Sets the shared bonus bar before BonusBar computes its rate; the sugar and spicy
 		// power-ups share bonusDur and bonusBar.
 		bonusDur = unicornDur;
@@ -420,7 +417,7 @@ public class Drift : MonoBehaviour
 		Core.Instance.Player.GetComponent<Hero>().TurnOffEffect("BonusStars");
 		unicorn = false;
 		SpawnControl.Instance.StarOff();
-		unicornBG.SetActive(value: false);
+		unicornBG.SetActive(false);
 	}
 
 	private void StartLooking()
@@ -434,9 +431,9 @@ public class Drift : MonoBehaviour
 		onFire = true;
 		charRig.Play("FlyingOnFire");
 		Bralarel_AudioManager.PlaySoundClip("Spicy");
-		rigidB.AddForce((Vector2)(base.transform.up * (LaunchForce * 5f)), ForceMode2D.Impulse);
+		rigidB.AddForce(transform.up * (LaunchForce * 5f), ForceMode2D.Impulse);
 		CancelInvoke("FireOut");
-		fireEffect.SetActive(value: true);
+		fireEffect.SetActive(true);
 		Camera.main.gameObject.SendMessage("FireZoomOut", fireDur);
 		bonusDur = fireDur;
 		bonusBar = spicyBar;
@@ -463,14 +460,14 @@ public class Drift : MonoBehaviour
 	{
 		onFire = false;
 		charRig.Play("Normal");
-		fireEffect.SetActive(value: false);
+		fireEffect.SetActive(false);
 	}
 
 	private void MonsterCreate()
 	{
 		if (!monster.gameObject.activeSelf)
 		{
-			monster.gameObject.SetActive(value: true);
+			monster.gameObject.SetActive(true);
 		}
 	}
 
@@ -480,7 +477,7 @@ public class Drift : MonoBehaviour
 
 	private void Eat(int t1, GameObject food)
 	{
-		screenflash.SetActive(value: true);
+		screenflash.SetActive(true);
 		Invoke("FlashOff", 0.025f);
 		CancelInvoke("Unstun");
 		if (!onFire)
@@ -514,26 +511,26 @@ public class Drift : MonoBehaviour
 			eating = true;
 			rigidB.drag = Random.Range(0.2f, 0.8f);
 			// Values 6 to 9 spin one way, 0 to 5 the other, so the split is 40/60.
-			int num = Random.Range(0, 10);
-			if (num > 5)
+			int roll = Random.Range(0, 10);
+			if (roll > 5)
 			{
 				float torque = Random.Range(36f, 45f);
 				rigidB.AddTorque(torque, ForceMode2D.Impulse);
 				// A second smaller kick is added when the spin is still slow after the first.
-				if ((double)rigidB.angularVelocity < 50.0)
+				if (rigidB.angularVelocity < 50f)
 				{
-					float torque2 = Random.Range(8f, 10f);
-					rigidB.AddTorque(torque2, ForceMode2D.Impulse);
+					float kick = Random.Range(8f, 10f);
+					rigidB.AddTorque(kick, ForceMode2D.Impulse);
 				}
 			}
 			else
 			{
-				float torque3 = Random.Range(36f, 45f);
-				rigidB.AddTorque(0f - torque3, ForceMode2D.Impulse);
-				if ((double)rigidB.angularVelocity < 50.0)
+				float torque = Random.Range(36f, 45f);
+				rigidB.AddTorque(-torque, ForceMode2D.Impulse);
+				if (rigidB.angularVelocity < 50f)
 				{
-					float torque4 = Random.Range(8f, 10f);
-					rigidB.AddTorque(0f - torque4, ForceMode2D.Impulse);
+					float kick = Random.Range(8f, 10f);
+					rigidB.AddTorque(-kick, ForceMode2D.Impulse);
 				}
 			}
 			if (capped)
@@ -544,10 +541,10 @@ public class Drift : MonoBehaviour
 		if (t1 == 1)
 		{
 			rigidB.drag = 0f;
-			rigidB.AddForce((Vector2)(base.transform.up * (LaunchForce * fireForce)), ForceMode2D.Impulse);
+			rigidB.AddForce(transform.up * (LaunchForce * fireForce), ForceMode2D.Impulse);
 			Invoke("BackToFlying", 0.5f);
 		}
-		food.SendMessage("Landed", base.gameObject);
+		food.SendMessage("Landed", gameObject);
 	}
 
 	private void ShieldBreak()
@@ -557,8 +554,8 @@ public class Drift : MonoBehaviour
 
 	private void DeathPoop()
 	{
-		string[] array = new string[3] { "ExplodeDeath1", "ExplodeDeath2", "ExplodeDeath3" };
-		Bralarel_AudioManager.PlaySoundClip(array[Random.Range(0, array.Length)]);
+		string[] sounds = { "ExplodeDeath1", "ExplodeDeath2", "ExplodeDeath3" };
+		Bralarel_AudioManager.PlaySoundClip(sounds[Random.Range(0, sounds.Length)]);
 	}
 
 	public void FinishFirstBite()
@@ -583,8 +580,8 @@ public class Drift : MonoBehaviour
 
 	public void Stun()
 	{
-		string[] array = new string[2] { "JunkDeath1", "JunkDeath2" };
-		Bralarel_AudioManager.PlaySoundClip(array[Random.Range(0, array.Length)]);
+		string[] sounds = { "JunkDeath1", "JunkDeath2" };
+		Bralarel_AudioManager.PlaySoundClip(sounds[Random.Range(0, sounds.Length)]);
 		// Cancels every pending Invoke on this component, including the bonus, fire and countdown
 		// timers.
 		CancelInvoke();
@@ -601,10 +598,10 @@ public class Drift : MonoBehaviour
 		rigidB.sharedMaterial = materials[1];
 		float torque = Random.Range(26f, 45f);
 		rigidB.AddTorque(torque, ForceMode2D.Impulse);
-		if ((double)rigidB.angularVelocity < 50.0)
+		if (rigidB.angularVelocity < 50f)
 		{
-			float torque2 = Random.Range(8f, 10f);
-			rigidB.AddTorque(torque2, ForceMode2D.Impulse);
+			float kick = Random.Range(8f, 10f);
+			rigidB.AddTorque(kick, ForceMode2D.Impulse);
 		}
 		looking = false;
 		timerActive = false;
@@ -615,8 +612,8 @@ public class Drift : MonoBehaviour
 		stuck = true;
 		eating = false;
 		onFire = false;
-		string[] array = new string[3] { "pooStuck1", "pooStuck2", "pooStuck3" };
-		Bralarel_AudioManager.PlaySoundClip(array[Random.Range(0, array.Length)]);
+		string[] sounds = { "pooStuck1", "pooStuck2", "pooStuck3" };
+		Bralarel_AudioManager.PlaySoundClip(sounds[Random.Range(0, sounds.Length)]);
 		Camera.main.gameObject.SendMessage("ZoomIn", stunDur);
 		// Heavy gravity drags the stuck creature down until Unstun resets it to zero.
 		rigidB.gravityScale = 6f;
