@@ -198,8 +198,8 @@ public class Core : MonoBehaviour
         {
             Destroy(GameObject.Find("InputDetection_MenuMode"));
 
-            int vegan = PlayerPrefs.GetInt("Vegan", 0);
-            if (vegan == 1)
+            int veganSetting = PlayerPrefs.GetInt("Vegan", 0);
+            if (veganSetting == 1)
             {
                 VeganMaker();
             }
@@ -220,8 +220,8 @@ public class Core : MonoBehaviour
             GameObject transitionUI = GameObject.Find("TransitionUI");
             transition = transitionUI.transform.GetChild(0).GetComponent<Animator>();
 
-            transition.GetComponent<Animator>().Play("TitleClear");
-            Destroy(Startanim.gameObject, 3.3f);
+            transition.Play("TitleClear");
+            Destroy(Startanim, 3.3f);
             Invoke("InitLaunch", 0f);
             Bralarel_AudioManager.PlaySoundClip("LongFart");
 

@@ -34,8 +34,8 @@ public class FoodElement : MonoBehaviour
                 // Re-enabled first so an earlier Reset cannot leave it hidden; then hidden with
                 // 20% chance (8 or 9).
                 m.gameObject.SetActive(true);
-                int r3 = Random.Range(0, 10);
-                if (r3 > 7)
+                int hideRoll = Random.Range(0, 10);
+                if (hideRoll > 7)
                     m.gameObject.SetActive(false);
             }
         }

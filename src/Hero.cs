@@ -594,7 +594,7 @@ public class Hero : MonoBehaviour
 
 	public void InitTrail()
 	{
-		GameObject TrailTend = (GameObject)Instantiate(trailHold, trailHolder.transform.position, Quaternion.identity);
+		GameObject TrailTend = Instantiate(trailHold, trailHolder.transform.position, Quaternion.identity);
 		trail = TrailTend.GetComponent<TrailControl>() ;
 		TrailTend.transform.SetParent(trailHolder.transform);
 		TrailTend.transform.localScale = Vector3.one;

@@ -60,8 +60,8 @@ public class Ice : MonoBehaviour
 		// spin.
 		transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, Random.Range(0, 360));
 		rig.AddForce(transform.right * Random.Range(0f, 5f), ForceMode2D.Impulse);
-		float n = Random.Range(0.5f, 0.8f);
-		this.transform.localScale = new Vector3(n, n, n);
+		float scale = Random.Range(0.5f, 0.8f);
+		this.transform.localScale = new Vector3(scale, scale, scale);
 		icesprite.SetActive(true);
 		broken = false;
 		rig.AddTorque(Random.Range(-5f, 5f), ForceMode2D.Impulse);

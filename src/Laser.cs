@@ -20,7 +20,7 @@ public class Laser : MonoBehaviour
 	{
 		if (fired)
 		{
-			this.gameObject.transform.Translate(-this.gameObject.transform.up * speed * Time.deltaTime, Space.World);
+			transform.Translate(-transform.up * speed * Time.deltaTime, Space.World);
 		}
 	}
 	public void Fired()
@@ -28,7 +28,7 @@ public class Laser : MonoBehaviour
 		// If the monster is off screen the shot is cancelled, so unseen monsters never fire.
 		if (monster.isVisible)
 		{
-			blasted.gameObject.transform.position = this.gameObject.transform.position;
+			blasted.gameObject.transform.position = transform.position;
 			blasted.Play();
 			Bralarel_AudioManager.PlaySoundClip("Laser");
 			fired = true;

@@ -15,7 +15,7 @@ public class MonsterEye : MonoBehaviour
     public GameObject[] groups;
 
     public GameObject parentObj;
-    GameObject g;
+    GameObject hiddenGroup;
 
 
     // Start is called before the first frame update
@@ -61,14 +61,15 @@ public class MonsterEye : MonoBehaviour
     {
         // groups must hold at least one entry, because Random.Range(0, 0) returns 0 and indexing
         // an empty array throws.
-        g = groups[Random.Range(0, groups.Length)];
-        g.SetActive(false);
+        hiddenGroup = groups[Random.Range(0, groups.Length)];
+        hiddenGroup.SetActive(false);
         Invoke("BlinkOn", Random.Range(0.05f, 0.25f));
     }
     void BlinkOn()
     {
-        // Re-enables the same group that Blink hid, since g is kept between the two calls.
-        g.SetActive(true);
+        // Re-enables the same group that Blink hid, since hiddenGroup is kept between the two
+        // calls.
+        hiddenGroup.SetActive(true);
         Invoke("Blink", Random.Range(0.5f, 3f));
     }
 

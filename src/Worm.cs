@@ -83,7 +83,7 @@ public class Worm : MonoBehaviour
         if (target != null)
         {
             // Always moves along its own right axis; turning toward the target is what steers it.
-            this.transform.Translate(this.gameObject.transform.right * moveSpeed * Time.deltaTime, Space.World);
+            this.transform.Translate(this.transform.right * moveSpeed * Time.deltaTime, Space.World);
 
             Vector2 dir = (Vector2)target.transform.position - (Vector2)this.transform.position; //find direction
             float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg; // angle
@@ -100,7 +100,7 @@ public class Worm : MonoBehaviour
         }
         else  //if no target, SPEEEEEEEEED
         {
-                this.transform.Translate(this.gameObject.transform.right * moveSpeed * Time.deltaTime, Space.World);
+                this.transform.Translate(this.transform.right * moveSpeed * Time.deltaTime, Space.World);
         }
 
 
