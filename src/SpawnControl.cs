@@ -81,9 +81,9 @@ public class SpawnControl : MonoBehaviour
   {
     // The roll runs from -24 to 99. Up to 0 gives a shield once the score passes 350, 1–49 gives
     // an asteroid, 50–79 a crate, and 80 or more ice.
-    int ched = Random.Range(-24, 100);
+    int roll = Random.Range(-24, 100);
 
-    if ((ched <= -25) && (ched >= -50))
+    if ((roll <= -25) && (roll >= -50))
     {
       if (!Core.Instance.Player.GetComponent<Hero>().Eating && (ScoreBoard.Instance.Score > 50))
       {
@@ -92,7 +92,7 @@ public class SpawnControl : MonoBehaviour
         m.SendMessage("Reset");
       }
     }
-    else if ((ched <= 0) && (ched > -25))
+    else if ((roll <= 0) && (roll > -25))
     {
       if (!Core.Instance.Player.GetComponent<Hero>().Eating && (ScoreBoard.Instance.Score > 350))
       {
@@ -102,7 +102,7 @@ public class SpawnControl : MonoBehaviour
         s.SendMessage("Reset");
       }
     }
-    else if ((ched < 50) && (ched > 0))
+    else if ((roll < 50) && (roll > 0))
     {
       if(!Core.Instance.Player.GetComponent<Hero>().Eating)
       {
@@ -111,7 +111,7 @@ public class SpawnControl : MonoBehaviour
         a.SendMessage("Reset");
       }
     }
-    else if ((ched >= 50) && (ched < 80))
+    else if ((roll >= 50) && (roll < 80))
     {
       if (!Core.Instance.Player.GetComponent<Hero>().Eating)
       {
@@ -145,14 +145,12 @@ public class SpawnControl : MonoBehaviour
 
   public GameObject SpawnDriftPoops()
   {
-    var poop = Pool.getObject(PoolObjectTypes.PoopDrift);
-    return poop;
+    return Pool.getObject(PoolObjectTypes.PoopDrift);
   }
 
   public GameObject SpawnFirePoops()
   {
-    var poop = Pool.getObject(PoolObjectTypes.FirePoop);
-    return poop;
+    return Pool.getObject(PoolObjectTypes.FirePoop);
   }
 
     public void BGSpawn(int i)
@@ -166,8 +164,8 @@ public class SpawnControl : MonoBehaviour
 
     foreach (GameObject obj in choosenList)
     {
-      var efm = obj.GetComponent<PlanetGenerator>();
-      efm.MakeStar();
+      var planet = obj.GetComponent<PlanetGenerator>();
+      planet.MakeStar();
     }
 
     var tmpList = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.PoopDrift));
@@ -184,10 +182,10 @@ public class SpawnControl : MonoBehaviour
 
     foreach (GameObject obj in choosenList)
     {
-      var efm = obj.GetComponent<PlanetGenerator>();
-      efm.UnStar();
+      var planet = obj.GetComponent<PlanetGenerator>();
+      planet.UnStar();
 
-      efm.gameObject.SetActive(false);
+      planet.gameObject.SetActive(false);
 
     }
 
@@ -199,8 +197,8 @@ public class SpawnControl : MonoBehaviour
 
     foreach (GameObject obj in choosenList)
     {
-      var efm = obj.GetComponent<PlanetGenerator>();
-      efm.ClearSpecials();
+      var planet = obj.GetComponent<PlanetGenerator>();
+      planet.ClearSpecials();
     }
 
     var tmpList = new List<GameObject>(Basic_OBJ_Pool.Instance.getActiveList(PoolObjectTypes.PoopDrift));
@@ -266,9 +264,8 @@ public class SpawnControl : MonoBehaviour
         if (!hit)
         {
           Quaternion qua = Quaternion.Euler(0, 0, Random.Range(0, 360));
-          Vector3 v3 = new Vector3(0, 0, 0);
           var plan = Pool.getObject(PoolObjectTypes.Food);
-          plan.transform.position = thisSpawn.transform.position + v3;
+          plan.transform.position = thisSpawn.transform.position;
           plan.transform.rotation = qua;
           if (thisSpawn.name == "safe" || Core.Instance.CurrentGameState == GameState.SpicyMode)
           {
