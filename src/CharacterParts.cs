@@ -36,8 +36,8 @@ public class CharacterParts : MonoBehaviour {
         }
 
         // SmoothDampAngle wraps across 0/360, so the turn takes the short way.
-        float anim = Mathf.SmoothDampAngle(transform.eulerAngles.z, turnTarget.transform.eulerAngles.z, ref dampturn, turnRate, 1000f, Time.deltaTime);
-        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, anim);
+        float angle = Mathf.SmoothDampAngle(transform.eulerAngles.z, turnTarget.transform.eulerAngles.z, ref dampturn, turnRate, 1000f, Time.deltaTime);
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, angle);
     }
 	
 	

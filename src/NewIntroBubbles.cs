@@ -91,8 +91,8 @@ public class NewIntroBubbles : MonoBehaviour
         };
 
         // Kept so the plural and remark at the same index can be looked up later.
-        int indexPull = Random.Range(0, foodArray.Length); //save this for index of message to use
-        string foodStart = foodArray[indexPull];
+        int foodIndex = Random.Range(0, foodArray.Length); //save this for index of message to use
+        string foodStart = foodArray[foodIndex];
         if (foodStart == "CinnamonBun")
         {
             foodStart = "Cinnamon Bun";
@@ -103,12 +103,11 @@ public class NewIntroBubbles : MonoBehaviour
         }
 
         // Only these indexes take the vegMod prefix.
-        if (indexPull == 0 || indexPull == 1 || indexPull == 2 || indexPull == 3 || indexPull == 4 || indexPull == 5 || indexPull == 6 || indexPull == 26 || indexPull == 27 || indexPull == 28 || indexPull == 29 || indexPull == 30 || indexPull == 31 || indexPull == 35)
+        if (foodIndex == 0 || foodIndex == 1 || foodIndex == 2 || foodIndex == 3 || foodIndex == 4 || foodIndex == 5 || foodIndex == 6 || foodIndex == 26 || foodIndex == 27 || foodIndex == 28 || foodIndex == 29 || foodIndex == 30 || foodIndex == 31 || foodIndex == 35)
         {
             foodStart = vegMod + foodStart;
         }
 
-        int foodInt = PlayerPrefs.GetInt(foodStart, 0);
 
         // Get all our stats
         int[] totalsArray = new int[] {
@@ -119,34 +118,34 @@ public class NewIntroBubbles : MonoBehaviour
             PlayerPrefs.GetInt("astbounce", 0), PlayerPrefs.GetInt("evade", 0), PersistProg.ZapCount, PlayerPrefs.GetInt("stuck", 0), PlayerPrefs.GetInt("plays", 0), PersistProg.CraveCount
         };
 
-        int bsInt = 0;
-        int indexPull2 = 0;
+        int statCount = 0;
+        int statIndex = 0;
         int statRoll = Random.Range(0, 10);
 
         // Rolls 5 to 9, half the time, use the count for this food; 0 to 4 use a random overall
         // stat.
         if (statRoll > 4)
         {
-            bsInt = PlayerPrefs.GetInt(foodArray[indexPull], 0);
+            statCount = PlayerPrefs.GetInt(foodArray[foodIndex], 0);
         }
         else
         {
-            // indexPull2 picks the same line in bigStatsArray, so both arrays must keep the same
+            // statIndex picks the same line in bigStatsArray, so both arrays must keep the same
             // order.
-            indexPull2 = Random.Range(0, totalsArray.Length);
-            bsInt = totalsArray[indexPull2];
+            statIndex = Random.Range(0, totalsArray.Length);
+            statCount = totalsArray[statIndex];
         }
 
 
         string[] bigStatsArray = new string[] {
             // Items eaten
-            "I've flown " + (bsInt * .01f).ToString("F0") + " miles!", "I've spread " + bsInt + " poops across the galaxy! Sorry for the smell.", "I've devoured " + bsInt + " stars in the sugar dimension. Know a good dentist?", "I've been eaten by " + bsInt + " monsters. I blame you.", "I've eaten " + bsInt + " spicy foods. It still burns.", "I've smashed through " + bsInt + " asteroids and got the scars to prove it.",
+            "I've flown " + (statCount * .01f).ToString("F0") + " miles!", "I've spread " + statCount + " poops across the galaxy! Sorry for the smell.", "I've devoured " + statCount + " stars in the sugar dimension. Know a good dentist?", "I've been eaten by " + statCount + " monsters. I blame you.", "I've eaten " + statCount + " spicy foods. It still burns.", "I've smashed through " + statCount + " asteroids and got the scars to prove it.",
             // Special events
-            "I've bounced off " + bsInt + " asteroids. Ow.", "I've evaded " + bsInt + " monsters like a total ninja!", "I've been zapped " + bsInt + " times. Not a fan.", "I've gotten 'stuck' " + bsInt + " times. I can't wash the smell out.", "You ready for trip number " + bsInt + "?", "I've fulfilled " + bsInt + " cravings! Delicious!"
+            "I've bounced off " + statCount + " asteroids. Ow.", "I've evaded " + statCount + " monsters like a total ninja!", "I've been zapped " + statCount + " times. Not a fan.", "I've gotten 'stuck' " + statCount + " times. I can't wash the smell out.", "You ready for trip number " + statCount + "?", "I've fulfilled " + statCount + " cravings! Delicious!"
         };
 
         string[] bigSpecificArray = new string[] {
-            "I've eaten " + bsInt + " " + foodStart + middleFoodArray[indexPull] + "! " + chatterArray[indexPull], bsInt + " " + foodStart + middleFoodArray[indexPull] + " and counting!", "I've eaten " + bsInt + " " + foodStart + middleFoodArray[indexPull] + "!", "No more " + foodStart + middleFoodArray[indexPull] + ", please! I've eaten " + bsInt + "!"
+            "I've eaten " + statCount + " " + foodStart + middleFoodArray[foodIndex] + "! " + chatterArray[foodIndex], statCount + " " + foodStart + middleFoodArray[foodIndex] + " and counting!", "I've eaten " + statCount + " " + foodStart + middleFoodArray[foodIndex] + "!", "No more " + foodStart + middleFoodArray[foodIndex] + ", please! I've eaten " + statCount + "!"
         };
 
         string[] tempArray = new string[] {
@@ -157,7 +156,7 @@ public class NewIntroBubbles : MonoBehaviour
 
         // A zero count, or any language other than English, falls back to a localized hint, since
         // the stat lines are English only.
-        if (bsInt == 0 || Application.systemLanguage != SystemLanguage.English)
+        if (statCount == 0 || Application.systemLanguage != SystemLanguage.English)
         {
             message = hintsArray[Random.Range(0, hintsArray.Length)];
         }
@@ -169,7 +168,7 @@ public class NewIntroBubbles : MonoBehaviour
             }
             else
             {
-                message = bigStatsArray[indexPull2];
+                message = bigStatsArray[statIndex];
             }
         }
 

@@ -15,9 +15,9 @@ public class ScreenshotTool : MonoBehaviour {
             // A counter kept in PlayerPrefs gives each screenshot a new name, even across
             // sessions.
             PlayerPrefs.SetInt("ShotNum", PlayerPrefs.GetInt("ShotNum", 0) + 1);
-            int tempInt = PlayerPrefs.GetInt("ShotNum", 0);
+            int shotNum = PlayerPrefs.GetInt("ShotNum", 0);
             // Supersize 4 captures at four times the screen resolution.
-            ScreenCapture.CaptureScreenshot("Shot"+tempInt.ToString("F0") +".png", 4);
+            ScreenCapture.CaptureScreenshot("Shot"+shotNum.ToString("F0") +".png", 4);
         }
 
         if (Input.GetKeyDown(KeyCode.CapsLock))
@@ -39,8 +39,8 @@ public class ScreenshotTool : MonoBehaviour {
             // In auto mode this captures on every physics step, which can mean many large files
             // per second.
             PlayerPrefs.SetInt("ShotNum", PlayerPrefs.GetInt("ShotNum", 0) + 1);
-            int tempInt = PlayerPrefs.GetInt("ShotNum", 0);
-            ScreenCapture.CaptureScreenshot("Shot" + tempInt.ToString("F0") + ".png", 4);
+            int shotNum = PlayerPrefs.GetInt("ShotNum", 0);
+            ScreenCapture.CaptureScreenshot("Shot" + shotNum.ToString("F0") + ".png", 4);
         }
     }
 }

@@ -342,9 +342,8 @@ public class SkinChanger : MonoBehaviour
                 newCoin = skinEntries[skinID].statGoal;
                 coinIcon.SetActive(false);
 
-                StatTypes intEnum = skinEntries[skinID].statType;
                 // statNames is indexed by the enum's number, so its order must match StatTypes.
-                int index = (int)intEnum;
+                int index = (int)skinEntries[skinID].statType;
                 coinUnlockText.text = string.Empty;
                 if (skinEntries[skinID].statType == StatTypes.zapped)
                 {
@@ -486,7 +485,7 @@ public class SkinChanger : MonoBehaviour
             // parts hidden by the last skin come back.
             skin.gameObject.SetActive(true);
             skin.material = newMat;
-            this.gameObject.transform.parent.gameObject.GetComponent<Hero>().CleanUp();
+            transform.parent.GetComponent<Hero>().CleanUp();
         }
         if (skinEntries[skinID].exempts.Length > 0)
         {

@@ -65,7 +65,7 @@ public class TrailMenu : MonoBehaviour {
             trails[i].gameObject.transform.SetParent(trailHolder.transform);
         }
 
-        trails[0].GetComponent<TrailItem>().SelectMe();
+        trails[0].SelectMe();
     }
 
     public void SelectTrail(int trailIndex)
@@ -80,16 +80,12 @@ public class TrailMenu : MonoBehaviour {
     {
         if (TrailEntries[CurrentSelectedTrailIndex].TrailPrefabToSpawn != null) 
 		{
-            GameObject trailToSpawn = Instantiate(TrailEntries[CurrentSelectedTrailIndex].TrailPrefabToSpawn);
-
-            return trailToSpawn;
+            return Instantiate(TrailEntries[CurrentSelectedTrailIndex].TrailPrefabToSpawn);
         }
         else
         {
             Debug.Log("There was no trail prefab setup for " + TrailEntries[CurrentSelectedTrailIndex].NameOfTrail + " falling back to the fallback prefab");
-            GameObject fallbackTrail = Instantiate(FallbackTrail);
-
-            return fallbackTrail;
+            return Instantiate(FallbackTrail);
         }
     }
 

@@ -5,6 +5,6 @@ public class TransitionInterface : MonoBehaviour {
     void Start()
     {
         // Keeps the transition object through scene loads.
-        DontDestroyOnLoad(transform.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 }

@@ -31,7 +31,7 @@ public class TranstitionReset : MonoBehaviour {
 
         // Every Reset gives each planet a random sprite and spin and picks a random background
         // colour.
-        bg.color =  bgs[Random.Range(0, bgs.Length)]; ;
+        bg.color =  bgs[Random.Range(0, bgs.Length)];
     }
 
   public void Chime()

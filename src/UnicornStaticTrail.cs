@@ -20,7 +20,7 @@ public class UnicornStaticTrail : MonoBehaviour {
     float dampturn;
     public GameObject objectHolder;
 
-    private Vector3 newS;
+    private Vector3 targetScale;
 
     // Use this for initialization
     void Start () {
@@ -36,10 +36,10 @@ public class UnicornStaticTrail : MonoBehaviour {
         {
             if (trailing)
             {
-                newS = new Vector3(1, hero.velocity.magnitude * stretchAmt, 1);
+                targetScale = new Vector3(1, hero.velocity.magnitude * stretchAmt, 1);
             }
 
-            objectHolder.transform.localScale = Vector3.SmoothDamp(objectHolder.transform.localScale, newS, ref dampvel, scaleRate, 1000f, Time.deltaTime);
+            objectHolder.transform.localScale = Vector3.SmoothDamp(objectHolder.transform.localScale, targetScale, ref dampvel, scaleRate, 1000f, Time.deltaTime);
         }
         else
         {
@@ -56,7 +56,7 @@ public class UnicornStaticTrail : MonoBehaviour {
     {
             // While input is held the target scale is zero, so the trail shrinks smoothly.
             trailing = false;
-            newS = Vector3.zero;
+            targetScale = Vector3.zero;
     }
 
     public void InputCheckUp()
