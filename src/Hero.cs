@@ -1890,10 +1890,10 @@ public class Hero : MonoBehaviour
 			Bralarel_AudioManager.PlaySoundClip("SmallWin");
 			egg = true;
 			cam.ZoomInEgg();
-			RaycastHit2D[] hiseggAll = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
-			for (int i = 0; i < hiseggAll.Length; i++) {
-				if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "Coin" || hiseggAll [i].collider.tag == "inertGas" ||  hiseggAll[i].collider.tag == "mountain" ||hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
-					hiseggAll [i].collider.gameObject.SetActive (false);
+			RaycastHit2D[] eggHits = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
+			for (int i = 0; i < eggHits.Length; i++) {
+				if (eggHits [i].collider.tag == "coffee" || eggHits [i].collider.tag == "Coin" || eggHits [i].collider.tag == "inertGas" ||  eggHits[i].collider.tag == "mountain" ||eggHits[i].collider.tag == "poop" || eggHits[i].collider.tag == "1second" || eggHits[i].collider.tag == "spoiled" || eggHits[i].collider.tag == "sweet" || eggHits[i].collider.tag == "spicy" || eggHits[i].collider.tag == "crate") {
+					eggHits [i].collider.gameObject.SetActive (false);
 				}
 			}
 			
@@ -1908,10 +1908,10 @@ public class Hero : MonoBehaviour
 	private void EatCheck()
 	{
 		TurnOffEffect ("Speed");
-		RaycastHit2D[] hiseggAll = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
-		for (int i = 0; i < hiseggAll.Length; i++) {
-			if (hiseggAll [i].collider.tag == "coffee" || hiseggAll [i].collider.tag == "Coin" || hiseggAll [i].collider.tag == "inertGas" || hiseggAll [i].collider.tag == "mountain" || hiseggAll[i].collider.tag == "poop" || hiseggAll[i].collider.tag == "1second" || hiseggAll[i].collider.tag == "spoiled" || hiseggAll[i].collider.tag == "sweet" || hiseggAll[i].collider.tag == "spicy" || hiseggAll[i].collider.tag == "crate") {
-				hiseggAll [i].collider.gameObject.SetActive (false);
+		RaycastHit2D[] eggHits = (Physics2D.CircleCastAll(transform.position, 975F, new Vector3(0f, 0f, 0f)));
+		for (int i = 0; i < eggHits.Length; i++) {
+			if (eggHits [i].collider.tag == "coffee" || eggHits [i].collider.tag == "Coin" || eggHits [i].collider.tag == "inertGas" || eggHits [i].collider.tag == "mountain" || eggHits[i].collider.tag == "poop" || eggHits[i].collider.tag == "1second" || eggHits[i].collider.tag == "spoiled" || eggHits[i].collider.tag == "sweet" || eggHits[i].collider.tag == "spicy" || eggHits[i].collider.tag == "crate") {
+				eggHits [i].collider.gameObject.SetActive (false);
 			}
 		}
 		goButton.SetActive(false);
