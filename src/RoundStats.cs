@@ -146,6 +146,7 @@ public class RoundStats : MonoBehaviour {
             PersistProg.CraveCount,
             PlayerPrefs.GetInt("poops", 0)
         };
+
         // SecondStat and ThirdStat read statsEnd, so it must be set before they run.
 
         //get xtra stats from other stats
